@@ -1,0 +1,32 @@
+namespace Configurador.Classes
+{
+    /// <summary>
+    /// Company details, each field stored as its own parameter.
+    /// </summary>
+    public class Empresa
+    {
+        public string cnpj { get; set; }
+        public string razaoSocial { get; set; }
+        public string nomeFantasia { get; set; }
+        public string inscricaoEstadual { get; set; }
+        public string inscricaoEstadualSubstituto { get; set; }
+        public string inscricaoMunicipal { get; set; }
+        public string endereco { get; set; }
+        public string numero { get; set; }
+        public string complemento { get; set; }
+        public string bairro { get; set; }
+        public string telefone { get; set; }
+        public string email { get; set; }
+        public string cep { get; set; }
+        public Cidade cidade { get; set; }
+        public string cnae { get; set; }
+        public string inscricaoSuframa { get; set; }
+        public int codigoRegimeTributario { get; set; }
+
+        public Empresa()
+        {
+            // cidade starts non-null so EmpresaService.Obter can assign its fields directly.
+            cidade = new Cidade();
+        }
+    }
+}

@@ -1,0 +1,53 @@
+using DradaRen.Entidades;
+using DradaRen.Excecoes;
+using DradaRen.Objetos;
+using Npgsql;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace DradaRen.Persistencia.Daos
+{
+    public class DaoTotalizadorNaoFiscal : CrudDao<TotalizadorNaoFiscal>
+    {
+        public void Salvar(TotalizadorNaoFiscal totalizador)
+        {
+            try
+            {
+                base.Salvar(totalizador);
+            }
+            catch (NpgsqlException e)
+            {
+                // 23505 is the PostgreSQL unique_violation code, so a duplicate description
+                // becomes a UnicidadeException.
+                if ("23505".Equals(e.Code))
+                {
+                    throw new UnicidadeException(
+                        String.Format("Relatório gerencial {0} já cadastrado",
+                            totalizador.descricao));
+                }
+                throw e;
+            }
+        }
+
+        /// <summary>
+        /// Matches the description case-insensitively after trimming the input; throws
+        /// InexistenteException when nothing matches.
+        /// </summary>
+        public TotalizadorNaoFiscal Obter(String descricao)
+        {
+            using (var session = SessaoFactory.AbrirSessao())
+            {
+                descricao = descricao.Trim().ToUpper();
+
+                var lista = session.QueryOver<TotalizadorNaoFiscal>()
+                    .Where(a => a.descricao.ToUpper() == descricao).List();
+                if (lista?.Count == 0)
+                {
+                    throw new InexistenteException("Registro não encontrado");
+                }
+                return lista[0];
+            }
+        }
+    }
+}
