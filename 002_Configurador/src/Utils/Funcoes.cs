@@ -189,7 +189,8 @@ namespace Configurador.Utils
 
         private static string GetDiretorioConfigurador()
         {
-            return Application.StartupPath;            
+            // The paths below are built with '\' (Mono maps them back under MONO_IOMAP=all).
+            return Application.StartupPath.Replace(Path.DirectorySeparatorChar, '\\');
         }
 
         public static string ObterDiretorioOPaf()
