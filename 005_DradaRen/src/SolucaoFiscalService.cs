@@ -255,7 +255,7 @@ namespace DradaRen
                         break;
                     default:
                         retorno.AtualizarRetorno(2, "", "");
-                        break;
+                        return retorno;
                 }
 
                 // After the solution is created, the final Retorno comes from the application
@@ -288,7 +288,7 @@ namespace DradaRen
                         break;
                     default:
                         retorno.AtualizarRetorno(2, "", "");
-                        break;
+                        return retorno;
                 }
 
                 // The final Retorno comes from the application version check, not from the

@@ -1,5 +1,4 @@
 using System;
-using DradaRen.Entidades.Common;
 
 namespace DradaRen.Entidades
 {

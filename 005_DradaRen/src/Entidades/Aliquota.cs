@@ -1,4 +1,3 @@
-using DradaRen.Entidades.Common;
 using System;
 using System.Globalization;
 

@@ -1,4 +1,3 @@
-using DradaRen.Entidades.Common;
 
 namespace DradaRen.Entidades
 {

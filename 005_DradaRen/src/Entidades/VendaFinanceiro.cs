@@ -29,12 +29,12 @@ namespace DradaRen.Entidades
             this.dadosCartao = new DadosCartao();
         }
 
-        public VendaFinanceiro(Venda venda, FormaPagamento formaPagamento, decimal valor, bool troco = false, string codigoAutorizacaoTEF = "")
+        public VendaFinanceiro(Venda venda, FormaPagamento formaPagamento, decimal valorPagamento, bool formaTroco = false, string autorizacaoCartao = "")
         {
             this.venda = venda;
             this.formaPagamento = formaPagamento;
-            this.valor = valor;
-            this.troco = troco;
+            this.valor = valorPagamento;
+            this.troco = formaTroco;
             // formaPagamento and its integracao must be non-null; its trimmed text selects the
             // card integration code.
             this.dadosCartao = new DadosCartao(this.ObterIntegracaoCartao(formaPagamento.integracao.ToString().Trim()));

@@ -11,7 +11,7 @@ namespace DradaRen.Mapeamentos
         public ParametroMap()
         {
             this.Table("parametro");
-            this.Id(x => x.id).GeneratedBy.Assigned().UnsavedValue(0);
+            this.Id(x => x.id).GeneratedBy.Assigned();
             this.Map(x => x.valor);
         }
     }

@@ -1,6 +1,7 @@
 using DradaRen.Entidades;
 using DradaRen.Objetos;
 using DradaRen.Objetos.Enums;
+using MineTra;
 using DradaRen.Persistencia.Servicos;
 using DradaRen.Solucao;
 using MineTra.Excecoes;

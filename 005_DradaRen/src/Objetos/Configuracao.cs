@@ -67,9 +67,9 @@ namespace DradaRen.Objetos
 
                 XElement xDoc = XElement.Load(arquivoConfiguracao);
 
-                // Any value other than NFCE, after uppercasing, gives NFE, so this step never
-                // yields SAT.
-                tipoSolucao = TSolucao.NFCE.ToString().Equals(Funcoes.GetValorXElement(xDoc.Element("solucao"), "").ToUpper()) ? TSolucao.NFCE : TSolucao.NFE;
+                // NFCE or SAT, after uppercasing; any other value gives NFE.
+                string solucao = Funcoes.GetValorXElement(xDoc.Element("solucao"), "").ToUpper();
+                tipoSolucao = TSolucao.NFCE.ToString().Equals(solucao) ? TSolucao.NFCE : TSolucao.SAT.ToString().Equals(solucao) ? TSolucao.SAT : TSolucao.NFE;
 
                 bancoIp = Funcoes.GetValorXElement(xDoc.Element("bancoIp"), "");
                 bancoPorta = Funcoes.GetValorXElement(xDoc.Element("bancoPorta"), "");

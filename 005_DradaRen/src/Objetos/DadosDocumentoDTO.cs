@@ -19,7 +19,7 @@ namespace DradaRen.Objetos {
         //Propriedade utilizada na montagem de arquivos de integração.
         public virtual long numeroCFe { get; set; }
 
-        public DadosDocumentoDTO(Venda venda, bool cancelamento) {
+        public DadosDocumentoDTO(Venda venda, bool cancelamento = true) {
             this.modelo = venda.modelo;
             this.cancelamento = cancelamento;
             this.chaveAutorizacao = venda.chaveAutorizacao;

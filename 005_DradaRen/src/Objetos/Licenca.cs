@@ -52,7 +52,7 @@ namespace DradaRen.Objetos
             }
             pdv.equipamento = new Equipamento();
             pdv.equipamento.fabricante = TSat.EVLEVIA;
-            pdv.equipamento.modelo = MineTra.Funcoes.GetDescricaoEnum(TModeloSat.ID_BRASIL_SERVICE);
+            pdv.equipamento.modelo = MineTra.Funcoes.GetDescricaoEnum(TModeloSat.EVLEVIA_SERVICE);
         }
 
         /// <summary>

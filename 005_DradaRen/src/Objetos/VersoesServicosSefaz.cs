@@ -6,18 +6,18 @@ namespace DradaRen.Objetos
     /// </summary>
     public class VersoesServicosSefaz
     {
-        public SeldeTro.Classes.Servicos.Tipos.VersaoServico versaoRecepcaoEvento { get; set; }
-        public SeldeTro.Classes.Servicos.Tipos.VersaoServico versaoRecepcao { get; set; }
-        public SeldeTro.Classes.Servicos.Tipos.VersaoServico versaoRetornoRecepcao { get; set; }
-        public SeldeTro.Classes.Servicos.Tipos.VersaoServico versaoConsultaCadastro { get; set; }
-        public SeldeTro.Classes.Servicos.Tipos.VersaoServico versaoInutilizacao { get; set; }
-        public SeldeTro.Classes.Servicos.Tipos.VersaoServico versaoConsultaProtocolo { get; set; }
-        public SeldeTro.Classes.Servicos.Tipos.VersaoServico versaoStatusServico { get; set; }
-        public SeldeTro.Classes.Servicos.Tipos.VersaoServico versaoAutorizacao { get; set; }
-        public SeldeTro.Classes.Servicos.Tipos.VersaoServico versaoRetornoAutorizacao { get; set; }
-        public SeldeTro.Classes.Servicos.Tipos.VersaoServico versaoDistribuicaoDfe { get; set; }
-        public SeldeTro.Classes.Servicos.Tipos.VersaoServico versaoConsultaDest { get; set; }
-        public SeldeTro.Classes.Servicos.Tipos.VersaoServico versaoDownload { get; set; }
+        public IDNfe.Classes.Servicos.Tipos.VersaoServico versaoRecepcaoEvento { get; set; }
+        public IDNfe.Classes.Servicos.Tipos.VersaoServico versaoRecepcao { get; set; }
+        public IDNfe.Classes.Servicos.Tipos.VersaoServico versaoRetornoRecepcao { get; set; }
+        public IDNfe.Classes.Servicos.Tipos.VersaoServico versaoConsultaCadastro { get; set; }
+        public IDNfe.Classes.Servicos.Tipos.VersaoServico versaoInutilizacao { get; set; }
+        public IDNfe.Classes.Servicos.Tipos.VersaoServico versaoConsultaProtocolo { get; set; }
+        public IDNfe.Classes.Servicos.Tipos.VersaoServico versaoStatusServico { get; set; }
+        public IDNfe.Classes.Servicos.Tipos.VersaoServico versaoAutorizacao { get; set; }
+        public IDNfe.Classes.Servicos.Tipos.VersaoServico versaoRetornoAutorizacao { get; set; }
+        public IDNfe.Classes.Servicos.Tipos.VersaoServico versaoDistribuicaoDfe { get; set; }
+        public IDNfe.Classes.Servicos.Tipos.VersaoServico versaoConsultaDest { get; set; }
+        public IDNfe.Classes.Servicos.Tipos.VersaoServico versaoDownload { get; set; }
         /// <summary>
         /// Construtor que recebe o estado (uf), o ambiente e se utiliza a versão 4 do layout.
         /// </summary>
@@ -39,11 +39,11 @@ namespace DradaRen.Objetos
             {
                 // The argument order is event reception, voiding, service status, authorisation,
                 // then protocol query.
-                AtualizarVersoes(SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao400,
-                                 SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao400,
-                                 SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao400,
-                                 SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao400,
-                                 SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao400);
+                AtualizarVersoes(IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao400,
+                                 IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao400,
+                                 IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao400,
+                                 IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao400,
+                                 IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao400);
                 return;
             }
 
@@ -55,202 +55,202 @@ namespace DradaRen.Objetos
                 // Each state has its own case so that one state's versions can be changed without
                 // touching the others.
                 case "RO":
-                    AtualizarVersoes(SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao100,
-                                     SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao310,
-                                     SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao310,
-                                     SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao310,
-                                     SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao310);
+                    AtualizarVersoes(IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao100,
+                                     IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao310,
+                                     IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao310,
+                                     IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao310,
+                                     IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao310);
                     return;
                 case "AC":
-                    AtualizarVersoes(SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao100,
-                                     SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao310,
-                                     SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao310,
-                                     SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao310,
-                                     SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao310);
+                    AtualizarVersoes(IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao100,
+                                     IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao310,
+                                     IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao310,
+                                     IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao310,
+                                     IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao310);
                     return;
                 case "AM":
-                    AtualizarVersoes(SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao100,
-                                     SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao310,
-                                     SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao310,
-                                     SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao310,
-                                     SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao310);
+                    AtualizarVersoes(IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao100,
+                                     IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao310,
+                                     IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao310,
+                                     IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao310,
+                                     IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao310);
                     return;
                 case "RR":
-                    AtualizarVersoes(SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao100,
-                                     SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao310,
-                                     SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao310,
-                                     SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao310,
-                                     SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao310);
+                    AtualizarVersoes(IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao100,
+                                     IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao310,
+                                     IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao310,
+                                     IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao310,
+                                     IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao310);
                     return;
                 case "PA":
-                    AtualizarVersoes(SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao100,
-                                     SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao310,
-                                     SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao310,
-                                     SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao310,
-                                     SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao310);
+                    AtualizarVersoes(IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao100,
+                                     IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao310,
+                                     IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao310,
+                                     IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao310,
+                                     IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao310);
                     return;
                 case "AP":
-                    AtualizarVersoes(SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao100,
-                                     SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao310,
-                                     SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao310,
-                                     SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao310,
-                                     SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao310);
+                    AtualizarVersoes(IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao100,
+                                     IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao310,
+                                     IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao310,
+                                     IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao310,
+                                     IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao310);
                     return;
                 case "TO":
-                    AtualizarVersoes(SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao100,
-                                     SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao310,
-                                     SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao310,
-                                     SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao310,
-                                     SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao310);
+                    AtualizarVersoes(IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao100,
+                                     IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao310,
+                                     IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao310,
+                                     IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao310,
+                                     IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao310);
                     return;
                 case "MA":
-                    AtualizarVersoes(SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao100,
-                                     SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao310,
-                                     SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao310,
-                                     SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao310,
-                                     SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao310);
+                    AtualizarVersoes(IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao100,
+                                     IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao310,
+                                     IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao310,
+                                     IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao310,
+                                     IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao310);
                     return;
                 case "PI":
-                    AtualizarVersoes(SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao100,
-                                     SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao310,
-                                     SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao310,
-                                     SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao310,
-                                     SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao310);
+                    AtualizarVersoes(IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao100,
+                                     IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao310,
+                                     IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao310,
+                                     IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao310,
+                                     IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao310);
                     return;
                 case "CE":
-                    AtualizarVersoes(SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao100,
-                                     SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao310,
-                                     SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao310,
-                                     SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao310,
-                                     SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao310);
+                    AtualizarVersoes(IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao100,
+                                     IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao310,
+                                     IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao310,
+                                     IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao310,
+                                     IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao310);
                     return;
                 case "RN":
-                    AtualizarVersoes(SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao100,
-                                     SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao310,
-                                     SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao310,
-                                     SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao310,
-                                     SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao310);
+                    AtualizarVersoes(IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao100,
+                                     IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao310,
+                                     IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao310,
+                                     IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao310,
+                                     IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao310);
                     return;
                 case "PB":
-                    AtualizarVersoes(SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao100,
-                                     SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao310,
-                                     SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao310,
-                                     SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao310,
-                                     SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao310);
+                    AtualizarVersoes(IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao100,
+                                     IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao310,
+                                     IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao310,
+                                     IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao310,
+                                     IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao310);
                     return;
                 case "PE":
-                    AtualizarVersoes(SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao100,
-                                     SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao310,
-                                     SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao310,
-                                     SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao310,
-                                     SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao310);
+                    AtualizarVersoes(IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao100,
+                                     IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao310,
+                                     IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao310,
+                                     IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao310,
+                                     IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao310);
                     return;
                 case "AL":
-                    AtualizarVersoes(SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao100,
-                                     SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao310,
-                                     SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao310,
-                                     SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao310,
-                                     SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao310);
+                    AtualizarVersoes(IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao100,
+                                     IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao310,
+                                     IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao310,
+                                     IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao310,
+                                     IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao310);
                     return;
                 case "SE":
-                    AtualizarVersoes(SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao100,
-                                     SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao310,
-                                     SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao310,
-                                     SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao310,
-                                     SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao310);
+                    AtualizarVersoes(IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao100,
+                                     IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao310,
+                                     IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao310,
+                                     IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao310,
+                                     IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao310);
                     return;
                 case "BA":
-                    AtualizarVersoes(SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao100,
-                                     SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao310,
-                                     SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao310,
-                                     SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao310,
-                                     SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao310);
+                    AtualizarVersoes(IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao100,
+                                     IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao310,
+                                     IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao310,
+                                     IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao310,
+                                     IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao310);
                     return;
                 case "MG":
-                    AtualizarVersoes(SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao100,
-                                     SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao310,
-                                     SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao310,
-                                     SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao310,
-                                     SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao310);
+                    AtualizarVersoes(IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao100,
+                                     IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao310,
+                                     IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao310,
+                                     IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao310,
+                                     IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao310);
                     return;
                 case "ES":
-                    AtualizarVersoes(SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao100,
-                                     SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao310,
-                                     SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao310,
-                                     SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao310,
-                                     SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao310);
+                    AtualizarVersoes(IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao100,
+                                     IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao310,
+                                     IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao310,
+                                     IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao310,
+                                     IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao310);
                     return;
                 case "RJ":
-                    AtualizarVersoes(SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao100,
-                                     SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao310,
-                                     SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao310,
-                                     SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao310,
-                                     SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao310);
+                    AtualizarVersoes(IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao100,
+                                     IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao310,
+                                     IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao310,
+                                     IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao310,
+                                     IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao310);
                     return;
                 case "SP":
-                    AtualizarVersoes(SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao100,
-                                     SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao310,
-                                     SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao310,
-                                     SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao310,
-                                     SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao310);
+                    AtualizarVersoes(IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao100,
+                                     IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao310,
+                                     IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao310,
+                                     IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao310,
+                                     IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao310);
                     return;
                 case "PR":
-                    AtualizarVersoes(SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao100,
-                                     SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao310,
-                                     SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao310,
-                                     SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao310,
-                                     SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao310);
+                    AtualizarVersoes(IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao100,
+                                     IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao310,
+                                     IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao310,
+                                     IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao310,
+                                     IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao310);
                     return;
                 case "SC":
-                    AtualizarVersoes(SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao100,
-                                     SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao310,
-                                     SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao310,
-                                     SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao310,
-                                     SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao310);
+                    AtualizarVersoes(IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao100,
+                                     IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao310,
+                                     IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao310,
+                                     IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao310,
+                                     IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao310);
                     return;
                 case "RS":
-                    AtualizarVersoes(SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao100,
-                                     SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao310,
-                                     SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao310,
-                                     SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao310,
-                                     SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao310);
+                    AtualizarVersoes(IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao100,
+                                     IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao310,
+                                     IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao310,
+                                     IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao310,
+                                     IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao310);
                     return;
                 case "MS":
-                    AtualizarVersoes(SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao100,
-                                     SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao310,
-                                     SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao310,
-                                     SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao310,
-                                     SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao310);
+                    AtualizarVersoes(IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao100,
+                                     IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao310,
+                                     IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao310,
+                                     IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao310,
+                                     IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao310);
                     return;
                 case "MT":
-                    AtualizarVersoes(SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao100,
-                                     SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao310,
-                                     SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao310,
-                                     SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao310,
-                                     SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao310);
+                    AtualizarVersoes(IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao100,
+                                     IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao310,
+                                     IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao310,
+                                     IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao310,
+                                     IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao310);
                     return;
                 case "GO":
-                    AtualizarVersoes(SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao100,
-                                     SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao310,
-                                     SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao310,
-                                     SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao310,
-                                     SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao310);
+                    AtualizarVersoes(IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao100,
+                                     IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao310,
+                                     IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao310,
+                                     IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao310,
+                                     IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao310);
                     return;
                 case "DF":
-                    AtualizarVersoes(SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao100,
-                                     SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao310,
-                                     SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao310,
-                                     SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao310,
-                                     SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao310);
+                    AtualizarVersoes(IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao100,
+                                     IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao310,
+                                     IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao310,
+                                     IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao310,
+                                     IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao310);
                     return;
                 // Reached for any code not listed above, including null, empty or lowercase codes,
                 // because the match is exact and case-sensitive.
                 default:
-                    AtualizarVersoes(SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao100,
-                                     SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao310,
-                                     SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao310,
-                                     SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao310,
-                                     SeldeTro.Classes.Servicos.Tipos.VersaoServico.Versao310);
+                    AtualizarVersoes(IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao100,
+                                     IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao310,
+                                     IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao310,
+                                     IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao310,
+                                     IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao310);
                     return;
             }
         }
@@ -259,11 +259,11 @@ namespace DradaRen.Objetos
         /// The parameter order must match the calls above. Swapping two arguments would silently
         /// assign a version to the wrong service.
         /// </summary>
-        private void AtualizarVersoes(SeldeTro.Classes.Servicos.Tipos.VersaoServico recepEvento,
-                                      SeldeTro.Classes.Servicos.Tipos.VersaoServico inut,
-                                      SeldeTro.Classes.Servicos.Tipos.VersaoServico statServico,
-                                      SeldeTro.Classes.Servicos.Tipos.VersaoServico autorizacao,
-                                      SeldeTro.Classes.Servicos.Tipos.VersaoServico consProt)
+        private void AtualizarVersoes(IDNfe.Classes.Servicos.Tipos.VersaoServico recepEvento,
+                                      IDNfe.Classes.Servicos.Tipos.VersaoServico inut,
+                                      IDNfe.Classes.Servicos.Tipos.VersaoServico statServico,
+                                      IDNfe.Classes.Servicos.Tipos.VersaoServico autorizacao,
+                                      IDNfe.Classes.Servicos.Tipos.VersaoServico consProt)
         {
             versaoRecepcaoEvento = recepEvento;
             versaoInutilizacao = inut;

@@ -50,9 +50,9 @@ namespace DradaRen.Persistencia
         /// <summary>
         /// Rows come back as dynamic objects, so alias "total" is read as row.total.
         /// </summary>
-        public static IList<object> DynamicList(this NHibernate.IQuery query)
+        public static IList<dynamic> DynamicList(this NHibernate.IQuery query)
         {
-            return query.SetResultTransformer(NhTransformers.ExpandoObject).List<object>();
+            return query.SetResultTransformer(NhTransformers.ExpandoObject).List<dynamic>();
         }
     }
 }

@@ -13,7 +13,6 @@ using DradaRen.Objetos;
 using DradaRen.Objetos.Enums;
 using DradaRen.Objetos.Retornos;
 using DradaRen.Objetos.Retornos.Mfe;
-using DradaRen.Objetos.Spda;
 using DradaRen.Objetos.Tributacoes;
 using DradaRen.Objetos.Vos;
 using MineTra;
@@ -2289,9 +2288,8 @@ namespace DradaRen.Solucao
                 long.TryParse(pv.numero, out long nPv);
                 venda.serieDocumento.numero = nPv;
                 venda.identificacaoObservacaoFisco = pv.numero;
-                // "S" selects two copies and the customer copy; any other value selects the
-                // consumer copy.
-                venda.viaImpressao = pv.imprimirDuasVias == "S" ? TViaImpressao.ViaCliente : TViaImpressao.ViaConsumidor;
+                // "S" selects both copies; any other value selects the consumer copy.
+                venda.viaImpressao = pv.imprimirDuasVias == "S" ? TViaImpressao.TODOS : TViaImpressao.CONSUMIDOR;
                 imp.venda = venda;
                 imp.imprimeDuasVias = pv.imprimirDuasVias == "S";
                 return FuncoesImpressao.ImprimirPreVenda(imp);

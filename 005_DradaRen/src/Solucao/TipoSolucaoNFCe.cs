@@ -324,7 +324,7 @@ namespace DradaRen.Solucao
                 log.Debug(string.Format("PDV:{0} => SalvarXmlEnvio", numeroPdv));
                 // The signed XML is written to disk before any transmission, so a failed send
                 // still leaves the signed document.
-                DradaRen.Utils.Funcoes.SalvarXmlEnvio(new DadosDocumentoDTO(venda, validarEDefinir: false));
+                DradaRen.Utils.Funcoes.SalvarXmlEnvio(new DadosDocumentoDTO(venda, cancelamento: false));
             }
             // Every signed attempt is recorded in history before sending. RealizarCorrecaoVenda
             // later searches these attempts for the one the authority authorized. A failure here
@@ -348,7 +348,7 @@ namespace DradaRen.Solucao
                 string foo = ((IDNfe.Servicos.Retorno.RetornoBasico)ObjectFactory.GetSServicosNfe(ObjectFactory.GetConfiguracaoServicoNfe(configuracaoServico)).NFeAutorizacao(IDNfe.Classes.Servicos.Tipos.IndicadorSincronizacao.Sincrono, text)).RetornoCompletoStr;
                 log.Info(string.Format("PDV:{0} - Venda => {1} - Xml retorno envio => {2}", numeroPdv, venda.numeroDocumento, foo));
                 venda.xmlRetorno = foo;
-                DradaRen.Utils.Funcoes.SalvarXmlRetorno(new DadosDocumentoDTO(venda, validarEDefinir: false));
+                DradaRen.Utils.Funcoes.SalvarXmlRetorno(new DadosDocumentoDTO(venda, cancelamento: false));
                 try
                 {
                     // A reply with the receipt-query root is renamed so that it parses as an
@@ -399,7 +399,7 @@ namespace DradaRen.Solucao
                     venda.codigoStatus = retorno60.GetCodigoStatus();
                     venda.ambienteEmissao = retorno60.tpAmb;
                     venda.informacaoRetornoEnvio = retorno60.GetMotivo();
-                    DradaRen.Utils.Funcoes.SalvarXmlDestinatario(new DadosDocumentoDTO(venda, validarEDefinir: false));
+                    DradaRen.Utils.Funcoes.SalvarXmlDestinatario(new DadosDocumentoDTO(venda, cancelamento: false));
                 }
                 catch (IDNfe.Classes.Excecoes.NfeServicoException nfeServicoException)
                 {
@@ -624,7 +624,7 @@ namespace DradaRen.Solucao
             Entidades.Equipamento obj = new Entidades.Equipamento
             {
                 fabricante = TSat.EVLEVIA,
-                modelo = TModeloSat.ID_BRASIL_SERVICE.GetDescricaoEnum(),
+                modelo = TModeloSat.EVLEVIA_SERVICE.GetDescricaoEnum(),
                 tipoSolucao = TSolucao.NFCE
             };
             return new Retorno(1, JsonConvert.SerializeObject(obj));
@@ -856,7 +856,7 @@ namespace DradaRen.Solucao
 
         protected override RetornoPagamento ValidarFormaCartao(PagamentoCartao dadosPagamento)
         {
-            return new RetornoPagamento(isCartao: false);
+            return new RetornoPagamento(armazenadoLocalmente: false);
         }
 
         public Retorno ConsultarNotaAutorizada(string chave)

@@ -10,6 +10,7 @@ using DradaRen.Objetos.Xmls.XmlSat;
 using DradaRen.Solucao.TipoSat;
 using DradaRen.Utils;
 using MineTra;
+using Funcoes = MineTra.Funcoes;
 using MineTra.Excecoes;
 using MineTra.Objetos;
 using log4net;
@@ -725,8 +726,8 @@ namespace DradaRen.Solucao
                 cfeComplementar.xmlCancelamento = Funcoes.ConverteClassEmXmlString(cfeCanc);
 
                 DadosDocumentoDTO dto = new DadosDocumentoDTO(cfeComplementar, true);
-                Funcoes.SalvarXmlEnvio(dto);
-                Funcoes.SalvarXmlDestinatario(dto);
+                Utils.Funcoes.SalvarXmlEnvio(dto);
+                Utils.Funcoes.SalvarXmlDestinatario(dto);
             }
             catch (Exception ex)
             {
@@ -770,8 +771,8 @@ namespace DradaRen.Solucao
                 venda.xmlCancelamento = Funcoes.ConverteClassEmXmlString(cfeCanc);
 
                 DadosDocumentoDTO dto = new DadosDocumentoDTO(venda, true);
-                Funcoes.SalvarXmlEnvio(dto);
-                Funcoes.SalvarXmlDestinatario(dto);
+                Utils.Funcoes.SalvarXmlEnvio(dto);
+                Utils.Funcoes.SalvarXmlDestinatario(dto);
             }
             catch (Exception ex)
             {
@@ -806,8 +807,8 @@ namespace DradaRen.Solucao
             //Obtenção dos dados do complementar
             AtualizarDadosComplementar(cfeComplementar, cfeVenda.cfeCodificado);
             DadosDocumentoDTO dto = new DadosDocumentoDTO(cfeComplementar, false);
-            Funcoes.SalvarXmlEnvio(dto);
-            Funcoes.SalvarXmlDestinatario(dto);
+            Utils.Funcoes.SalvarXmlEnvio(dto);
+            Utils.Funcoes.SalvarXmlDestinatario(dto);
 
             ConfirmarPagamentoCartao(ref venda);
 
@@ -911,8 +912,8 @@ namespace DradaRen.Solucao
             //Obtenção dos dados do xml, para guardar informações padrão sefaz consulta
             AtualizarDadosVenda(venda, cfeEnviarVenda.cfeCodificado);
             DadosDocumentoDTO dto = new DadosDocumentoDTO(venda, false);
-            Funcoes.SalvarXmlEnvio(dto);
-            Funcoes.SalvarXmlDestinatario(dto);
+            Utils.Funcoes.SalvarXmlEnvio(dto);
+            Utils.Funcoes.SalvarXmlDestinatario(dto);
 
             ConfirmarPagamentoCartao(ref venda);
 
@@ -1117,9 +1118,9 @@ namespace DradaRen.Solucao
         {
             if (dadosImpressao.venda.Cancelada())
             {
-                return JsonConvert.DeserializeObject<Retorno>(QuadeNo.GerenciadorPdf.ImprimirCancelamento(JsonConvert.SerializeObject(dadosImpressao), true));
+                return JsonConvert.DeserializeObject<Retorno>(IDPdf.GerenciadorPdf.ImprimirCancelamento(JsonConvert.SerializeObject(dadosImpressao), true));
             }
-            return JsonConvert.DeserializeObject<Retorno>(QuadeNo.GerenciadorPdf.ImprimirVenda(JsonConvert.SerializeObject(dadosImpressao), true));
+            return JsonConvert.DeserializeObject<Retorno>(IDPdf.GerenciadorPdf.ImprimirVenda(JsonConvert.SerializeObject(dadosImpressao), true));
         }
 
         protected override RespostaMfe GetDadosPagamentoAutorizado(Pagamento pagamento)

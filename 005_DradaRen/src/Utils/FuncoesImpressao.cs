@@ -118,10 +118,10 @@ namespace DradaRen.Utils
 
                 // Each totals object is passed through ValidarAtributosDecimal with 2 before
                 // serialization, so the report carries amounts at two decimal places.
-                Funcoes.ValidarAtributosDecimal(impressaoVO.totais.totaisFormasPagamento, 2);
-                Funcoes.ValidarAtributosDecimal(impressaoVO.totais.totaisNaoFiscais, 2);
-                Funcoes.ValidarAtributosDecimal(impressaoVO.totais.totalSangriaSuprimento, 2);
-                Funcoes.ValidarAtributosDecimal(impressaoVO.totais.totaisVendasMovimento, 2);
+                MineTra.Funcoes.ValidarAtributosDecimal(impressaoVO.totais.totaisFormasPagamento, 2);
+                MineTra.Funcoes.ValidarAtributosDecimal(impressaoVO.totais.totaisNaoFiscais, 2);
+                MineTra.Funcoes.ValidarAtributosDecimal(impressaoVO.totais.totalSangriaSuprimento, 2);
+                MineTra.Funcoes.ValidarAtributosDecimal(impressaoVO.totais.totaisVendasMovimento, 2);
 
                 string url = string.Format("http://{0}:{1}/impressao", impressaoVO.dadosImpressora.ip, impressaoVO.dadosImpressora.portaServico);
 
@@ -272,7 +272,7 @@ namespace DradaRen.Utils
             {
                 MaxBufferSize = int.MaxValue,
                 MaxReceivedMessageSize = 2147483647,
-                ReaderQuotas = Funcoes.GetXmlDictionaryReaderQuotas()
+                ReaderQuotas = MineTra.Funcoes.GetXmlDictionaryReaderQuotas()
             };
         }
 

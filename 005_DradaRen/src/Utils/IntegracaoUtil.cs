@@ -260,7 +260,7 @@ namespace DradaRen.Utils
             // The CPF/CNPJ is optional with 11 to 14 characters, but a filled value must also pass
             // the check-digit check.
             pessoaDTO.cpfCnpj.ValidarCampoString("CPF/CNPJ do destinatário", false, 11, 14, true, (List<string>)null);
-            if (!string.IsNullOrWhiteSpace(pessoaDTO.cpfCnpj) && !Funcoes.ValidarCpfCnpj(pessoaDTO.cpfCnpj))
+            if (!string.IsNullOrWhiteSpace(pessoaDTO.cpfCnpj) && !MineTra.Funcoes.ValidarCpfCnpj(pessoaDTO.cpfCnpj))
                 throw new ValidacaoException(47, pessoaDTO.cpfCnpj, "CPF/CNPJ do destinatário inválido!");
             pessoaDTO.nomeRazaoSocial.ValidarCampoString("nome/razão social do destinatário", false, 2, 60, false, (List<string>)null);
             pessoaDTO.telefone.ValidarCampoString("telefone do destinatário", false, 6, 14, true, (List<string>)null);
@@ -461,7 +461,7 @@ namespace DradaRen.Utils
             if ("1".Equals(formaPagamentoDTO.cartaoIntegracao))
             {
                 formaPagamentoDTO.cartaoCnpj.ValidarCampoString("CNPJ da credenciadora do cartão", true, 14, 14, true, (List<string>)null);
-                if (!Funcoes.ValidarCnpj(formaPagamentoDTO.cartaoCnpj))
+                if (!MineTra.Funcoes.ValidarCnpj(formaPagamentoDTO.cartaoCnpj))
                     throw new ValidacaoException(181, formaPagamentoDTO.cartaoCnpj, "CNPJ inválido da credenciadora do cartão informado na forma de pagamento!");
                 formaPagamentoDTO.cartaoAutorizacao.ValidarCampoString("número de autorização da operação do cartão", true, 1, 20, false, (List<string>)null);
                 formaPagamentoDTO.cartaoBandeira.ValidarCampoString("código da bandeira da operadora do do cartão", false, 2, 2, true, IntegracaoUtil.ObterListaCodigosOperadorasCartao());

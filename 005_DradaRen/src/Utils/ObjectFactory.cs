@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using IDNfe.Classes.Enums;
 using IDNfe.Classes.Informacoes.Identificacao.Tipos;
-using IDNfe.Classes.Sefaz;
 using IDNfe.Classes.Servicos.Tipos;
 using IDNfe.Servicos;
 using IDNfe.Utils;
@@ -119,20 +118,20 @@ namespace DradaRen.Utils
 
                 // The issuer state comes from the company's city. If it cannot be converted, PR is
                 // used.
-                Estado estadoEmitente = Funcoes.ConverterStringEnum(new EmpresaService().Obter().cidade.uf, Estado.PR);
+                Estado estadoEmitente = MineTra.Funcoes.ConverterStringEnum(new EmpresaService().Obter().cidade.uf, Estado.PR);
 
                 // Environment and the developer-homologation flag are always read from the stored
                 // settings, even when a configuracaoServico argument was passed in. Versions,
                 // certificate and timeout come from the argument.
                 Entidades.ConfiguracaoServico configSefaz = new ConfiguracaoServicoService().Obter();
 
-                TipoAmbiente tipoAmbiente = Funcoes.ConverterStringEnum(configSefaz.ambiente.ToString(), TipoAmbiente.Homologacao);
+                TipoAmbiente tipoAmbiente = MineTra.Funcoes.ConverterStringEnum(configSefaz.ambiente.ToString(), TipoAmbiente.Homologacao);
 
                 // The model is always derived for the NFCE solution type, falling back to NFCe.
-                ModeloDocumento modeloEmitente = Funcoes.ConverterStringEnum(new Configuracao("") { tipoSolucao = TSolucao.NFCE }.GetModeloNota().ToString(), ModeloDocumento.NFCe);
+                ModeloDocumento modeloEmitente = MineTra.Funcoes.ConverterStringEnum(new Configuracao("") { tipoSolucao = TSolucao.NFCE }.GetModeloNota().ToString(), ModeloDocumento.NFCe);
 
                 string diretorioSchemas = AppDomain.CurrentDomain.BaseDirectory;
-                Funcoes.ValidarContraBarraDiretorio(ref diretorioSchemas);
+                MineTra.Funcoes.ValidarContraBarraDiretorio(ref diretorioSchemas);
 
                 VersaoesServicosSefaz versaoesServicosSefaz = new VersaoesServicosSefaz();
                 versaoesServicosSefaz.autorizacao = configuracaoServico.versaoAutorizacao;
@@ -152,7 +151,7 @@ namespace DradaRen.Utils
                 // Schemas are expected in a Schema folder under the application base directory.
                 // The trailing backslash is guaranteed by the preceding call.
                 configuracao.diretorioSchemas = string.Format("{0}Schema\\", diretorioSchemas);
-                configuracao.tipoEmissao = Funcoes.ConverterStringEnum(configuracaoServico.formaEmissao.ToString(), TipoEmissao.Normal);
+                configuracao.tipoEmissao = MineTra.Funcoes.ConverterStringEnum(configuracaoServico.formaEmissao.ToString(), TipoEmissao.Normal);
                 configuracao.certificadoNumeroSerie = configuracaoServico.certificado.serial;
                 // The stored timeout is in seconds and is converted to milliseconds, e.g. 30
                 // becomes 30000.

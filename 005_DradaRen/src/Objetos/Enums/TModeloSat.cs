@@ -51,6 +51,24 @@ namespace DradaRen.Objetos.Enums
         TANCA_SDK_1000,
 
         [Description("U-S@T")]
-        URANO_U_SAT
+        URANO_U_SAT,
+
+        [Description("CURA")]
+        CURA_MFE,
+
+        [Description("DIEBOLD")]
+        DIEBOLD_MFE,
+
+        [Description("STONE")]
+        STONE_MFE,
+
+        [Description("WEBSAT DARUMA")]
+        WEBSAT_DARUMA,
+
+        [Description("SS-836")]
+        SWEDA_SS_836,
+
+        [Description("GENÉRICO")]
+        GENERICO
     }
 }

@@ -3,7 +3,7 @@ namespace DradaRen.Objetos.Enums
     public enum TSolucao
     {
         /// <summary>
-        /// The default value is SAT; NENHUM is last, with value 3.
+        /// The default value is SAT; NENHUM has value 3.
         /// </summary>
         SAT,
 
@@ -11,6 +11,8 @@ namespace DradaRen.Objetos.Enums
 
         NFE,
 
-        NENHUM
+        NENHUM,
+
+        CONVENIO_1162
     }
 }

@@ -44,7 +44,7 @@ namespace DradaRen.Objetos.Retornos
         /// </summary>
         public bool InativarPdv()
         {
-            return Funcoes.Contido(id, new int[] { 6, 7, 8 });
+            return MineTra.Funcoes.Contido(id, new int[] { 6, 7, 8 });
         }
     }
 }

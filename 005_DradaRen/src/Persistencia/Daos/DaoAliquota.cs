@@ -13,11 +13,11 @@ namespace DradaRen.Persistencia.Daos
             {
                 base.Salvar(aliquota);
             }
-            catch (NpgsqlException e)
+            catch (NHibernate.Exceptions.GenericADOException e)
             {
                 // 23505 is the PostgreSQL unique_violation code, raised when the same rate and tax
                 // kind already exist.
-                if ("23505".Equals(e.Code))
+                if ("23505".Equals((e.InnerException as PostgresException)?.SqlState))
                 {
                     // The message names the rate with two decimals, for example 18 becomes
                     // "18.00", and ISS for service rates, ICMS otherwise.

@@ -19,11 +19,11 @@ namespace DradaRen.Persistencia.Daos
             {
                 base.Salvar(formaPagamento);
             }
-            catch (NpgsqlException e)
+            catch (NHibernate.Exceptions.GenericADOException e)
             {
                 // 23505 is the PostgreSQL unique_violation code, mapped to a message naming the
                 // duplicated description.
-                if ("23505".Equals(e.Code))
+                if ("23505".Equals((e.InnerException as PostgresException)?.SqlState))
                 {
                     throw new UnicidadeException(string.Format("Forma de pagamento {0} já cadastrada",
                         formaPagamento.descricao));

@@ -16,11 +16,11 @@ namespace DradaRen.Persistencia.Daos
             {
                 base.Salvar(relatorio);
             }
-            catch (NpgsqlException e)
+            catch (NHibernate.Exceptions.GenericADOException e)
             {
                 // 23505 is the PostgreSQL unique_violation code, so a duplicate description
                 // becomes a UnicidadeException naming it.
-                if ("23505".Equals(e.Code))
+                if ("23505".Equals((e.InnerException as PostgresException)?.SqlState))
                 {
                     throw new UnicidadeException(
                         String.Format("Relatório gerencial {0} já cadastrado",

@@ -25,8 +25,8 @@ namespace DradaRen.Persistencia.Daos
             {
                 // Here the database error arrives wrapped by NHibernate, so the PostgreSQL code is
                 // read from the inner exception.
-                var e2 = e.InnerException as NpgsqlException;
-                if ("23505".Equals(e2?.Code))
+                var e2 = e.InnerException as PostgresException;
+                if ("23505".Equals(e2?.SqlState))
                 {
                     throw new UnicidadeException(
                         String.Format("Série {0} já cadastrada para o modelo {1}",

@@ -16,14 +16,14 @@ namespace DradaRen.Persistencia.Daos
             {
                 base.Salvar(totalizador);
             }
-            catch (NpgsqlException e)
+            catch (NHibernate.Exceptions.GenericADOException e)
             {
                 // 23505 is the PostgreSQL unique_violation code, so a duplicate description
                 // becomes a UnicidadeException.
-                if ("23505".Equals(e.Code))
+                if ("23505".Equals((e.InnerException as PostgresException)?.SqlState))
                 {
                     throw new UnicidadeException(
-                        String.Format("Relatório gerencial {0} já cadastrado",
+                        String.Format("Totalizador não fiscal {0} já cadastrado",
                             totalizador.descricao));
                 }
                 throw e;

@@ -38,11 +38,11 @@ namespace DradaRen.Persistencia.Daos
             {
                 base.Salvar(usuario);
             }
-            catch (NpgsqlException e)
+            catch (NHibernate.Exceptions.GenericADOException e)
             {
                 // 23505 is the PostgreSQL unique_violation code; any other database error is
                 // rethrown unchanged.
-                if ("23505".Equals(e.Code))
+                if ("23505".Equals((e.InnerException as PostgresException)?.SqlState))
                 {
                     //descriptografa o login para exibir na tela
                     usuario.Descriptografar();

@@ -2,7 +2,6 @@ using DradaRen.Entidades;
 using DradaRen.Excecoes;
 using DradaRen.Objetos;
 using DradaRen.Objetos.Vos;
-using DradaRen.Persistencia.Base;
 using MineTra;
 using NHibernate;
 using NHibernate.Criterion;

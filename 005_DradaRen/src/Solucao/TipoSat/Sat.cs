@@ -2,7 +2,6 @@ using DradaRen.Entidades;
 using DradaRen.Objetos;
 using DradaRen.Objetos.Retornos;
 using DradaRen.Objetos.Retornos.Mfe;
-using DradaRen.Servicos;
 using MineTra;
 using MineTra.Objetos;
 using log4net;

@@ -1,5 +1,4 @@
 using System.Xml.Serialization;
-using DradaRen.Objetos.Dados.Financeiro;
 using MineTra;
 
 namespace DradaRen.Objetos.Xmls.XmlNfe

@@ -4,7 +4,6 @@ using DradaRen.Entidades;
 using DradaRen.Objetos.Enums;
 using MineTra;
 using System.Globalization;
-using DradaRen.Persistencia.Modulo;
 using DradaRen.Persistencia.Servicos;
 
 namespace DradaRen.Objetos.Xmls.XmlNfe

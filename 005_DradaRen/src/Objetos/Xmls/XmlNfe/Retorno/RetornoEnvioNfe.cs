@@ -1,11 +1,9 @@
 using System;
 using System.Xml.Serialization;
-using DradaRen.Objetos.Entidades;
 using IDNfe.Classes.Consulta;
 using MineTra;
 using DradaRen.Entidades;
 using System.Text.RegularExpressions;
-using DradaRen.Persistencia.Common;
 using DradaRen.Persistencia;
 
 namespace DradaRen.Objetos.Xmls.XmlNfe.Retorno
