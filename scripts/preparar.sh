@@ -7,3 +7,8 @@ su postgres -c "psql -q -c \"alter user postgres password 'postgres'\""
 bash 005_DradaRen/db/criar_banco.sh
 /etc/init.d/firebird3.0 start
 bash 002_Configurador/BD/criar_opaf.sh
+# DrabeTo's printer: CUPS with a PDF queue (pages land in /var/spool/cups-pdf/$USER/)
+sed -i 's|^Out .*|Out /var/spool/cups-pdf/${USER}|' /etc/cups/cups-pdf.conf
+pgrep -x cupsd >/dev/null || /usr/sbin/cupsd
+for i in $(seq 20); do lpstat -r >/dev/null 2>&1 && break; sleep 0.5; done
+lpadmin -p DrabeToPDF -E -v cups-pdf:/ -P /usr/share/ppd/cups-pdf/CUPS-PDF_opt.ppd && lpadmin -d DrabeToPDF

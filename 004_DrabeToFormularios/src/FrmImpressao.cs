@@ -22,9 +22,9 @@ namespace DrabeTo.Formularios
         bool negrito;
         Image imagem;
         Image imagemCodigoBarras;
-        Objetos.Enums.TSolucao tipoSolucao;
+        DradaRen.Objetos.Enums.TSolucao tipoSolucao;
         bool codigoBarras;
-        Entidades.Venda venda;
+        DradaRen.Entidades.Venda venda;
         List<Objetos.RegistroImpressaoSpool> conteudoImpressao;
         List<Objetos.RegistroImpressaoSpool> conteudoImpressaoPosQRCode;
         private IContainer components = null;
@@ -46,7 +46,7 @@ namespace DrabeTo.Formularios
             this.conteudoImpressao = conteudo;
         }
 
-        public FrmImpressao(Entidades.Venda venda, string impressora, Image imagem, Image imagemCodigoBarras, List<Objetos.RegistroImpressaoSpool> conteudo, bool cancelamento)
+        public FrmImpressao(DradaRen.Entidades.Venda venda, string impressora, Image imagem, Image imagemCodigoBarras, List<Objetos.RegistroImpressaoSpool> conteudo, bool cancelamento)
         {
             this.impressora = impressora;
             this.venda = venda;
@@ -60,7 +60,7 @@ namespace DrabeTo.Formularios
         /// danfeCancelamento hides the authorization protocol line. novaPagina starts true so the
         /// first page carries the receipt and the QR image.
         /// </summary>
-        public FrmImpressao(Entidades.Venda venda, List<Objetos.RegistroImpressaoSpool> conteudo, List<Objetos.RegistroImpressaoSpool> conteudoPosQRCode, string impressora, Image imagem, float tamanho, bool danfeCancelamento)
+        public FrmImpressao(DradaRen.Entidades.Venda venda, List<Objetos.RegistroImpressaoSpool> conteudo, List<Objetos.RegistroImpressaoSpool> conteudoPosQRCode, string impressora, Image imagem, float tamanho, bool danfeCancelamento)
         {
             this.impressora = impressora;
             this.venda = venda;
@@ -73,7 +73,7 @@ namespace DrabeTo.Formularios
         }
 
 
-        public FrmImpressao(string impressora, Image imagem, Objetos.Enums.TSolucao tipoSolucao, bool codigoBarras)
+        public FrmImpressao(string impressora, Image imagem, DradaRen.Objetos.Enums.TSolucao tipoSolucao, bool codigoBarras)
         {
             this.impressora = impressora;
             this.imagem = imagem;
@@ -233,7 +233,7 @@ namespace DrabeTo.Formularios
                                 e.Graphics.DrawString(conteudoImpressao[conteudoImpressao.Count - 2].conteudo, conteudoImpressao[conteudoImpressao.Count - 2].fonte, pincel,
                                      new RectangleF(0, linha, pd.DefaultPageSettings.PrintableArea.Width, pd.DefaultPageSettings.PrintableArea.Height));
                                 linha += 10;
-                                e.Graphics.DrawString(conteudoImpressao[conteudoImpressao.Count - 1].conteudo, conteudoImpressao[conteudoImpressao.Count - 2].fonte, pincel,
+                                e.Graphics.DrawString(conteudoImpressao[conteudoImpressao.Count - 1].conteudo, conteudoImpressao[conteudoImpressao.Count - 1].fonte, pincel,
                                      new RectangleF(0, linha, pd.DefaultPageSettings.PrintableArea.Width, pd.DefaultPageSettings.PrintableArea.Height));
                                 linha += 15;
                                 e.Graphics.DrawImage(imagemCodigoBarras, 0, linha);
@@ -368,7 +368,6 @@ namespace DrabeTo.Formularios
                         }
                     }
                 }
-                e.Graphics.Dispose();
             }
         }
 
@@ -409,7 +408,7 @@ namespace DrabeTo.Formularios
         {
             if (sender is PrintDocument)
             {
-                if (Objetos.Enums.TSolucao.SAT.Equals(tipoSolucao))
+                if (DradaRen.Objetos.Enums.TSolucao.SAT.Equals(tipoSolucao))
                 {
                     if (codigoBarras)
                         e.Graphics.DrawImage(imagem, 0, 0);

@@ -18,6 +18,10 @@ export PGPASSWORD="${PGPASSWORD:-$(ler bancoSenha)}"
 PASTA_DADOS="${PASTA_DADOS:-/var/tmp/DradaRen}"
 
 mkdir -p "$PASTA_DADOS/XML" "$PASTA_DADOS/PDFs" "$PASTA_DADOS/CONTABILISTA" "$PASTA_DADOS/Backup"
+# O backup do fechamento do dia executa {caminhoPostgre}\bin\pg_dump.exe (caminhoPostgre do ZentaTor.xml aponta
+# para $PASTA_DADOS/PostgreSQL): liga esse nome ao pg_dump do PostgreSQL do Debian.
+mkdir -p "$PASTA_DADOS/PostgreSQL/bin"
+ln -sfn "$(ls -d /usr/lib/postgresql/*/bin/pg_dump | sort -V | tail -n 1)" "$PASTA_DADOS/PostgreSQL/bin/pg_dump.exe"
 
 psql -v ON_ERROR_STOP=1 -q -d postgres \
   -c 'drop database if exists "BDEvleVia" with (force)' \

@@ -50,7 +50,7 @@ insert into serie_nota (id, modelo, serie, numero) values
 -- Impressora do PDV: o serviço de impressão DrabeTo local (portaServico 8095 do App.config do 004).
 insert into impressora (id, fabricante, ip, modelo, numero_colunas, porta, porta_servico, impressao_spool,
                         impressao_a4, avancar_papel, impressao_pdf, diretorio_pdf) values
-  (nextval('seq_impressora'), 'EPSON', '127.0.0.1', 'EPSON_TM_T20', 48, 'USB', '8095', false,
+  (nextval('seq_impressora'), 'EPSON', '127.0.0.1', 'EPSON_TM_T20', 48, 'DrabeToPDF', '8095', true,
    false, false, false, :'pasta_dados' || '/PDFs/');
 
 -- Empresa emitente (CNPJ e IE do PR com dígitos verificadores válidos), regime normal (CRT 3).

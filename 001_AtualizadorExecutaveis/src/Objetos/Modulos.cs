@@ -10,6 +10,11 @@ namespace AtualizadorExecutaveis.Objetos
         public bool configuradorNfe { get; set; }
 
         /// <summary>
+        /// Todos os módulos habilitados, exceto o configurador da NFe (padrão da instalação do OPaf).
+        /// </summary>
+        public Modulos() : this(true) { }
+
+        /// <summary>
         /// Habilita ou desabilita módulos (Na instalação do Opaf chama esse construtor para habilitar por padrão).
         /// </summary>
         /// <param name="habilitarModulos"></param>

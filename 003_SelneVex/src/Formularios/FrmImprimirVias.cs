@@ -115,22 +115,22 @@ namespace SelneVex.Formularios
         {
             // Ambas also covers both toggles off, a case the Confirmar handler rejects before
             // calling here.
-            TViaImpressao viaImpressao = TViaImpressao.Ambas;
+            TViaImpressao viaImpressao = TViaImpressao.TODOS;
 
             if (togViaConsumidor.Checked
                 && togViaEstabelecimento.Checked)
             {
-                viaImpressao = TViaImpressao.Ambas;
+                viaImpressao = TViaImpressao.TODOS;
             }
             else if (togViaConsumidor.Checked
                     && !togViaEstabelecimento.Checked)
             {
-                viaImpressao = TViaImpressao.Consumidor;
+                viaImpressao = TViaImpressao.CONSUMIDOR;
             }
             else if (!togViaConsumidor.Checked
                    && togViaEstabelecimento.Checked)
             {
-                viaImpressao = TViaImpressao.Estabelecimento;
+                viaImpressao = TViaImpressao.ESTABELECIMENTO;
             }
 
             return viaImpressao;

@@ -463,7 +463,7 @@ namespace SelneVex.Formularios
 			((DataGridView)(object)grdVendas).AllowUserToResizeRows = false;
 			((DataGridView)(object)grdVendas).AutoGenerateColumns = false;
 			((DataGridView)(object)grdVendas).BackgroundColor = Color.FromArgb(255, 255, 255);
-			((DataGridView)(object)grdVendas).BorderStyle = BorderStyle.None;
+			((DataGridView)(object)grdVendas).BorderStyle = System.Windows.Forms.BorderStyle.None;
 			((DataGridView)(object)grdVendas).CellBorderStyle = DataGridViewCellBorderStyle.None;
 			((DataGridView)(object)grdVendas).ColumnHeadersBorderStyle = DataGridViewHeaderBorderStyle.None;
 			DataGridViewCellStyle dataGridViewCellStyle = new DataGridViewCellStyle();

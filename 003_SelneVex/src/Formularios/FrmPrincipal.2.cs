@@ -26,13 +26,13 @@ namespace SelneVex.Formularios
     {
         #region ...Métodos Adicionais...
         /// <summary>
-        /// This only acts for TSolucao.Nfce. Any other solution leaves the file unchanged.
+        /// This only acts for TSolucao.NFCE. Any other solution leaves the file unchanged.
         /// </summary>
         private void ConfiguraContingenciaNFCe(TSolucao solucao)
         {
             try
             {
-                if (solucao == TSolucao.Nfce)
+                if (solucao == TSolucao.NFCE)
                 {
                     log.Info("Configurando contigencia NFCe como NFCe");
                     // ZentaTor.xml is read from the application folder and only the
@@ -43,7 +43,7 @@ namespace SelneVex.Formularios
                     ValidarExistenciaArquivoConfiguracao(caminhoArquivoXML);
 
                     XElement xml = XElement.Load(caminhoArquivoXML);
-                    AtualizarElemento(xml, "tipoContingencia", TSolucao.Nfce.ToString());
+                    AtualizarElemento(xml, "tipoContingencia", TSolucao.NFCE.ToString());
                     xml.Save(caminhoArquivoXML);
                     log.Info("Contingencia NFCe configurada com sucesso...");
                 }
@@ -209,25 +209,25 @@ namespace SelneVex.Formularios
         private void CarregarComboFabricanteSat()
         {
             cbxEquipamentoFabricante.Items.Clear();
-            // Ceará companies are offered only the ErnCeara manufacturer. Every other state gets
-            // the full list, and ErnCeara is left out.
+            // Ceará companies are offered only the MFE manufacturer. Every other state gets
+            // the full list, and MFE is left out.
             if (EmpresaCeara())
             {
-                cbxEquipamentoFabricante.Items.Add(TSat.ErnCeara);
+                cbxEquipamentoFabricante.Items.Add(TSat.MFE);
             }
             else
             {
-                cbxEquipamentoFabricante.Items.Add(TSat.Bematech);
-                cbxEquipamentoFabricante.Items.Add(TSat.Tancom);
-                cbxEquipamentoFabricante.Items.Add(TSat.Urano);
-                cbxEquipamentoFabricante.Items.Add(TSat.Dimep);
-                cbxEquipamentoFabricante.Items.Add(TSat.DarumaNfce);
-                cbxEquipamentoFabricante.Items.Add(TSat.Cura);
-                cbxEquipamentoFabricante.Items.Add(TSat.WebSat);
-                cbxEquipamentoFabricante.Items.Add(TSat.Nitere);
-                cbxEquipamentoFabricante.Items.Add(TSat.Stone);
-                cbxEquipamentoFabricante.Items.Add(TSat.Epson);
-                cbxEquipamentoFabricante.Items.Add(TSat.Diebold);
+                cbxEquipamentoFabricante.Items.Add(TSat.BEMATECH);
+                cbxEquipamentoFabricante.Items.Add(TSat.TANCA);
+                cbxEquipamentoFabricante.Items.Add(TSat.URANO);
+                cbxEquipamentoFabricante.Items.Add(TSat.DIMEP);
+                cbxEquipamentoFabricante.Items.Add(TSat.DARUMA);
+                cbxEquipamentoFabricante.Items.Add(TSat.CURA);
+                cbxEquipamentoFabricante.Items.Add(TSat.WEBSAT);
+                cbxEquipamentoFabricante.Items.Add(TSat.NITERE);
+                cbxEquipamentoFabricante.Items.Add(TSat.STONE);
+                cbxEquipamentoFabricante.Items.Add(TSat.EPSON);
+                cbxEquipamentoFabricante.Items.Add(TSat.DIEBOLD);
             }            
         }
 
@@ -271,43 +271,43 @@ namespace SelneVex.Formularios
             CarregarComboModeloSat(fabricanteSat);
             // Only Bematech and Nitere keep a port, written to their own local files. For every
             // other manufacturer the port field is disabled and cleared below.
-            txbEquipamentoPorta.Enabled = TSat.Bematech.Equals(fabricanteSat) || TSat.Nitere.Equals(fabricanteSat);
+            txbEquipamentoPorta.Enabled = TSat.BEMATECH.Equals(fabricanteSat) || TSat.NITERE.Equals(fabricanteSat);
             switch (fabricanteSat)
             {
-                case TSat.Tancom:
-                    cbxEquipamentoModelo.SelectedItem = MineTra.Funcoes.GetDescricaoEnum(TModeloSat.MfeTancom);
+                case TSat.TANCA:
+                    cbxEquipamentoModelo.SelectedItem = MineTra.Funcoes.GetDescricaoEnum(TModeloSat.TANCA_SDK_1000);
                     break;
-                case TSat.Urano:
-                    cbxEquipamentoModelo.SelectedItem = MineTra.Funcoes.GetDescricaoEnum(TModeloSat.MfeUrano);
+                case TSat.URANO:
+                    cbxEquipamentoModelo.SelectedItem = MineTra.Funcoes.GetDescricaoEnum(TModeloSat.URANO_U_SAT);
                     break;
-                case TSat.Dimep:
-                    cbxEquipamentoModelo.SelectedItem = MineTra.Funcoes.GetDescricaoEnum(TModeloSat.MfeDimep);
+                case TSat.DIMEP:
+                    cbxEquipamentoModelo.SelectedItem = MineTra.Funcoes.GetDescricaoEnum(TModeloSat.DIMEP_D_SAT);
                     break;
-                case TSat.Cura:
-                    cbxEquipamentoModelo.SelectedItem = MineTra.Funcoes.GetDescricaoEnum(TModeloSat.MfeCura);
+                case TSat.CURA:
+                    cbxEquipamentoModelo.SelectedItem = MineTra.Funcoes.GetDescricaoEnum(TModeloSat.CURA_MFE);
                     break;
-                case TSat.WebSat:
-                    cbxEquipamentoModelo.SelectedItem = MineTra.Funcoes.GetDescricaoEnum(TModeloSat.MfeDarumaWebSat);
+                case TSat.WEBSAT:
+                    cbxEquipamentoModelo.SelectedItem = MineTra.Funcoes.GetDescricaoEnum(TModeloSat.WEBSAT_DARUMA);
                     break;
-                case TSat.Nitere:
-                    cbxEquipamentoModelo.SelectedItem = MineTra.Funcoes.GetDescricaoEnum(TModeloSat.MfeNiterMax);
+                case TSat.NITERE:
+                    cbxEquipamentoModelo.SelectedItem = MineTra.Funcoes.GetDescricaoEnum(TModeloSat.NITERE_NSAT_4200);
                     break;
-                case TSat.Stone:
-                    cbxEquipamentoModelo.SelectedItem = MineTra.Funcoes.GetDescricaoEnum(TModeloSat.MfeStone);
+                case TSat.STONE:
+                    cbxEquipamentoModelo.SelectedItem = MineTra.Funcoes.GetDescricaoEnum(TModeloSat.STONE_MFE);
                     break;
-                case TSat.Epson:
-                    cbxEquipamentoModelo.SelectedItem = MineTra.Funcoes.GetDescricaoEnum(TModeloSat.MfeEpson);
+                case TSat.EPSON:
+                    cbxEquipamentoModelo.SelectedItem = MineTra.Funcoes.GetDescricaoEnum(TModeloSat.EPSON_A10_SAT);
                     break;
-                case TSat.Diebold:
-                    cbxEquipamentoModelo.SelectedItem = MineTra.Funcoes.GetDescricaoEnum(TModeloSat.MfeDiebold);
+                case TSat.DIEBOLD:
+                    cbxEquipamentoModelo.SelectedItem = MineTra.Funcoes.GetDescricaoEnum(TModeloSat.DIEBOLD_MFE);
                     break;
-                case TSat.DarumaNfce:
-                    cbxEquipamentoModelo.SelectedItem = MineTra.Funcoes.GetDescricaoEnum(TModeloSat.Nfce);
+                case TSat.DARUMA:
+                    cbxEquipamentoModelo.SelectedItem = MineTra.Funcoes.GetDescricaoEnum(TModeloSat.DARUMA_DS_100I);
                     break;
-                // Bematech, ErnCeara and any other manufacturer not listed fall back to the
-                // MfeBematech model description.
+                // BEMATECH, MFE and any other manufacturer not listed fall back to the
+                // BEMATECH_RB_1000_FI model description.
                 default:
-                    cbxEquipamentoModelo.SelectedItem = MineTra.Funcoes.GetDescricaoEnum(TModeloSat.MfeBematech);
+                    cbxEquipamentoModelo.SelectedItem = MineTra.Funcoes.GetDescricaoEnum(TModeloSat.BEMATECH_RB_1000_FI);
                     break;                
             }
 
@@ -335,10 +335,10 @@ namespace SelneVex.Formularios
                 // from the database record, so it shows the port the driver uses now.
                 switch (equipamento.fabricante)
                 {
-                    case TSat.Bematech:
+                    case TSat.BEMATECH:
                         CarregarPortaSatBematech();
                         break;                    
-                    case TSat.Nitere:
+                    case TSat.NITERE:
                         CarregarPortaSatNitere();
                         break;
                     default:
@@ -497,12 +497,12 @@ namespace SelneVex.Formularios
                     // The driver port files are written before the database save. A failure while
                     // writing them is logged and shown inside the Gravar method and does not stop
                     // the save, so the file and the database can disagree.
-                    if (TSat.Bematech.Equals(equipamento.fabricante))
+                    if (TSat.BEMATECH.Equals(equipamento.fabricante))
                     {
                         GravarPortaEquipamentoBematech();
                     }
 
-                    if (TSat.Nitere.Equals(equipamento.fabricante))
+                    if (TSat.NITERE.Equals(equipamento.fabricante))
                     {
                         GravarPortaEquipamentoNitere();
                     }

@@ -5,18 +5,10 @@ using System.Windows.Forms;
 using System.Drawing.Printing;
 using MetroFramework;
 using MineTra;
-using MineTra.Tarefas;
 using System.Xml.Serialization;
 using System.Net.Security;
-using SeldeTro.Classes.TMedio;
-using SeldeTro.Classes.TEmpresa;
-using SeldeTro.Classes.TEmpresa.TServico;
-using SeldeTro.Classes.TTributos;
 using DradaRen;
-using SelneVex.Nfce;
 using log4net;
-using SeldeTro.Classes.TNotaFiscal;
-using SelneVex.Base.Pdv;
 
 namespace SelneVex.Formularios
 {

@@ -1,4 +1,3 @@
-using SelneVex.Classes;
 using MetroFramework.Forms;
 using System;
 using System.Drawing;
@@ -12,13 +11,9 @@ using SelneVex.Properties;
 using MetroFramework.Controls;
 using MineTra;
 using System.ServiceProcess;
-using CrystalDecisions.CrystalReports.Engine;
-using CrystalDecisions.Shared;
 using System.ComponentModel.Design.Serialization;
 using Microsoft.Reporting.WinForms;
 using MetroFramework.Components;
-using SelneVex.Util;
-using SelneVex.Classes.NfeUtil;
 
 namespace SelneVex.Formularios
 {

@@ -418,7 +418,7 @@ namespace SelneVex.Formularios
             grdEquipamento.AllowUserToResizeRows = false;
             grdEquipamento.AutoGenerateColumns = false;
             grdEquipamento.BackgroundColor = Color.FromArgb(255, 255, 255);
-            grdEquipamento.BorderStyle = BorderStyle.None;
+            grdEquipamento.BorderStyle = System.Windows.Forms.BorderStyle.None;
             grdEquipamento.CellBorderStyle = DataGridViewCellBorderStyle.None;
             grdEquipamento.ColumnHeadersBorderStyle = DataGridViewHeaderBorderStyle.None;
             dataGridViewCellStyle1.Alignment = DataGridViewContentAlignment.MiddleLeft;
@@ -688,7 +688,7 @@ namespace SelneVex.Formularios
             grdSerieNFCe.AllowUserToResizeRows = false;
             grdSerieNFCe.AutoGenerateColumns = false;
             grdSerieNFCe.BackgroundColor = Color.FromArgb(255, 255, 255);
-            grdSerieNFCe.BorderStyle = BorderStyle.None;
+            grdSerieNFCe.BorderStyle = System.Windows.Forms.BorderStyle.None;
             grdSerieNFCe.CellBorderStyle = DataGridViewCellBorderStyle.None;
             grdSerieNFCe.ColumnHeadersBorderStyle = DataGridViewHeaderBorderStyle.None;
             dataGridViewCellStyle4.Alignment = DataGridViewContentAlignment.MiddleLeft;

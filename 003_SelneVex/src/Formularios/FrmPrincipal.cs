@@ -17,17 +17,10 @@ using MineTra.Objetos;
 using static DradaRen.Utils.ObjectFactory;
 using Funcoes = DradaRen.Utils.Funcoes;
 using MineTra;
-using IDNfe.Classes.Classes.Autorizar;
-using Compra = DradaRen.Objetos.Compra;
 using DradaRen.Objetos.Enums;
 using Aliquota = DradaRen.Entidades.Aliquota;
-using DradaRen.Objetos.Ado.StoredProcedure;
-using DradaRen.Objetos.JsonSerializable;
-using DradaRen.Objetos.Persistencia;
-using SelneVex.Utils.Eventos;
 using DradaRen.Excecoes;
 using FormaEmissao = DradaRen.Objetos.FormaEmissao;
-using Contabilista = DradaRen.Entidades.Contabilista;
 
 namespace SelneVex.Formularios
 {
@@ -189,7 +182,7 @@ namespace SelneVex.Formularios
         /// </summary>
         private SolucaoFiscal CriarSolucao(int modeloDocumento, int numeroPdv)
         {
-            return modeloDocumento.Equals(59) ? new TipoSolucaoSat(numeroPdv)
+            return modeloDocumento.Equals(59) ? (SolucaoFiscal)new TipoSolucaoSat(numeroPdv)
                                               : new TipoSolucaoNFCe(numeroPdv);
         }
 
@@ -272,7 +265,7 @@ namespace SelneVex.Formularios
                 tbcManager.TabPages.Add(tpgSerieDocumento);
                 tbcManager.TabPages.Add(tpgPdv);
                 tbcManager.TabPages.Add(tpgConfiguracao);
-                ConfigurarAbaServicoNfce(tipoSolucao.Equals(TSolucao.NFCe));
+                ConfigurarAbaServicoNfce(tipoSolucao.Equals(TSolucao.NFCE));
                 tbcManager.TabPages.Add(tpgEmail);
                 tbcManager.TabPages.Add(tpgFormaPagamento);
                 ConfigurarAbaAdquirente(tipoSolucao.Equals(TSolucao.SAT) && EmpresaCeara());
@@ -305,7 +298,7 @@ namespace SelneVex.Formularios
 
         private void BloquearDesbloquearCamposSat()
         {
-            BloquearCamposSAT(!TSolucao.SAT.Equals((TSolucao)cbxConfConvenio?.SelectedItem));
+            BloquearCamposSAT(!TSolucao.SAT.Equals(cbxConfConvenio?.SelectedItem));
         }
 
         /// <summary>
@@ -422,7 +415,7 @@ namespace SelneVex.Formularios
             txbConfDiretorioLog.Text = configuracao.logCaminho;
             txbDiretorioPostgre.Text = configuracao.ObterDiretorioPostgre();
             // An empty backup path is replaced by a fixed default directory.
-            txbConfDiretorioBackup.Text = configuracao.backupCaminho.Equals("") ? "C:\\QuadaTor\\BD\\Backup\\SelneVex" : configuracao.backupCaminho;
+            txbConfDiretorioBackup.Text = string.IsNullOrEmpty(configuracao.backupCaminho) ? "C:\\QuadaTor\\BD\\Backup\\SelneVex" : configuracao.backupCaminho;
             txbConfNumeroDecimaisValor.Text = configuracao.quantidadeDecimais.ToString();
             txbIpServicoLicenca.Text = configuracao.servicoLicencaIp;
             txbPortaServicoLicenca.Text = configuracao.servicoLicencaPorta;
@@ -679,7 +672,7 @@ namespace SelneVex.Formularios
         public void CarregarComboConvenio()
         {
             cbxConfConvenio.Items.Clear();
-            cbxConfConvenio.Items.Add(TSolucao.NFCe);
+            cbxConfConvenio.Items.Add(TSolucao.NFCE);
             cbxConfConvenio.Items.Add(TSolucao.SAT);
         }
 
@@ -723,12 +716,12 @@ namespace SelneVex.Formularios
 
                 if ((TSolucao)cbxConfConvenio.SelectedItem == TSolucao.SAT)
                 {
-                    cbxConfContingencia.Items.Add(TSolucao.NONE);
+                    cbxConfContingencia.Items.Add(TSolucao.NENHUM);
                 }
 
-                cbxConfContingencia.Items.Add(TSolucao.NFCe);
+                cbxConfContingencia.Items.Add(TSolucao.NFCE);
                 
-                if ((TSolucao)cbxConfConvenio.SelectedItem == TSolucao.NFCe && empresa?.cidade?.uf == "SP")
+                if ((TSolucao)cbxConfConvenio.SelectedItem == TSolucao.NFCE && empresa?.cidade?.uf == "SP")
                 {
                     cbxConfContingencia.Items.Add(TSolucao.SAT);
                 }

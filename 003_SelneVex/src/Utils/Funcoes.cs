@@ -1,3 +1,4 @@
+using MetroFramework;
 using MetroFramework.Controls;
 using MetroFramework.Forms;
 using System;
@@ -109,7 +110,7 @@ namespace SelneVex.Utils
 
         public static void ValidaPermissaoVendaOpcional(string uf, DradaRen.Objetos.Enums.TSolucao convenio, MetroToggle togVendaOpcional = null)
         {
-            if (DradaRen.Objetos.Enums.TSolucao.Convenio1162.Equals(convenio) && uf.Equals("SP"))
+            if (DradaRen.Objetos.Enums.TSolucao.CONVENIO_1162.Equals(convenio) && uf.Equals("SP"))
             {
                 DesabilitarVendaOpcional(togVendaOpcional);
             }

@@ -56,7 +56,7 @@ namespace DradaRen.Entidades
 
         public virtual IDNfe.Classes.Servicos.Tipos.VersaoServico ObterVersaoLayout()
         {
-            return default(IDNfe.Classes.Servicos.Tipos.VersaoServico);
+            return utilizaLayout4 ? IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao400 : IDNfe.Classes.Servicos.Tipos.VersaoServico.Versao310;
         }
 
         /// <summary>

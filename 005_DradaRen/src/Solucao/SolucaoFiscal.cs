@@ -3102,7 +3102,7 @@ namespace DradaRen.Solucao
                     dataFinal = $"{dataMes.Day}/{mesInt}/{anoInt}";
                 }
 
-                DradaRen.Utils.Funcoes.GerarArquivoXmlContabilista(numeroPdv, DateTime.Parse(dataInicial), DateTime.Parse(dataFinal), false);
+                retorno = DradaRen.Utils.Funcoes.GerarArquivoXmlContabilista(numeroPdv, DateTime.Parse(dataInicial), DateTime.Parse(dataFinal), TSolucao.SAT.Equals(tipoSolucao));
                 log.Debug($"PDV:{numeroPdv} => Envio email contabilista");
             }
             catch (Exception) { retorno.AtualizarRetorno(0, "", ""); }

@@ -456,17 +456,17 @@ namespace DradaRen.Solucao
 
         protected override Retorno ConfirmarPagamentoCartao(ref Entidades.Venda venda)
         {
-            return new Retorno(152, "Operação inválida para uso de NFC-e");
+            return new Retorno(152, string.Empty, "Operação inválida para uso de NFC-e");
         }
 
         protected override Retorno TransmitirCfeComplementar(Entidades.Venda venda, ref Entidades.CfeComplementar cfeComplementar)
         {
-            return new Retorno(152, "Operação inválida para uso de NFC-e");
+            return new Retorno(152, string.Empty, "Operação inválida para uso de NFC-e");
         }
 
         protected override Retorno CancelarCfeComplementar(Entidades.CfeComplementar cfeComplementar)
         {
-            return new Retorno(152, "Operação inválida para uso de NFC-e");
+            return new Retorno(152, string.Empty, "Operação inválida para uso de NFC-e");
         }
 
         protected override Retorno GerarPdf(ImpressaoVO dadosImpressao)
@@ -637,7 +637,7 @@ namespace DradaRen.Solucao
 
         protected override Retorno InformarDadosTef(PagamentoCartao dadosPagamento, DadosCartao dadosCartao)
         {
-            return new Retorno(152, "Operação inválida para uso de NFC-e");
+            return new Retorno(152, string.Empty, "Operação inválida para uso de NFC-e");
         }
 
         protected override Retorno Inutilizar(InutilizacaoVO inutilizacaoVO)
@@ -883,7 +883,7 @@ namespace DradaRen.Solucao
             try
             {
                 IDNfe.Servicos.ServicosNfe servicosNfe = ObjectFactory.GetSServicosNfe(ObjectFactory.GetConfiguracaoServicoNfe(GetConfiguracaoServico()));
-                List<Entidades.VendaHistorico> list = new VendaHistoricoService().ObterHistorico(Convert.ToInt64(venda.numeroDocumento), venda.serieDocumento.serie, venda.numeroPdv);
+                List<Entidades.VendaHistorico> list = new VendaHistoricoService().ObterHistorico(Convert.ToInt64(venda.numeroDocumento), venda.serieDocumento.serie, new MovimentoDiarioService().Obter(venda.movimentoDiario.id).pdv.id);
                 bool flag = false;
                 gerenciador = GetGerenciador();
                 // Each history attempt is queried by its own access key. A match is accepted only

@@ -570,7 +570,7 @@ namespace DradaRen.Utils
                 throw new MineTra.Excecoes.ValidacaoException($"Não foi possível realizar o backup do banco do SelneVex, o diretório \"{diretorioBackup}\" não foi encontrado!");
             }
 
-            var nomeArquivo = $"\\SelneVex_v_{ObterVersaoAplicativo()}_{DateTime.Now:yyyy.MM.dd-HH.mm}.backup";
+            var nomeArquivo = $"{Path.DirectorySeparatorChar}SelneVex_v_{ObterVersaoAplicativo()}_{DateTime.Now:yyyy.MM.dd-HH.mm}.backup";
             var nomeCompleto = $"{diretorioBackup}{nomeArquivo}";
 
             var parametros = $"-bv -Z3 -f \"{nomeCompleto}\" -Fc -h {ProtegerArgumento(ip)} -U {ProtegerArgumento(usuario)} -p {ProtegerArgumento(porta)} BDEvleVia";

@@ -44,14 +44,14 @@ namespace InstaladorSolucaoFiscal.BD
             {
                 // 28P01 is the PostgreSQL SQLSTATE for a failed password check; it is turned into
                 // a credentials message.
-                if ("28P01".Equals(e.Code))
+                if ("28P01".Equals((e as PostgresException)?.SqlState))
                 {
                     throw new Exception("Dados para conexão inválidos!");
                 }
 
-                // Any other failure carrying this HRESULT is reported as a bad port, before
-                // falling through to the rethrow.
-                if ((-2147467259).Equals(e.ErrorCode))
+                // A failure to reach the server (no PostgreSQL error reply) is reported as a bad port;
+                // other server errors fall through to the rethrow.
+                if (!(e is PostgresException) && (-2147467259).Equals(e.ErrorCode))
                 {
                     throw new Exception("Porta para conexão inválida!");
                 }

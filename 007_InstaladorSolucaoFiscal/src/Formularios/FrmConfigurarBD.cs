@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using InstaladorSolucaoFiscal.Objetos;
 using InstaladorSolucaoFiscal.Utils;
+using Mensagens = AtualizadorExecutaveis.Utils.Mensagens;
 using MetroFramework.Forms;
 
 namespace InstaladorSolucaoFiscal.Formularios
@@ -29,8 +30,8 @@ namespace InstaladorSolucaoFiscal.Formularios
         }
 
         /// <summary>
-        /// Shows the form modally and blocks until it is disposed; returns null when the user
-        /// cancels, because configuracao is only set by Concluir.
+        /// Shows the form modally and blocks until it is disposed; returns the configuration given
+        /// when the user cancels, because configuracao is only set by Concluir.
         /// </summary>
         public ConfiguracaoBD ObterConfiguracao(ConfiguracaoBD configuracaoBD, bool firebird)
         {
@@ -47,7 +48,7 @@ namespace InstaladorSolucaoFiscal.Formularios
             
             ShowDialog();
 
-            return configuracao;
+            return configuracao ?? configuracaoOriginal;
         }
 
         private void CarregarConfiguracao(ConfiguracaoBD configuracaoBD)
@@ -97,9 +98,9 @@ namespace InstaladorSolucaoFiscal.Formularios
 
                 concluido = true;
 
-                // Disposing closes the form and returns control from ShowDialog; concluido must be
-                // set first or FormClosing would cancel the close.
-                Dispose();
+                // Closing returns control from ShowDialog (under Mono, Dispose would leave the
+                // wizard disabled); concluido must be set first or FormClosing would cancel the close.
+                Close();
             }
         }
 
@@ -133,7 +134,7 @@ namespace InstaladorSolucaoFiscal.Formularios
 
         private void FrmConfigurarBD_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // Blocks every close that is not a completed Concluir, including Alt+F4, so the dialog
+            // Blocks every close that is not Concluir or Cancelar, including Alt+F4, so the dialog
             // cannot end without a result.
             if (!concluido)
             { e.Cancel = true; }
@@ -190,7 +191,8 @@ namespace InstaladorSolucaoFiscal.Formularios
 
         private void btnCancelar_Click(object sender, EventArgs e)
         {
-            Dispose();
+            concluido = true;
+            Close();
         }
     }
 }

@@ -6,6 +6,8 @@ using System.Windows.Forms;
 using File = System.IO.File;
 using InstaladorSolucaoFiscal.Utils;
 using InstaladorSolucaoFiscal.Objetos;
+using Mensagens = AtualizadorExecutaveis.Utils.Mensagens;
+using Modulos = AtualizadorExecutaveis.Objetos.Modulos;
 
 namespace InstaladorSolucaoFiscal.Formularios
 {
@@ -451,6 +453,11 @@ namespace InstaladorSolucaoFiscal.Formularios
                 InstalarModulo(modulos.odav, "ODav");
                 InstalarModulo(modulos.opv, "OPv");
                 InstalarModulo(modulos.wsopaf, "WSOPaf");
+                if (modulos.nfe)
+                {
+                    InstalarModulo(true, "NFE");
+                    InstalarModuloNfe();
+                }
             }
 
             RegistrarDllsPaf();
@@ -742,9 +749,9 @@ namespace InstaladorSolucaoFiscal.Formularios
                         verWinOk = false;
                     }
                 }
-                // CurrentVersion is parsed with the current culture. Versions below 6.0 are
-                // rejected, and a missing value counts as 0.0.
-                double versao = (registro.GetValue("CurrentVersion") == null) ? 0.0 : Convert.ToDouble(registro.GetValue("CurrentVersion").ToString());
+                // CurrentVersion ("6.1") is parsed with a dot as decimal separator. Versions below 6.0
+                // are rejected, and a missing value counts as 0.0.
+                double versao = (registro.GetValue("CurrentVersion") == null) ? 0.0 : Convert.ToDouble(registro.GetValue("CurrentVersion").ToString(), System.Globalization.CultureInfo.InvariantCulture);
                 if (versao < 6.0)
                 {
                     verWinOk = false;

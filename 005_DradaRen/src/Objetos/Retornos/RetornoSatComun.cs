@@ -27,13 +27,16 @@ namespace DradaRen.Objetos.Retornos
                     return "14000".Equals(codigoRetorno);
                 case TipoRetornoSat.BLOQUEIO:
                     return "16000".Equals(codigoRetorno);
-                // The state query and the activation code change both use 08000.
+                // The state query succeeds on 08000, the activation code change on 18000 and the
+                // network setup on 12000.
                 case TipoRetornoSat.CONSULTA_ESTADO:
                     return "08000".Equals(codigoRetorno);
                 case TipoRetornoSat.DESBLOQUEIO:
                     return "17000".Equals(codigoRetorno);
                 case TipoRetornoSat.TROCA_CODIGO_ATIVACAO:
-                    return "08000".Equals(codigoRetorno);
+                    return "18000".Equals(codigoRetorno);
+                case TipoRetornoSat.CONFIGURAR_INTERFACE_REDE:
+                    return "12000".Equals(codigoRetorno);
                 // An unknown type is never treated as success.
                 default:
                     return false;

@@ -62,10 +62,8 @@ namespace DradaRen.Persistencia.Servicos
                 try
                 {
                     ICriteria criteria = session.CreateCriteria<Inutilizacao>();
-                    // Both bounds are whole dates, so if dataEmissao holds a time, records after
-                    // midnight on the final day are excluded.
                     criteria.Add(Restrictions.Ge("dataEmissao", dataInicial.Date));
-                    criteria.Add(Restrictions.Le("dataEmissao", dataFinal.Date));
+                    criteria.Add(Restrictions.Le("dataEmissao", FormatarDataHoraFinalDia(dataFinal)));
                     return (List<Inutilizacao>)criteria.List<Inutilizacao>();
                 }
                 catch (Exception e)

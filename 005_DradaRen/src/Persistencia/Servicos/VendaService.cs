@@ -138,6 +138,7 @@ namespace DradaRen.Persistencia.Servicos
             {
                 Excluir(venda);
                 venda.id = 0;
+                if (venda.cliente != null) venda.cliente.vendaId = 0;
                 venda.formaEmissao = 0;
                 venda.xmlEnvio = null;
             }

@@ -2,10 +2,7 @@ using System.Xml.Serialization;
 
 namespace DradaRen.Objetos.Xmls.XmlNfe.Retorno
 {
-    /// <summary>
-    /// Shares the procEventoNFe root name with ProcEventoNFe.
-    /// </summary>
-    [XmlRoot("procEventoNFe")]
+    [XmlRoot("procInutNFe")]
     public class ProcInutilizacaoNFe
     {
         [XmlAttribute("versao")]

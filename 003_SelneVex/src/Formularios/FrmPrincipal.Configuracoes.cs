@@ -1,0 +1,747 @@
+using System;
+using System.Collections.Generic;
+using System.Configuration;
+using System.IO;
+using System.Security.Cryptography.X509Certificates;
+using System.ServiceProcess;
+using System.Text;
+using System.Windows.Forms;
+using System.Xml.Linq;
+using MetroFramework.Forms;
+using MineTra;
+using MineTra.Excecoes;
+using MineTra.Objetos;
+using Newtonsoft.Json;
+using DradaRen.Entidades;
+using DradaRen.Excecoes;
+using DradaRen.Objetos;
+using DradaRen.Objetos.Enums;
+using DradaRen.Objetos.Retornos;
+using DradaRen.Persistencia.Servicos;
+using DradaRen.Solucao;
+using DradaRen.Utils;
+using Funcoes = SelneVex.Utils.Funcoes;
+
+namespace SelneVex.Formularios
+{
+    /// <summary>
+    /// Eventos das abas Empresa, Equipamentos, Impressoras (testes), PDVs (licenças), Configuração,
+    /// Serviço NFC-e e Email.
+    /// </summary>
+    public partial class FrmPrincipal : MetroForm
+    {
+        #region ...Empresa...
+
+        /// <summary>
+        /// Procura a cidade pelo código IBGE digitado ou, sem ele, pelo nome e UF; achando uma só, preenche os três campos.
+        /// </summary>
+        private void btnEmpresaConsultaCidade_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                Cidade cidade;
+                if (int.TryParse(Funcoes.GetTexto(txbCodigoMunicipio), out int codigoIbge))
+                {
+                    cidade = new CidadeService().Obter(codigoIbge);
+                }
+                else
+                {
+                    List<Cidade> cidades = new CidadeService().Listar(Funcoes.GetTexto(txbCidade), Funcoes.GetTexto(txbUF));
+                    if (cidades.Count != 1)
+                    {
+                        Funcoes.ExibirMensagemComFoco(this, cidades.Count == 0 ? "Nenhuma cidade encontrada." : $"{cidades.Count} cidades encontradas, informe o código do município.", txbCodigoMunicipio, MessageBoxIcon.Information);
+                        return;
+                    }
+                    cidade = cidades[0];
+                }
+                ExibirCidade(cidade);
+            }
+            catch (InexistenteException)
+            {
+                Funcoes.ExibirMensagemComFoco(this, "Cidade não encontrada.", txbCodigoMunicipio, MessageBoxIcon.Information);
+            }
+            catch (Exception ex)
+            {
+                log.Error(ex);
+                Funcoes.ExibirMensagem(this, ex.Message, MessageBoxIcon.Error);
+            }
+        }
+
+        private void ExibirCidade(Cidade cidade)
+        {
+            empresa.cidade = cidade;
+            txbCodigoMunicipio.Text = cidade.codigoIbge.ToString();
+            txbCidade.Text = cidade.nome;
+            txbUF.Text = cidade.uf;
+        }
+
+        /// <summary>
+        /// Enter no código do município faz a consulta; os demais caracteres seguem a regra numérica.
+        /// </summary>
+        private void txbCodigoMunicipio_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            if (e.KeyChar == (char)Keys.Enter)
+            {
+                e.Handled = true;
+                btnEmpresaConsultaCidade_Click(sender, e);
+                return;
+            }
+            KeyPressNumerico(sender, e);
+        }
+
+        private void txbCep_Validated(object sender, EventArgs e)
+        {
+            txbCep.Text = ManterDigitos(txbCep.Text);
+        }
+
+        private void txbNumeroEndereco_Validated(object sender, EventArgs e)
+        {
+            if (string.IsNullOrWhiteSpace(txbNumeroEndereco.Text))
+            {
+                txbNumeroEndereco.Text = "S/N";
+            }
+        }
+
+        private void txbIncricaoEstadual_Validated(object sender, EventArgs e)
+        {
+            if (chkConfigFormatarIE.Checked)
+            {
+                txbIncricaoEstadual.Text = MineTra.Funcoes.FormatarInscricaoEstadual(Funcoes.GetTexto(txbIncricaoEstadual));
+            }
+        }
+
+        private static string ManterDigitos(string texto)
+        {
+            StringBuilder digitos = new StringBuilder();
+            foreach (char c in texto ?? string.Empty)
+            {
+                if (char.IsDigit(c))
+                {
+                    digitos.Append(c);
+                }
+            }
+            return digitos.ToString();
+        }
+
+        #endregion
+
+        #region ...Equipamentos...
+
+        private void btnEquipamentoExcluir_Click(object sender, EventArgs e)
+        {
+            Equipamento equipamento = grdEquipamento.CurrentRow?.DataBoundItem as Equipamento;
+            if (equipamento == null || !Funcoes.RealizarConfirmacao(this, $"Deseja excluir o equipamento {equipamento}?"))
+            {
+                return;
+            }
+            try
+            {
+                new EquipamentoService().Excluir(equipamento);
+                CarregarAbaEquipamento();
+            }
+            catch (Exception ex)
+            {
+                log.Error(ex);
+                Funcoes.ExibirMensagem(this, ex.Message, MessageBoxIcon.Error);
+            }
+        }
+
+        private TipoSolucaoSat CriarSolucaoSatEquipamento()
+        {
+            Equipamento equipamento = grdEquipamento.CurrentRow?.DataBoundItem as Equipamento;
+            if (equipamento == null)
+            {
+                throw new ValidacaoException("Selecione um equipamento.");
+            }
+            return new TipoSolucaoSat(0, equipamento.fabricante, equipamento.codigoAtivacao);
+        }
+
+        private void btnEquipamentoConsultarStatus_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                RetornoConsultaStatusOperacional status = CriarSolucaoSatEquipamento().ObterDadosStatusOperacional();
+                Funcoes.ExibirMensagem(this, $"{status.codigoRetorno} - {status.mensagemRetorno}\r\nSérie: {status.numeroSerie}\r\nIP: {status.ip}\r\nMAC: {status.macAdress}", MessageBoxIcon.Information, 300);
+            }
+            catch (Exception ex)
+            {
+                log.Error(ex);
+                Funcoes.ExibirMensagem(this, ex.Message, MessageBoxIcon.Error);
+            }
+        }
+
+        /// <summary>
+        /// Grava o log extraído do equipamento num arquivo escolhido pelo usuário.
+        /// </summary>
+        private void btnEquipamentoExtrairLogs_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                RetornoExtracaoLogs logs = CriarSolucaoSatEquipamento().ExtrairLogs();
+                if (!logs.ValidarSucesso())
+                {
+                    throw new ValidacaoException($"{logs.codigoRetorno} - {logs.mensagemRetorno}");
+                }
+                using (SaveFileDialog dialogo = new SaveFileDialog { FileName = $"LOG_SAT_{DateTime.Now:yyyyMMddHHmmss}.txt", Filter = "Texto|*.txt" })
+                {
+                    if (dialogo.ShowDialog() == DialogResult.OK)
+                    {
+                        File.WriteAllText(dialogo.FileName, logs.conteudo?.ToString() ?? string.Empty);
+                        Funcoes.ExibirMensagem(this, "Log extraído com sucesso", MessageBoxIcon.Information);
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                log.Error(ex);
+                Funcoes.ExibirMensagem(this, ex.Message, MessageBoxIcon.Error);
+            }
+        }
+
+        #endregion
+
+        #region ...Impressoras (testes)...
+
+        /// <summary>
+        /// Imprime uma página de teste pelo serviço de impressão (DrabeTo) na impressora selecionada.
+        /// </summary>
+        private void btnImpressoraTestarImpressao_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                Impressora impressora = grdImpressoras.CurrentRow?.DataBoundItem as Impressora;
+                if (impressora == null)
+                {
+                    throw new ValidacaoException("Selecione uma impressora.");
+                }
+                Retorno retorno = FuncoesImpressao.RealizarImpressaoTeste(new DradaRen.Objetos.Vos.ImpressaoVO { dadosImpressora = impressora });
+                Funcoes.ExibirMensagem(this, retorno.ValidarSucessoRetorno() ? "Impressão de teste enviada." : retorno.mensagem,
+                    retorno.ValidarSucessoRetorno() ? MessageBoxIcon.Information : MessageBoxIcon.Error);
+            }
+            catch (Exception ex)
+            {
+                log.Error(ex);
+                Funcoes.ExibirMensagem(this, ex.Message, MessageBoxIcon.Error);
+            }
+        }
+
+        private void btnConfigurarImpressoes_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                ParametroService parametros = new ParametroService();
+                StringBuilder texto = new StringBuilder();
+                foreach (int id in new[] { Constantes.PARAMETRO_IMPRIMIR_FECHAMENTO_DIA, Constantes.PARAMETRO_IMPRIMIR_SAIDA_OPERADOR, Constantes.PARAMETRO_IMPRIMIR_SANGRIA,
+                                           Constantes.PARAMETRO_IMPRIMIR_SUPRIMENTO, Constantes.PARAMETRO_IMPRIMIR_VENDA_OPCIONAL, Constantes.PARAMETRO_IMPRIMIR_DANFE_CANCELAMENTO })
+                {
+                    Parametro parametro = parametros.Obter(id, true);
+                    bool imprimir = !Funcoes.RealizarConfirmacao(this, $"Parâmetro {id}: atualmente {(parametro.GetValorBooleano("S") ? "imprime" : "não imprime")}. Deseja alterar?")
+                        ? parametro.GetValorBooleano("S") : !parametro.GetValorBooleano("S");
+                    parametros.Salvar(new Parametro(id, imprimir ? "S" : "N"));
+                }
+            }
+            catch (Exception ex)
+            {
+                log.Error(ex);
+                Funcoes.ExibirMensagem(this, ex.Message, MessageBoxIcon.Error);
+            }
+        }
+
+        /// <summary>
+        /// Lista as impressoras instaladas na máquina do serviço de impressão (IP e porta de serviço da tela).
+        /// </summary>
+        private void btnConsultaImpressoras_Click(object sender, EventArgs e)
+        {
+            Impressora impressora = new Impressora { ip = Funcoes.GetTexto(txbImpressoraIp), portaServico = Funcoes.GetTexto(txbImpressoraPortaServico) };
+            StringBuilder nomes = new StringBuilder();
+            foreach (string nome in FuncoesImpressao.ConsultaImpressorasInstaladas(new DradaRen.Objetos.Vos.ImpressaoVO { dadosImpressora = impressora }))
+            {
+                nomes.AppendLine(nome);
+            }
+            Funcoes.ExibirMensagem(this, nomes.Length > 0 ? nomes.ToString() : "Nenhuma impressora instalada.", MessageBoxIcon.Information, 300);
+        }
+
+        #endregion
+
+        #region ...Licenças...
+
+        private void btnAtualizarLicencas_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                foreach (Pdv pdv in new PdvService().Listar())
+                {
+                    CriarSolucao(configuracao.GetModeloNota(), pdv.id).AtualizarLicencaAutomatico();
+                }
+                CarregarAbaPdv();
+                ValidarLicenca();
+            }
+            catch (Exception ex)
+            {
+                log.Error(ex);
+                Funcoes.ExibirMensagem(this, ex.Message, MessageBoxIcon.Error);
+            }
+        }
+
+        /// <summary>
+        /// Gera, por PDV, o arquivo PDVnnn.REQ com a requisição de licença que a atualização online envia.
+        /// </summary>
+        private void btnPdvGerarRequisicoes_Click(object sender, EventArgs e)
+        {
+            fbdDiretorio.Description = "Selecione o diretório das requisições de licença";
+            if (fbdDiretorio.ShowDialog() != DialogResult.OK)
+            {
+                return;
+            }
+            try
+            {
+                int numeroLoja = new ParametroService().Obter((int)TParametro.NUMERO_LOJA_LICENCA, true).GetValorInteiro(0);
+                Empresa empresaLicenca = new EmpresaService().Obter();
+                foreach (Pdv pdv in new PdvService().Listar())
+                {
+                    Licenca requisicao = new Licenca(empresaLicenca, pdv, configuracao.tipoSolucao, numeroLoja);
+                    File.WriteAllText(Path.Combine(fbdDiretorio.SelectedPath, $"PDV{pdv.id:000}.REQ"), Criptografia.Criptografar(JsonConvert.SerializeObject(requisicao)), MineTra.Funcoes.GetEncodingLatin());
+                }
+                Funcoes.ExibirMensagem(this, "Requisições geradas com sucesso", MessageBoxIcon.Information);
+            }
+            catch (Exception ex)
+            {
+                log.Error(ex);
+                Funcoes.ExibirMensagem(this, ex.Message, MessageBoxIcon.Error);
+            }
+        }
+
+        /// <summary>
+        /// Importa os arquivos PDVnnn.RET (o retorno do serviço de licenças) do diretório escolhido.
+        /// </summary>
+        private void btnImportarLicencas_Click(object sender, EventArgs e)
+        {
+            fbdDiretorio.Description = "Selecione o diretório dos retornos de licença";
+            if (fbdDiretorio.ShowDialog() != DialogResult.OK)
+            {
+                return;
+            }
+            StringBuilder erros = new StringBuilder();
+            foreach (string arquivo in Directory.GetFiles(fbdDiretorio.SelectedPath, "PDV*.RET"))
+            {
+                try
+                {
+                    int numeroPdv = Convert.ToInt32(Path.GetFileNameWithoutExtension(arquivo).Substring(3));
+                    RetornoLicenca retorno = JsonConvert.DeserializeObject<RetornoLicenca>(File.ReadAllText(arquivo, MineTra.Funcoes.GetEncodingLatin()));
+                    if (!retorno.ValidarAtualizacao())
+                    {
+                        erros.AppendLine($"PDV: {numeroPdv:000} - {retorno.mensagem}");
+                        continue;
+                    }
+                    new PdvService().AtualizarDadosLicenca(numeroPdv, retorno.licenca);
+                }
+                catch (Exception ex)
+                {
+                    log.Error(ex);
+                    erros.AppendLine($"{Path.GetFileName(arquivo)} - {ex.Message}");
+                }
+            }
+            CarregarAbaPdv();
+            ValidarLicenca();
+            Funcoes.ExibirMensagem(this, erros.Length > 0 ? erros.ToString() : "Licenças importadas com sucesso", erros.Length > 0 ? MessageBoxIcon.Error : MessageBoxIcon.Information);
+        }
+
+        #endregion
+
+        #region ...Configuração...
+
+        /// <summary>
+        /// Grava o ZentaTor.xml da pasta do programa, o ipServico do app.config e os parâmetros da aba.
+        /// </summary>
+        private void btnConfSalvar_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                string caminhoArquivoXML = Application.StartupPath + @"\" + "ZentaTor.xml";
+                ValidarExistenciaArquivoConfiguracao(caminhoArquivoXML);
+                XElement xml = XElement.Load(caminhoArquivoXML);
+                AtualizarElemento(xml, "solucao", cbxConfConvenio.SelectedItem?.ToString() ?? string.Empty);
+                AtualizarElemento(xml, "tipoContingencia", cbxConfContingencia.SelectedItem?.ToString() ?? string.Empty);
+                AtualizarElemento(xml, "bancoIp", Funcoes.GetTexto(txbConfBancoIp));
+                AtualizarElemento(xml, "bancoPorta", Funcoes.GetTexto(txbConfBancoPorta));
+                AtualizarElemento(xml, "bancoUsuario", Funcoes.GetTexto(txbConfBancoUsuario));
+                AtualizarElemento(xml, "bancoSenha", Funcoes.GetTexto(txbConfBancoSenha));
+                AtualizarElemento(xml, "logCaminho", Funcoes.GetTexto(txbConfDiretorioLog));
+                AtualizarElemento(xml, "caminhoPostgre", Funcoes.GetTexto(txbDiretorioPostgre));
+                AtualizarElemento(xml, "backupCaminho", Funcoes.GetTexto(txbConfDiretorioBackup));
+                AtualizarElemento(xml, "quantidadeDecimais", Funcoes.GetTextoNumerico(txbConfNumeroDecimaisValor, 2).ToString());
+                AtualizarElemento(xml, "servicoLicencaIp", Funcoes.GetTexto(txbIpServicoLicenca));
+                AtualizarElemento(xml, "servicoLicencaPorta", Funcoes.GetTexto(txbPortaServicoLicenca));
+                AtualizarElemento(xml, "mfe_integracao_diretorio", Funcoes.GetTexto(txbDiretorioMfe));
+                AtualizarElemento(xml, "mfe_integracao_timeout", Funcoes.GetTextoNumerico(txbTimeoutMfe, 30).ToString());
+                xml.Save(caminhoArquivoXML);
+
+                System.Configuration.Configuration appConfig = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
+                appConfig.AppSettings.Settings.Remove("ipServico");
+                appConfig.AppSettings.Settings.Add("ipServico", Funcoes.GetTexto(txtIpServico));
+                appConfig.Save(ConfigurationSaveMode.Modified);
+                ConfigurationManager.RefreshSection("appSettings");
+
+                if (conectadoBanco)
+                {
+                    ParametroService parametros = new ParametroService();
+                    parametros.Salvar(new Parametro(Constantes.PARAMETRO_CLIENTE_GERENCIAL, chkConfigInserirClienteGerencial.Checked ? "S" : "N"));
+                    parametros.Salvar(new Parametro(Constantes.PARAMETRO_VENDA_SEM_CONTROLE_CAIXA, chkConfigVendaSemControleCaixa.Checked ? "S" : "N"));
+                    parametros.Salvar(new Parametro(Constantes.PARAMETRO_ATUALIZACAO_AUTOMATICA_LICENCA, chkConfigAtualizarLicencaAutomatico.Checked ? "S" : "N"));
+                    parametros.Salvar(new Parametro(Constantes.PARAMETRO_FORMATAR_IE, chkConfigFormatarIE.Checked ? "S" : "N"));
+                }
+                Funcoes.ExibirMensagem(this, "Configurações salvas com sucesso", MessageBoxIcon.Information);
+                CarregarDados(true);
+            }
+            catch (Exception ex)
+            {
+                log.Error(ex);
+                Funcoes.ExibirMensagem(this, ex.Message, MessageBoxIcon.Error);
+            }
+        }
+
+        private void btnConfCancelar_Click(object sender, EventArgs e)
+        {
+            CarregarAbaConfiguracao();
+        }
+
+        /// <summary>
+        /// Abre uma conexão com os dados digitados (não os gravados), no banco BDEvleVia.
+        /// </summary>
+        private void btnConfiguracoesTestarComunicacao_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                string conexao = $"Server={Funcoes.GetTexto(txbConfBancoIp)};port={Funcoes.GetTexto(txbConfBancoPorta)};Database=BDEvleVia;User Id={Funcoes.GetTexto(txbConfBancoUsuario)};Password={Funcoes.GetTexto(txbConfBancoSenha)};";
+                using (Npgsql.NpgsqlConnection conexaoBanco = new Npgsql.NpgsqlConnection(conexao))
+                {
+                    conexaoBanco.Open();
+                }
+                Funcoes.ExibirMensagem(this, "Comunicação com o banco de dados realizada com sucesso", MessageBoxIcon.Information);
+            }
+            catch (Exception ex)
+            {
+                log.Error(ex);
+                Funcoes.ExibirMensagem(this, $"Falha na comunicação com o banco de dados. {ex.Message}", MessageBoxIcon.Error);
+            }
+        }
+
+        private void cbxConfConvenio_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            BloquearDesbloquearCamposSat();
+            CarregarComboContingencia();
+        }
+
+        private void cbxConfContingencia_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            // A contingência escolhida é gravada no ZentaTor.xml por btnConfSalvar_Click.
+        }
+
+        private void btnConfDiretorioMfe_Click(object sender, EventArgs e)
+        {
+            SelecionarDiretorio("Selecione o diretório de integração do MF-e", txbDiretorioMfe);
+        }
+
+        private void btnConfDiretorioPostgre_Click(object sender, EventArgs e)
+        {
+            SelecionarDiretorio("Selecione o diretório de instalação do PostgreSQL", txbDiretorioPostgre);
+        }
+
+        private void btnConfSelecionarDiretorioBackup_Click(object sender, EventArgs e)
+        {
+            SelecionarDiretorio("Selecione o diretório de backup", txbConfDiretorioBackup);
+        }
+
+        private void btnConfSelecionarDiretorio_Click(object sender, EventArgs e)
+        {
+            SelecionarDiretorio("Selecione o diretório de log", txbConfDiretorioLog);
+        }
+
+        private void btnGerarBackup_Click(object sender, EventArgs e)
+        {
+            Retorno retorno = CriarSolucao(configuracao.GetModeloNota(), 0).RealizarBackupBanco();
+            Funcoes.ExibirMensagem(this, retorno.ValidarSucessoRetorno() ? "Backup realizado com sucesso" : retorno.mensagem,
+                retorno.ValidarSucessoRetorno() ? MessageBoxIcon.Information : MessageBoxIcon.Error);
+        }
+
+        /// <summary>
+        /// Reinicia o serviço fiscal "SelneVex" na máquina do ipServico.
+        /// </summary>
+        private void btnReiniciarServico_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                using (ServiceController servico = new ServiceController("SelneVex", Funcoes.GetTexto(txtIpServico)))
+                {
+                    if (servico.Status != ServiceControllerStatus.Stopped)
+                    {
+                        servico.Stop();
+                        servico.WaitForStatus(ServiceControllerStatus.Stopped, TimeSpan.FromSeconds(30));
+                    }
+                    servico.Start();
+                    servico.WaitForStatus(ServiceControllerStatus.Running, TimeSpan.FromSeconds(30));
+                }
+                Funcoes.ExibirMensagem(this, "Serviço reiniciado com sucesso", MessageBoxIcon.Information);
+            }
+            catch (Exception ex)
+            {
+                log.Error(ex);
+                Funcoes.ExibirMensagem(this, $"Não foi possível reiniciar o serviço. {ex.Message}", MessageBoxIcon.Error);
+            }
+        }
+
+        #endregion
+
+        #region ...Serviço NFC-e...
+
+        private void PreencherConfiguracaoServico()
+        {
+            configuracaoServico.ambiente = cbxAmbiente.SelectedIndex;
+            configuracaoServico.formaEmissao = (cbxFormaEmissao.SelectedItem as FormaEmissao)?.codigo ?? configuracaoServico.formaEmissao;
+            configuracaoServico.contingenciaManual = chkContigenciaManual.Checked;
+            configuracaoServico.justificativaContingencia = Funcoes.GetTexto(txbJustificativaContingencia);
+            configuracaoServico.naturezaOperacao = Funcoes.GetTexto(txbServicoNaturezaOperacao);
+            configuracaoServico.token = Funcoes.GetTexto(txbServicoToken);
+            configuracaoServico.csc = Funcoes.GetTexto(txbServicoCSC);
+            configuracaoServico.timeOutConexao = Funcoes.GetTextoNumerico(txbTimeoutConexao, configuracaoServico.timeOutConexao);
+            configuracaoServico.homologacaoDesenvolvedor = chkHomologacaoDev.Checked;
+            configuracaoServico.codigoSegurancaResponsavelTecnico.realizarEnvio = chkEnviarResponsavelTecnico.Checked;
+            configuracaoServico.codigoSegurancaResponsavelTecnico.codigo = Funcoes.GetTexto(txbCsrt);
+            configuracaoServico.codigoSegurancaResponsavelTecnico.identificador = Funcoes.GetTexto(txbCsrtIdentificador);
+            if (cbxCertificadoDigital.SelectedItem is CertificadoDigital certificado)
+            {
+                certificado.tipoA3 = chkCertificadoTipoA3.Checked;
+                certificado.diretorioIntegracaoA3 = Funcoes.GetTexto(txtDiretorioIntegracaoA3);
+                certificado.gravarLog = chkGravarLogA3.Checked;
+                configuracaoServico.certificado = certificado;
+            }
+            configuracaoServico.AtualizarVersoesServicosSefaz(new VersoesServicosSefaz(empresa?.cidade?.uf ?? Funcoes.GetTexto(txbUF), configuracaoServico.ambiente, configuracaoServico.utilizaLayout4));
+        }
+
+        private void btnServicoSalvar_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                PreencherConfiguracaoServico();
+                new ConfiguracaoServicoService().SalvarConfiguracao(configuracaoServico);
+                CarregarAbaConfiguracaoServico();
+                Funcoes.ExibirMensagem(this, "Configurações do serviço salvas com sucesso", MessageBoxIcon.Information);
+            }
+            catch (Exception ex)
+            {
+                log.Error(ex);
+                Funcoes.ExibirMensagem(this, ex.Message, MessageBoxIcon.Error);
+            }
+        }
+
+        private void btnServicoCancelar_Click(object sender, EventArgs e)
+        {
+            CarregarAbaConfiguracaoServico();
+        }
+
+        /// <summary>
+        /// Consulta o status do serviço da SEFAZ com as configurações da tela, sem gravá-las.
+        /// </summary>
+        private void btnServicoTestarComunicacao_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                PreencherConfiguracaoServico();
+                Retorno retorno = new ConfiguracaoServicoService().ValidarConexaoServico(configuracaoServico);
+                Funcoes.ExibirMensagem(this, retorno.mensagem, retorno.ValidarSucessoRetorno() ? MessageBoxIcon.Information : MessageBoxIcon.Error);
+            }
+            catch (Exception ex)
+            {
+                log.Error(ex);
+                Funcoes.ExibirMensagem(this, ex.Message, MessageBoxIcon.Error);
+            }
+        }
+
+        /// <summary>
+        /// Mostra as URLs dos serviços da SEFAZ numa grade editável; o que for alterado é gravado ao fechar.
+        /// </summary>
+        private void btnServicoCadastroUrl_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                List<SefazUrl> urls = new SefazUrlService().Listar();
+                using (Form janela = new Form { Text = "URLs SEFAZ", Width = 900, Height = 500, StartPosition = FormStartPosition.CenterParent })
+                {
+                    DataGridView grade = new DataGridView { Dock = DockStyle.Fill, DataSource = new BindingSource { DataSource = urls }, AllowUserToAddRows = false };
+                    janela.Controls.Add(grade);
+                    janela.ShowDialog(this);
+                }
+                SefazUrlService servico = new SefazUrlService();
+                urls.ForEach(servico.Salvar);
+            }
+            catch (Exception ex)
+            {
+                log.Error(ex);
+                Funcoes.ExibirMensagem(this, ex.Message, MessageBoxIcon.Error);
+            }
+        }
+
+        private void btnServicoCaminhoCertificado_Click(object sender, EventArgs e)
+        {
+            using (OpenFileDialog dialogo = new OpenFileDialog { Filter = "Certificado A1|*.pfx;*.p12" })
+            {
+                if (dialogo.ShowDialog() == DialogResult.OK)
+                {
+                    txbServicoCaminhoCertificado.Text = dialogo.FileName;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Instala o certificado A1 (arquivo e senha) no repositório pessoal da máquina e recarrega a lista.
+        /// </summary>
+        private void btnServicoImportarCertificado_Click(object sender, EventArgs e)
+        {
+            if (!Funcoes.ValidarPreenchimento(this, txbServicoCaminhoCertificado))
+            {
+                return;
+            }
+            try
+            {
+                X509Certificate2 certificado = new X509Certificate2(Funcoes.GetTexto(txbServicoCaminhoCertificado), txbServicoSenhaCertificado.Text,
+                    X509KeyStorageFlags.MachineKeySet | X509KeyStorageFlags.PersistKeySet | X509KeyStorageFlags.Exportable);
+                X509Store repositorio = new X509Store(StoreName.My, StoreLocation.LocalMachine);
+                repositorio.Open(OpenFlags.ReadWrite);
+                repositorio.Add(certificado);
+                repositorio.Close();
+                txbServicoSenhaCertificado.Clear();
+                txbServicoCaminhoCertificado.Clear();
+                CarregarComboCertificadosDigitais();
+                Funcoes.ExibirMensagem(this, "Certificado importado com sucesso", MessageBoxIcon.Information);
+            }
+            catch (Exception ex)
+            {
+                log.Error(ex);
+                Funcoes.ExibirMensagem(this, $"Não foi possível importar o certificado. {ex.Message}", MessageBoxIcon.Error);
+            }
+        }
+
+        private void cbxAmbiente_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            // Índice 2 = Homologação (o índice é o ambiente gravado).
+            if (configuracaoServico != null)
+            {
+                GerenciadorHomologacaoDesenvolvedor(cbxAmbiente.SelectedIndex == 2, empresa?.cidade?.uf);
+            }
+        }
+
+        private void cbxCertificadoDigital_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            CertificadoDigital certificado = cbxCertificadoDigital.SelectedItem as CertificadoDigital;
+            txbCertificadoExpiracao.Text = certificado != null ? certificado.dataVencimento.ToString("dd/MM/yyyy HH:mm:ss") : string.Empty;
+        }
+
+        /// <summary>
+        /// Fora da emissão normal (índice 0) a justificativa da contingência é exigida.
+        /// </summary>
+        private void cbxFormaEmissao_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            txbJustificativaContingencia.Enabled = cbxFormaEmissao.SelectedIndex > 0;
+        }
+
+        #endregion
+
+        #region ...Email...
+
+        private ConfiguracaoEmail ObterEmailTela()
+        {
+            ConfiguracaoEmail email = new ConfiguracaoEmail();
+            email.id = Funcoes.GetTextoNumerico(txbCodigoEmail);
+            email.servidor = Funcoes.GetTexto(txbServidorEmail);
+            email.requerAutenticacao = chkAutenticacaoEmail.Checked;
+            email.usuario = Funcoes.GetTexto(txbUsuarioEmail);
+            email.senha = txbSenhaEmail.Text;
+            email.porta = Funcoes.GetTexto(txbPortaEmail);
+            email.remetenteNome = Funcoes.GetTexto(txbRemetenteNomeEmail);
+            email.cc = Funcoes.GetTexto(txbCCEmail);
+            email.assunto = Funcoes.GetTexto(txbAssuntoEmail);
+            email.mensagem = txbMensagemEmail.Text;
+            email.emailCopia = Funcoes.GetTexto(txbEmailCopiaMovimentacao);
+            email.segundosTimeout = Funcoes.GetTextoNumerico(txbEmailTimeOut, email.segundosTimeout);
+            return email;
+        }
+
+        private void btnEmailSalvar_Click(object sender, EventArgs e)
+        {
+            if (!Funcoes.ValidarPreenchimento(this, txbServidorEmail) || !Funcoes.ValidarPreenchimento(this, txbPortaEmail) || !Funcoes.ValidarPreenchimento(this, txbUsuarioEmail))
+            {
+                return;
+            }
+            try
+            {
+                new ConfiguracaoEmailService().Salvar(ObterEmailTela());
+                CarregarAbaEmail();
+                Funcoes.ExibirMensagem(this, "Email salvo com sucesso", MessageBoxIcon.Information);
+            }
+            catch (Exception ex)
+            {
+                log.Error(ex);
+                Funcoes.ExibirMensagem(this, ex.Message, MessageBoxIcon.Error);
+            }
+        }
+
+        private void btnEmailCancelar_Click(object sender, EventArgs e)
+        {
+            CarregarAbaEmail();
+        }
+
+        private void btnEmailExcluir_Click(object sender, EventArgs e)
+        {
+            if (string.IsNullOrWhiteSpace(txbCodigoEmail.Text) || !Funcoes.RealizarConfirmacao(this, "Deseja excluir a configuração de email?"))
+            {
+                return;
+            }
+            try
+            {
+                new ConfiguracaoEmailService().Excluir(new ConfiguracaoEmailService().Obter());
+                CarregarAbaEmail();
+            }
+            catch (Exception ex)
+            {
+                log.Error(ex);
+                Funcoes.ExibirMensagem(this, ex.Message, MessageBoxIcon.Error);
+            }
+        }
+
+        private void btnEmailTestarConexaoEmail_Click(object sender, EventArgs e)
+        {
+            ConfiguracaoEmail email = ObterEmailTela();
+            Retorno retorno = email.ValidarConexaoEmail(email);
+            Funcoes.ExibirMensagem(this, retorno.ValidarSucessoRetorno() ? "Conexão com o servidor de email realizada com sucesso" : retorno.mensagem,
+                retorno.ValidarSucessoRetorno() ? MessageBoxIcon.Information : MessageBoxIcon.Error);
+        }
+
+        /// <summary>
+        /// Envia uma mensagem de teste ao próprio remetente (ou à cópia, se informada).
+        /// </summary>
+        private void btnEmailTestarEnvioEmail_Click(object sender, EventArgs e)
+        {
+            ConfiguracaoEmail email = ObterEmailTela();
+            string destinatario = string.IsNullOrWhiteSpace(email.cc) ? email.usuario : email.cc;
+            Retorno retorno = email.EnviarEmail(destinatario);
+            Funcoes.ExibirMensagem(this, retorno.ValidarSucessoRetorno() ? $"Email de teste enviado para {destinatario}" : retorno.mensagem,
+                retorno.ValidarSucessoRetorno() ? MessageBoxIcon.Information : MessageBoxIcon.Error);
+        }
+
+        private void chkAutenticacaoEmail_Click(object sender, EventArgs e)
+        {
+            chkAutenticacaoEmail.Text = ChecarComboBox(chkAutenticacaoEmail);
+            txbSenhaEmail.Enabled = chkAutenticacaoEmail.Checked;
+        }
+
+        private void txbEmailTimeOut_Validated(object sender, EventArgs e)
+        {
+            if (Funcoes.GetTextoNumerico(txbEmailTimeOut) <= 0)
+            {
+                txbEmailTimeOut.Text = new ConfiguracaoEmail().segundosTimeout.ToString();
+            }
+        }
+
+        #endregion
+    }
+}
