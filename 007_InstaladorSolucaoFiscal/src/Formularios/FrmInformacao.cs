@@ -655,12 +655,12 @@ namespace InstaladorSolucaoFiscal.Formularios
         private int GetTotalInteracoes()
         {
             // Weights per branch: OPaf makes 2 progress calls, plus 1 if Firebird is installed;
-            // Manager makes 4, plus 1 if PostgreSQL is installed; Printer makes 1. Example: all
-            // three systems selected, both servers ticked, gives 2 + 1 + 4 + 1 + 1 = 9 steps of
-            // 11% each.
+            // Manager makes 5, plus 1 if PostgreSQL is installed; Printer makes 1, or 3 when it
+            // installs the runtimes itself (no Manager). Example: all three systems selected, both
+            // servers ticked, gives 2 + 1 + 5 + 1 + 1 = 10 steps of 10% each.
             int total = ((configuracoes.paf.realizarInstalacao ? 2 : 0) + ((configuracoes.paf.realizarInstalacao && chkFirebird.Checked) ? 1 : 0)
-            + (configuracoes.manager.realizarInstalacao ? 4 : 0) + ((configuracoes.manager.realizarInstalacao && chkPostgreSQL.Checked) ? 1 : 0)
-            + (configuracoes.printer.realizarInstalacao ? 1 : 0));
+            + (configuracoes.manager.realizarInstalacao ? 5 : 0) + ((configuracoes.manager.realizarInstalacao && chkPostgreSQL.Checked) ? 1 : 0)
+            + (configuracoes.printer.realizarInstalacao ? (configuracoes.manager.realizarInstalacao ? 1 : 3) : 0));
             // Integer division, so the per-step increment is rounded down: with 7 steps it is 100
             // / 7 = 14, and 6 increments reach only 84. AtualizarProgresso sets the bar to 100 on
             // the last step to cover that remainder. The total counts one step per
