@@ -77,7 +77,13 @@ namespace SelneVex.Formularios
                       MessageBoxIcon.Error, 200);
                 }
             }
-            catch { return; }
+            catch (Exception ex)
+            {
+                // The progress window goes on a failure too, and the reason is shown.
+                tela.Dispose();
+                Funcoes.ExibirMensagem(this, string.Format("Não foi possível realizar a consulta! {0}", ex.Message),
+                  MessageBoxIcon.Error, 200);
+            }
         }
     }
 }

@@ -134,11 +134,20 @@ namespace SelneVex.Formularios
             // Model 65 is set on the request for every void sent from this dialog.
             InutilizacaoVO.modelo = 65;
 
-            retorno = solucao.RealizarInutilizacao(InutilizacaoVO);
-
-            // The progress window is disposed only after RealizarInutilizacao returns; an
-            // exception there skips this and the Close below.
-            frm.Dispose();
+            try
+            {
+                retorno = solucao.RealizarInutilizacao(InutilizacaoVO);
+            }
+            catch (Exception ex)
+            {
+                retorno = new Retorno(ex);
+            }
+            finally
+            {
+                // The progress window goes whether RealizarInutilizacao returned or threw; the
+                // failure reaches the caller in retorno.
+                frm.Dispose();
+            }
 
             this.Close();
         }

@@ -122,7 +122,7 @@ namespace SelneVex.Formularios
             // The razão social and endereço checks use || with a length test, so a field rejected
             // by ValidarPreenchimento still passes when it holds two or more characters. Telefone
             // and bairro are optional: blank passes, otherwise telefone needs at least 6
-            // characters and bairro at least 2. A CRT must be chosen (index 0 or above).
+            // characters and bairro at least 2. A CRT must be chosen (index 0 is "Selecionar ...").
             return cnpjValido
                 && (Funcoes.ValidarPreenchimento(this, txbRazaoSocial) || txbRazaoSocial.Text.Length > 1)
                 && Funcoes.ValidarPreenchimento(this, txbNomeFantasia)
@@ -131,7 +131,7 @@ namespace SelneVex.Formularios
                 && (string.IsNullOrWhiteSpace(txbTelefone.Text) || txbTelefone.Text.Length > 5)
                 && (string.IsNullOrWhiteSpace(txbBairro.Text) || txbBairro.Text.Length > 1)
                 && Funcoes.ValidarPreenchimento(this, txbCodigoMunicipio)
-                && cbxCRT.SelectedIndex >= 0;
+                && cbxCRT.SelectedIndex > 0;
         }
 
         private void btnEmpresaCancelar_Click(object sender, EventArgs e)

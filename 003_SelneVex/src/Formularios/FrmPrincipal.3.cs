@@ -46,10 +46,10 @@ namespace SelneVex.Formularios
             }
 
             var binding = (BindingSource)grdVendas.DataSource;
-            // The grid is re-bound to a freshly sorted copy, so the cast requires the current
-            // binding list to be a List<Venda>; the column's Name must match a Venda property,
-            // since SortData looks it up by that name.
-            vendaBindingSource.DataSource = SortData((List<Venda>) binding.List , grdVendas.Columns[e.ColumnIndex].Name, _sortDirection);
+            // The grid is re-bound to a freshly sorted copy of whatever list it shows (empty while
+            // still bound to the type); the column's Name must match a Venda property, since
+            // SortData looks it up by that name.
+            vendaBindingSource.DataSource = SortData(binding.List.Cast<Venda>().ToList(), grdVendas.Columns[e.ColumnIndex].Name, _sortDirection);
 
             _previousIndex = e.ColumnIndex;
 

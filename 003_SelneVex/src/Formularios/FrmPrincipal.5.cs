@@ -564,7 +564,7 @@ namespace SelneVex.Formularios
             // 
             cbxSerieModeloDocumento.FormattingEnabled = true;
             cbxSerieModeloDocumento.ItemHeight = 23;
-            cbxSerieModeloDocumento.Items.AddRange(new object[] { "Selecionar ...", "55 - NFC-e", "65 - NF-e", "59 - SAT" });
+            cbxSerieModeloDocumento.Items.AddRange(new object[] { "Selecionar ...", "55 - NF-e", "65 - NFC-e", "59 - SAT" });
             cbxSerieModeloDocumento.Location = new Point(155, 49);
             cbxSerieModeloDocumento.Name = "cbxSerieModeloDocumento";
             cbxSerieModeloDocumento.Size = new Size(144, 29);

@@ -313,7 +313,6 @@ namespace SelneVex.Formularios
             }
             LimparPdv();
             txbPdvId.Text = pdv.id.ToString();
-            txbPdvId.Enabled = false;
             SelecionarEquipamentoPdv(pdv.equipamento);
             SelecionarSerieNotaPDv(pdv.serieSat, cbxPdvSerieSat, txbPdvUltimoSat);
             SelecionarSerieNotaPDv(pdv.serieNfce, cbxPdvSerieNfce, txbPdvUltimoNfce);
@@ -322,27 +321,30 @@ namespace SelneVex.Formularios
         }
 
         /// <summary>
-        /// Um PDV já gravado é lido de novo para manter contadores e licença; um número novo cria o PDV.
+        /// O número do PDV vem da sequência (txbPdvId só mostra o do PDV em edição); um PDV já gravado é lido
+        /// de novo para manter contadores e licença. SAT exige equipamento e série SAT; NFC-e, a série NFC-e.
         /// </summary>
         private void btnPdvSalvar_Click(object sender, EventArgs e)
         {
-            if (!Funcoes.ValidarPreenchimento(this, txbPdvId))
+            bool sat = cbxPdvEquipamento.Enabled;
+            if (sat ? !Funcoes.ValidarPreenchimento(this, cbxPdvEquipamento) || !Funcoes.ValidarPreenchimento(this, cbxPdvSerieSat)
+                    : !Funcoes.ValidarPreenchimento(this, cbxPdvSerieNfce))
             {
                 return;
             }
             try
             {
-                int numeroPdv = Funcoes.GetTextoNumerico(txbPdvId);
                 PdvService pdvService = new PdvService();
-                Pdv pdv = pdvService.Listar().Find(p => p.id == numeroPdv) ?? new Pdv { id = numeroPdv, dataHoraInstalacao = DateTime.Now, dataUltimaVerificacaoAtualizacaoLicenca = DateTime.Now };
+                Pdv pdv = string.IsNullOrWhiteSpace(Funcoes.GetTexto(txbPdvId))
+                    ? new Pdv(empresa) { dataHoraInstalacao = DateTime.Now, dataUltimaVerificacaoAtualizacaoLicenca = DateTime.Now }
+                    : pdvService.Obter(Funcoes.GetTextoNumerico(txbPdvId));
                 pdv.empresa = empresa;
-                pdv.equipamento = cbxPdvEquipamento.Enabled ? cbxPdvEquipamento.SelectedItem as Equipamento : null;
-                pdv.serieSat = cbxPdvSerieSat.Enabled ? cbxPdvSerieSat.SelectedItem as SerieDocumento : null;
-                pdv.serieNfce = cbxPdvSerieNfce.Enabled ? cbxPdvSerieNfce.SelectedItem as SerieDocumento : null;
-                pdv.serieNfe = cbxPdvSerieNfe.Enabled ? cbxPdvSerieNfe.SelectedItem as SerieDocumento : null;
+                pdv.equipamento = sat ? cbxPdvEquipamento.SelectedItem as Equipamento : null;
+                pdv.serieSat = sat ? cbxPdvSerieSat.SelectedItem as SerieDocumento : null;
+                pdv.serieNfce = sat ? null : cbxPdvSerieNfce.SelectedItem as SerieDocumento;
+                pdv.serieNfe = sat ? null : cbxPdvSerieNfe.SelectedItem as SerieDocumento;
                 pdv.impressora = cbxPdvImpressora.SelectedItem as Impressora;
                 pdvService.Salvar(pdv);
-                txbPdvId.Enabled = true;
                 CarregarAbaPdv();
                 Funcoes.ExibirMensagem(this, "PDV salvo com sucesso", MessageBoxIcon.Information);
             }
@@ -355,7 +357,6 @@ namespace SelneVex.Formularios
 
         private void btnPdvCancelar_Click(object sender, EventArgs e)
         {
-            txbPdvId.Enabled = true;
             CarregarAbaPdv();
         }
 

@@ -731,7 +731,6 @@ namespace SelneVex.Formularios
         private void chkAutenticacaoEmail_Click(object sender, EventArgs e)
         {
             chkAutenticacaoEmail.Text = ChecarComboBox(chkAutenticacaoEmail);
-            txbSenhaEmail.Enabled = chkAutenticacaoEmail.Checked;
         }
 
         private void txbEmailTimeOut_Validated(object sender, EventArgs e)

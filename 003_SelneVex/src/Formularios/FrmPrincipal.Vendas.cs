@@ -143,7 +143,7 @@ namespace SelneVex.Formularios
             {
                 return;
             }
-            ExibirRetorno(CriarSolucao(venda.modelo, venda.numeroPdv).EnviarEmailVenda(venda.numeroPdv, venda.numeroDocumentoFiscal, venda.serieDocumento.serie, email), "Email enviado com sucesso");
+            ExibirRetorno(CriarSolucao(venda.modelo, venda.numeroPdv).EnviarEmailVenda(venda.numeroPdv, venda.serieDocumento.numero, venda.serieDocumento.serie, email), "Email enviado com sucesso");
         }
 
         private void btnReenviarVenda_Click(object sender, EventArgs e)
@@ -359,38 +359,40 @@ namespace SelneVex.Formularios
         }
 
         /// <summary>
-        /// Mostra o relatório de vendas do período e PDV escolhidos.
+        /// Grava o PDF do relatório de vendas do período e PDV escolhidos no diretório do contabilista
+        /// (parâmetro 2) e o mostra.
         /// </summary>
         private void btnGerarRelatorio_Click(object sender, EventArgs e)
         {
             try
             {
-                using (FrmRelatorio relatorio = new FrmRelatorio(empresa?.razaoSocial, dtpContabilistaDataInicial.Value, dtpContabilistaDataFinal.Value, cbxContabilistaPDV.SelectedItem as Pdv))
+                Pdv pdv = cbxContabilistaPDV.SelectedItem as Pdv;
+                using (FrmRelatorio relatorio = new FrmRelatorio(empresa?.razaoSocial, dtpContabilistaDataInicial.Value, dtpContabilistaDataFinal.Value, pdv))
                 {
+                    string arquivo = relatorio.GerarPDF(empresa?.razaoSocial, dtpContabilistaDataInicial.Value, dtpContabilistaDataFinal.Value, pdv);
+                    log.Info($"Relatório de vendas gerado em {arquivo}");
                     relatorio.ShowDialog(this);
                 }
             }
             catch (Exception ex)
             {
                 log.Error(ex);
-                Funcoes.ExibirMensagem(this, ex.Message, MessageBoxIcon.Error);
+                Funcoes.ExibirMensagem(this, $"Não foi possível gerar o relatório! {ex.Message}", MessageBoxIcon.Error);
             }
         }
 
         /// <summary>
-        /// Gera o PDF do relatório de vendas no diretório do contabilista e envia os XMLs e o relatório por email.
+        /// Gera no diretório do contabilista o arquivo com os XMLs das vendas e inutilizações do período e PDV
+        /// escolhidos e, havendo email do contabilista, o envia com o relatório de vendas.
         /// </summary>
         private void btnContabilistaGerar_Click(object sender, EventArgs e)
         {
             try
             {
-                string arquivo;
-                using (FrmRelatorio relatorio = new FrmRelatorio(empresa?.razaoSocial, dtpContabilistaDataInicial.Value, dtpContabilistaDataFinal.Value, cbxContabilistaPDV.SelectedItem as Pdv))
-                {
-                    arquivo = relatorio.GerarPDF(empresa?.razaoSocial, dtpContabilistaDataInicial.Value, dtpContabilistaDataFinal.Value, cbxContabilistaPDV.SelectedItem as Pdv);
-                }
-                Retorno retorno = CriarSolucao(configuracao.GetModeloNota(), 0).EnvioEmailContabilista();
-                ExibirRetorno(retorno, $"Relatório gerado em {arquivo} e enviado ao contabilista");
+                Pdv pdv = cbxContabilistaPDV.SelectedItem as Pdv;
+                Retorno retorno = DradaRen.Utils.Funcoes.GerarArquivoXmlContabilista(pdv?.id ?? 0, dtpContabilistaDataInicial.Value.Date,
+                    dtpContabilistaDataFinal.Value.Date, DradaRen.Objetos.Enums.TSolucao.SAT.Equals(configuracao.tipoSolucao));
+                Funcoes.ExibirMensagem(this, retorno.mensagem, retorno.ValidarSucessoRetorno() ? MessageBoxIcon.Information : MessageBoxIcon.Error);
             }
             catch (Exception ex)
             {

@@ -51,9 +51,10 @@ namespace SelneVex.Formularios
             byte[] bytes = rltVendas.LocalReport.Render(
                 "Pdf", null, out mimeType, out encoding, out filenameExtension,
                 out streamids, out warnings);
-            // Parameter 2 holds the output folder; plain concatenation means it must end with a
-            // path separator.
+            // Parameter 2 holds the output folder.
             var caminhoRelatorio = new ParametroService().Obter(2, true).valor;
+            // The folder may be stored without its closing separator; the file goes inside it.
+            MineTra.Funcoes.ValidarContraBarraDiretorio(ref caminhoRelatorio);
             // Dots, not slashes, since "/" is invalid in Windows file names.
             string nomeArquivo = caminhoRelatorio + dataInicial.ToString("dd.MM.yyyy") + "-" + dataFinal.ToString("dd.MM.yyyy") + ".pdf";
             // Overwrites an earlier export for the same date range.

@@ -15,7 +15,7 @@ namespace SelneVex.Utils
         {
             string retornar = Application.StartupPath;
             MineTra.Funcoes.ValidarContraBarraDiretorio(ref retornar);
-            retornar += string.Format(@"BKP_SOLUCAO_FISCAL\{0}\", DateTime.Now.ToString("yyyy_MM_dds"));
+            retornar += string.Format(@"BKP_SOLUCAO_FISCAL\{0}\", DateTime.Now.ToString("yyyy_MM_dd"));
 
             return retornar + (manager ?@"SOLUCAO_FISCAL\" : @"PAF\");
         }

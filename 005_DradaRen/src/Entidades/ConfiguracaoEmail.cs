@@ -321,7 +321,7 @@ namespace DradaRen.Entidades
         {
             log.Info($"Iniciando validação dos dados de email...");
 
-            Retorno retorno = new Retorno();
+            Retorno retorno = new Retorno(1, "", "");
 
             try
             {

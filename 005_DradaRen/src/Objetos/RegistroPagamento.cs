@@ -79,8 +79,7 @@ namespace DradaRen.Objetos
             }
             RealizarAbatimentoTroco("01");
             RealizarAbatimentoTroco("02");
-            // Type 04 with tipoIntegracao "2"; the type "03" (credit) branch of the card method is
-            // never reached from here.
+            // Type 04 with tipoIntegracao "2".
             RealizarAbatimentoTrocoCartao(true, false);
             RealizarAbatimentoTroco("99");
             RealizarAbatimentoTroco("05");
@@ -88,9 +87,9 @@ namespace DradaRen.Objetos
             RealizarAbatimentoTroco("11");
             RealizarAbatimentoTroco("12");
             RealizarAbatimentoTroco("13");
-            // Type 04 with tipoIntegracao "1".
+            // Type 04, then type 03, with tipoIntegracao "1".
             RealizarAbatimentoTrocoCartao(true, true);
-            RealizarAbatimentoTrocoCartao(true, false);
+            RealizarAbatimentoTrocoCartao(false, true);
 
         }
 

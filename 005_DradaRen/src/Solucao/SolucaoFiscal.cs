@@ -466,9 +466,8 @@ namespace DradaRen.Solucao
                 return;
             }
 
-            // The COFINS code is checked when one is given, or always under the SAT solution
-            // configuration, even if blank.
-            if (!string.IsNullOrWhiteSpace(item.cofins.cst) || new Configuracao("").SolucaoTipoSat())
+            // The COFINS code is checked when one is given, or always for the CF-e SAT model.
+            if (!string.IsNullOrWhiteSpace(item.cofins.cst) || ((int)TModeloDocumentoFiscal.CF_e_SAT).Equals(modeloDocumento))
             {
                 bool cstValido = item.cofins.ValidarCstPisCofins();
 

@@ -132,8 +132,15 @@ namespace DradaRen.Solucao
             }
 
             StatusSat.IniciarProcessamento();
-            var retorno = sat.ConsultarStatusOperacional();
-            StatusSat.FinalizarProcessamento();
+            RetornoConsultaStatusOperacional retorno;
+            try
+            {
+                retorno = sat.ConsultarStatusOperacional();
+            }
+            finally
+            {
+                StatusSat.FinalizarProcessamento();
+            }
 
             if (!retorno.ValidarSucesso())
             {
@@ -766,7 +773,7 @@ namespace DradaRen.Solucao
                 }
 
                 venda.codigoStatus = cfeCanc.codigoRetorno;
-                venda.chaveCancelamento = cfeCanc.chaveCfe;
+                venda.chaveCancelamento = cfeCanc.chaveCfe.Substring(3, cfeCanc.chaveCfe.Length - 3);
                 venda.numeroCfeCancelamento = ObterNumeroCFe(cfeCanc.cfeCodificado);
                 venda.xmlCancelamento = Funcoes.ConverteClassEmXmlString(cfeCanc);
 
@@ -792,27 +799,30 @@ namespace DradaRen.Solucao
             }
 
             StatusSat.IniciarProcessamento();
-
-            var cfeVenda = sat.EnviarDadosVenda(GerarXmlComplementar(venda, cfeComplementar));
-            if (!cfeVenda.ValidarSucesso())
+            try
             {
-                log.Info(String.Format("PDV:{0} - Venda => {1} - Falha ao concluir => {2}", this.numeroPdv, venda.numeroDocumento, cfeVenda));
-                retorno.AtualizarRetorno(40, cfeVenda.codigoRetorno, cfeVenda.mensagemRetorno.Trim());
-                StatusSat.FinalizarProcessamento();
-                return retorno;
+                var cfeVenda = sat.EnviarDadosVenda(GerarXmlComplementar(venda, cfeComplementar));
+                if (!cfeVenda.ValidarSucesso())
+                {
+                    log.Info(String.Format("PDV:{0} - Venda => {1} - Falha ao concluir => {2}", this.numeroPdv, venda.numeroDocumento, cfeVenda));
+                    retorno.AtualizarRetorno(40, cfeVenda.codigoRetorno, cfeVenda.mensagemRetorno.Trim());
+                    return retorno;
+                }
+                cfeComplementar.chaveAutorizacao = cfeVenda.chaveCfe.Substring(3, cfeVenda.chaveCfe.Length - 3);
+                cfeComplementar.xmlAutorizacao = Funcoes.ConverteClassEmXmlString(cfeVenda);
+
+                //Obtenção dos dados do complementar
+                AtualizarDadosComplementar(cfeComplementar, cfeVenda.cfeCodificado);
+                DadosDocumentoDTO dto = new DadosDocumentoDTO(cfeComplementar, false);
+                Utils.Funcoes.SalvarXmlEnvio(dto);
+                Utils.Funcoes.SalvarXmlDestinatario(dto);
+
+                ConfirmarPagamentoCartao(ref venda);
             }
-            cfeComplementar.chaveAutorizacao = cfeVenda.chaveCfe.Substring(3, cfeVenda.chaveCfe.Length - 3);
-            cfeComplementar.xmlAutorizacao = Funcoes.ConverteClassEmXmlString(cfeVenda);
-
-            //Obtenção dos dados do complementar
-            AtualizarDadosComplementar(cfeComplementar, cfeVenda.cfeCodificado);
-            DadosDocumentoDTO dto = new DadosDocumentoDTO(cfeComplementar, false);
-            Utils.Funcoes.SalvarXmlEnvio(dto);
-            Utils.Funcoes.SalvarXmlDestinatario(dto);
-
-            ConfirmarPagamentoCartao(ref venda);
-
-            StatusSat.FinalizarProcessamento();
+            finally
+            {
+                StatusSat.FinalizarProcessamento();
+            }
             return retorno;
         }
 
@@ -883,41 +893,44 @@ namespace DradaRen.Solucao
             }
 
             StatusSat.IniciarProcessamento();
-
-            if (!venda.origemIntegracao)
+            try
             {
-                venda.observacao = Funcoes.NormalizarEspacosEmBranco(venda.observacao);
-                venda.observacao = RemoveCaracteresEspeciais(venda.observacao);
-                venda.nomeOperador = RemoveCaracteresEspeciais(venda.nomeOperador);
-                venda.nomeVendedor = RemoveCaracteresEspeciais(venda.nomeVendedor);
+                if (!venda.origemIntegracao)
+                {
+                    venda.observacao = Funcoes.NormalizarEspacosEmBranco(venda.observacao);
+                    venda.observacao = RemoveCaracteresEspeciais(venda.observacao);
+                    venda.nomeOperador = RemoveCaracteresEspeciais(venda.nomeOperador);
+                    venda.nomeVendedor = RemoveCaracteresEspeciais(venda.nomeVendedor);
+                }
+
+                var cfeEnviarVenda = sat.EnviarDadosVenda(GerarXmlVenda(venda));
+                if (!cfeEnviarVenda.ValidarSucesso())
+                {
+                    log.Info(String.Format("PDV:{0} - Venda => {1} - Falha ao concluir => {2}", this.numeroPdv, venda.numeroDocumento, cfeEnviarVenda));
+                    retorno.AtualizarRetorno(40, cfeEnviarVenda.codigoRetorno, cfeEnviarVenda.mensagemRetorno.Trim());
+                    return retorno;
+                }
+                venda.chaveAutorizacao = cfeEnviarVenda.chaveCfe.Substring(3, cfeEnviarVenda.chaveCfe.Length - 3);
+                venda.xmlAutorizado = Funcoes.ConverteClassEmXmlString(cfeEnviarVenda);
+                venda.assinaturaQrCode = cfeEnviarVenda.assinaturaQrCode;
+                venda.dataHoraEmissao = Funcoes.GetDaHoraEmissaoSefaz(cfeEnviarVenda.dataHoraEmissao);
+                venda.valorTotalAutorizado = Convert.ToDecimal(cfeEnviarVenda.valorCfe.Replace(".", ","));
+                venda.codigoStatus = cfeEnviarVenda.codigoRetorno;
+                venda.ambienteEmissao = 1;
+                venda.formaEmissao = 1;
+
+                //Obtenção dos dados do xml, para guardar informações padrão sefaz consulta
+                AtualizarDadosVenda(venda, cfeEnviarVenda.cfeCodificado);
+                DadosDocumentoDTO dto = new DadosDocumentoDTO(venda, false);
+                Utils.Funcoes.SalvarXmlEnvio(dto);
+                Utils.Funcoes.SalvarXmlDestinatario(dto);
+
+                ConfirmarPagamentoCartao(ref venda);
             }
-
-            var cfeEnviarVenda = sat.EnviarDadosVenda(GerarXmlVenda(venda));
-            if (!cfeEnviarVenda.ValidarSucesso())
+            finally
             {
-                log.Info(String.Format("PDV:{0} - Venda => {1} - Falha ao concluir => {2}", this.numeroPdv, venda.numeroDocumento, cfeEnviarVenda));
-                retorno.AtualizarRetorno(40, cfeEnviarVenda.codigoRetorno, cfeEnviarVenda.mensagemRetorno.Trim());
                 StatusSat.FinalizarProcessamento();
-                return retorno;
             }
-            venda.chaveAutorizacao = cfeEnviarVenda.chaveCfe.Substring(3, cfeEnviarVenda.chaveCfe.Length - 3);
-            venda.xmlAutorizado = Funcoes.ConverteClassEmXmlString(cfeEnviarVenda);
-            venda.assinaturaQrCode = cfeEnviarVenda.assinaturaQrCode;
-            venda.dataHoraEmissao = Funcoes.GetDaHoraEmissaoSefaz(cfeEnviarVenda.dataHoraEmissao);
-            venda.valorTotalAutorizado = Convert.ToDecimal(cfeEnviarVenda.valorCfe.Replace(".", ","));
-            venda.codigoStatus = cfeEnviarVenda.codigoRetorno;
-            venda.ambienteEmissao = 1;
-            venda.formaEmissao = 1;
-
-            //Obtenção dos dados do xml, para guardar informações padrão sefaz consulta
-            AtualizarDadosVenda(venda, cfeEnviarVenda.cfeCodificado);
-            DadosDocumentoDTO dto = new DadosDocumentoDTO(venda, false);
-            Utils.Funcoes.SalvarXmlEnvio(dto);
-            Utils.Funcoes.SalvarXmlDestinatario(dto);
-
-            ConfirmarPagamentoCartao(ref venda);
-
-            StatusSat.FinalizarProcessamento();
             return retorno;
         }
 

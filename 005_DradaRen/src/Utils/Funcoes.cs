@@ -402,7 +402,7 @@ namespace DradaRen.Utils
 
         private static void EnviaEmailContabilista(string arquivoZip, string relatorioPDF, string diretorio, string emailDestinatario, DateTime dataInicial, DateTime dataFinal, string arquivoZipSat = "")
         {
-            if (!MineTra.Funcoes.ValidarEmail(emailDestinatario))
+            if (!Array.TrueForAll(emailDestinatario.Split(','), MineTra.Funcoes.ValidarEmail))
             {
                 throw new MineTra.Excecoes.ValidacaoException("E-mail inválido");
             }

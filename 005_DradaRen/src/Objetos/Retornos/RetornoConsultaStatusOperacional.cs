@@ -21,6 +21,7 @@ namespace DradaRen.Objetos.Retornos
         public string primeiroCfeArmazenado { get; set; }
         public string ultimoCfeArmazenado { get; set; }
         public string ultimaTransmissaoCfe { get; set; }
+        public string ultimaComunicacaoSefaz { get; set; }
         public string dataEmissaoCertificado { get; set; }
         public string dataVencimentoCertificado { get; set; }
         public string estadoOperacao { get; set; }
@@ -51,6 +52,7 @@ namespace DradaRen.Objetos.Retornos
             primeiroCfeArmazenado = ObterUltimoAtributo(ref retorno);
             ultimoCfeArmazenado = ObterUltimoAtributo(ref retorno);
             ultimaTransmissaoCfe = ObterUltimoAtributo(ref retorno);
+            ultimaComunicacaoSefaz = ObterUltimoAtributo(ref retorno);
             dataEmissaoCertificado = ObterUltimoAtributo(ref retorno);
             dataVencimentoCertificado = ObterUltimoAtributo(ref retorno);
             // If the reply has fewer fields, the last field found is returned again for each
