@@ -2,6 +2,7 @@
 # Starts the local servers the programs and tests talk to and creates their databases.
 set -euo pipefail
 cd "$(dirname "$0")/.."
+bash stubs/Sat/build.sh   # the SAT stand-in DradaRen's build copies beside DradaRen.exe
 pg_ctlcluster 15 main start 2>/dev/null || true
 su postgres -c "psql -q -c \"alter user postgres password 'postgres'\""
 bash 005_DradaRen/db/criar_banco.sh
@@ -16,3 +17,8 @@ sed -i 's|^Out .*|Out /var/spool/cups-pdf/${USER}|' /etc/cups/cups-pdf.conf
 pgrep -x cupsd >/dev/null || /usr/sbin/cupsd
 for i in $(seq 20); do lpstat -r >/dev/null 2>&1 && break; sleep 0.5; done
 lpadmin -p DrabeToPDF -E -v cups-pdf:/ -P /usr/share/ppd/cups-pdf/CUPS-PDF_opt.ppd && lpadmin -d DrabeToPDF
+# DradaRen's outside servers: the SEFAZ stand-in, the SMTP sink and the A1 test certificate
+mkdir -p /var/tmp/DradaRen/emails/cur /var/tmp/DradaRen/emails/new /var/tmp/DradaRen/emails/tmp
+ss -ltn | grep -q ':8090 ' || (setsid python3 stubs/Sefaz/sefaz.py 8090 >/var/tmp/DradaRen/sefaz.log 2>&1 &)
+ss -ltn | grep -q ':2525 ' || (setsid python3 -m aiosmtpd -n -l 127.0.0.1:2525 -c aiosmtpd.handlers.Mailbox /var/tmp/DradaRen/emails >/var/tmp/DradaRen/smtp.log 2>&1 &)
+bash scripts/certificado.sh >/dev/null

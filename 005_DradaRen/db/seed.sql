@@ -87,7 +87,7 @@ insert into configuracao_servico (id, forma_emissao, ambiente, justificativa_con
 -- E-mail: servidor SMTP local (coletor na porta 2525), sem autenticação nem SSL.
 insert into email (id, servidor, requer_autenticacao, usuario, senha, porta, remetente_nome, cc, email_copia,
                    assunto, mensagem, segundos_timeout) values
-  (nextval('seq_email'), '127.0.0.1', false, 'nfce@localhost', '', '2525', 'EMPRESA DE TESTE LTDA', '', '',
+  (nextval('seq_email'), '127.0.0.1', false, 'nfce@empresa.example', 'senha', '2525', 'EMPRESA DE TESTE LTDA', '', '',
    'NFC-e [NUMERO]', 'Prezado(a) [EMITENTE], segue o XML da NFC-e [NUMERO].', 30);
 
 -- Endereços dos serviços da SEFAZ (homologação = 2) no substituto local da SEFAZ, um caminho por serviço.
@@ -108,10 +108,9 @@ insert into sefaz (id, uf, modelo, versao, sefaz_url_id)
   select nextval('seq_sefaz'), 'PR', case when u.id <= 5 then 65 else 55 end, 'Versao400', u.id
     from sefaz_url u order by u.id;
 
--- Consulta pública e QR code da NFC-e; versões 4.00 e 1.00 (ObterVersaoLayout devolve o membro padrão).
+-- Consulta pública e QR code da NFC-e (layout 4.00).
 insert into url_consulta (id, ambiente, uf, versao_layout, url_sefaz, url_qr_code) values
-  (nextval('seq_url_consulta'), 2, 'PR', 'Versao400', 'http://127.0.0.1:8090/nfce/consulta', 'http://127.0.0.1:8090/nfce/qrcode'),
-  (nextval('seq_url_consulta'), 2, 'PR', 'Versao100', 'http://127.0.0.1:8090/nfce/consulta', 'http://127.0.0.1:8090/nfce/qrcode');
+  (nextval('seq_url_consulta'), 2, 'PR', 'Versao400', 'http://127.0.0.1:8090/nfce/consulta', 'http://127.0.0.1:8090/nfce/qrcode');
 
 -- Alíquotas de ICMS e ISS.
 insert into aliquota (id, valor, servico) values
@@ -124,7 +123,7 @@ insert into aliquota (id, valor, servico) values
 insert into parametro (id, valor) values
   (1, '1'),                                        -- número do PDV concentrador
   (2, :'pasta_dados'),                             -- diretório do contabilista (o código acrescenta a pasta CONTABILISTA)
-  (3, 'contabilista@localhost'),                   -- e-mail do contabilista
+  (3, 'contabilista@empresa.example'),                  -- e-mail do contabilista
   (4, 'N'),                                        -- exige identificar cliente (cliente gerencial)
   (5, :'versao_aplicacao'),                        -- versão da aplicação (validação 124/125)
   (6, 'N'),                                        -- imprimir fechamento do dia
@@ -133,7 +132,7 @@ insert into parametro (id, valor) values
   (9, 'N'),                                        -- imprimir suprimento
   (10, 'N'),                                       -- venda opcional
   (11, 'N'),                                       -- permite venda sem controle de caixa
-  (12, 'copia@localhost'),                         -- e-mail cópia do contabilista
+  (12, 'copia@empresa.example'),                 -- e-mail cópia do contabilista
   (13, 'N'),                                       -- imprimir DANFE de cancelamento
   (14, 'S'),                                       -- atualização automática da licença
   (15, 'N'),                                       -- formatar inscrição estadual (MF-e)
@@ -143,3 +142,27 @@ insert into parametro (id, valor) values
   (19, '1');                                       -- número da loja na renovação da licença (TParametro.NUMERO_LOJA_LICENCA)
 
 commit;
+
+-- SAT e MF-e (jobs J4, J5, J15): PDV 2 com SAT (substituto stubs/Sat) e PDV 3 com MF-e (substituto stubs/IntegradorMfe).
+-- O código de ativação é o que o substituto aceita (SATSTUB_CODIGO_ATIVACAO, padrão 12345678).
+insert into equipamento (id, marca, modelo, codigo_ativacao, versao_layout, cnpj_software_house, assinatura_vinculada) values
+  (nextval('seq_equipamento'), 'BEMATECH', 'SAT', '12345678', '0.07', '11111111000191', 'ASSINATURA AC TESTE'),
+  (nextval('seq_equipamento'), 'MFE', 'MFE', '12345678', '0.07', '11111111000191', 'ASSINATURA AC TESTE');
+insert into pdv (id, data_hora_instalacao, data_ultima_verificacao_atualizacao_licenca, identificacao_aplicativo,
+                 ccf, cdc, cer, cfc, coo, cro, crz, gnf, grg, inativo, gt, licenca,
+                 empresa_id, equipamento_id, serie_nfce_id, serie_sat_id, serie_nfe_id, impressora_id)
+  select nextval('seq_pdv'), now(), date '2000-01-01', null, 0, 0, 0, 0, 0, 0, 0, 0, 0, false, 0, null,
+         p.empresa_id, e.id, p.serie_nfce_id, p.serie_sat_id, p.serie_nfe_id, p.impressora_id
+    from pdv p, equipamento e where p.id = 1 order by e.id;
+-- Chave de acesso do validador fiscal (VFP-e) do MF-e.
+update empresa set chave_acesso_validador = 'CHAVE-VALIDADOR-TESTE';
+-- Adquirente, POS e formas de pagamento por cartão: crédito no POS (padrão da forma) e débito por TEF.
+insert into adquirente (id, nome, chave_requisicao, codigo_credenciadora, codigo_estabelecimento) values
+  (nextval('seq_adquirente'), 'ADQUIRENTE TESTE', 'CHAVE-REQUISICAO-TESTE', '999', '1001');
+insert into pos (id, descricao, serial, adquirente_id) values
+  (nextval('seq_pos'), 'POS CAIXA', 'POS0001', currval('seq_adquirente'));
+insert into forma_pagamento (id, descricao, permite_cv, integracao, cnpj_credenciadora, tipo, pos_id) values
+  (nextval('seq_forma_pagamento'), 'CARTAO CREDITO POS', false, 'POS', '03012345000165', '03', currval('seq_pos')),
+  (nextval('seq_forma_pagamento'), 'CARTAO DEBITO TEF', false, 'TEF', '03012345000165', '04', null);
+-- Cidade do CE: o MonitorSat só confirma pagamentos do MF-e com a empresa no Ceará (Empresa.UtilizaMfe).
+insert into cidade (codigo_ibge, nome, uf) values (2304400, 'Fortaleza', 'CE');

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Configuration;
 using System.IO;
+using System.Linq;
 using System.Security.Cryptography.X509Certificates;
 using System.ServiceProcess;
 using System.Text;
@@ -284,7 +285,15 @@ namespace SelneVex.Formularios
         }
 
         /// <summary>
-        /// Gera, por PDV, o arquivo PDVnnn.REQ com a requisição de licença que a atualização online envia.
+        /// Nome dos arquivos de licença trocados com o serviço de licenças: PDV + CNPJ (14) + PDV (4) + REQ/RET.
+        /// </summary>
+        private static string GetNomeArquivoLicenca(string cnpj, int numeroPdv, bool requisicao)
+        {
+            return $"PDV{(cnpj ?? string.Empty).PadLeft(14, '0')}{numeroPdv:0000}.{(requisicao ? "REQ" : "RET")}";
+        }
+
+        /// <summary>
+        /// Gera, por PDV, o arquivo de requisição com a licença pedida (a mesma que a atualização online envia), criptografada.
         /// </summary>
         private void btnPdvGerarRequisicoes_Click(object sender, EventArgs e)
         {
@@ -300,7 +309,8 @@ namespace SelneVex.Formularios
                 foreach (Pdv pdv in new PdvService().Listar())
                 {
                     Licenca requisicao = new Licenca(empresaLicenca, pdv, configuracao.tipoSolucao, numeroLoja);
-                    File.WriteAllText(Path.Combine(fbdDiretorio.SelectedPath, $"PDV{pdv.id:000}.REQ"), Criptografia.Criptografar(JsonConvert.SerializeObject(requisicao)), MineTra.Funcoes.GetEncodingLatin());
+                    File.WriteAllText(Path.Combine(fbdDiretorio.SelectedPath, GetNomeArquivoLicenca(empresaLicenca.cnpj, pdv.id, true)),
+                        Criptografia.Criptografar(JsonConvert.SerializeObject(requisicao)), MineTra.Funcoes.GetEncodingLatin());
                 }
                 Funcoes.ExibirMensagem(this, "Requisições geradas com sucesso", MessageBoxIcon.Information);
             }
@@ -312,7 +322,8 @@ namespace SelneVex.Formularios
         }
 
         /// <summary>
-        /// Importa os arquivos PDVnnn.RET (o retorno do serviço de licenças) do diretório escolhido.
+        /// Importa, do diretório escolhido, o arquivo de retorno de cada PDV (a licença criptografada, como a
+        /// atualização online a grava); só a licença que se lê e é desta empresa e deste PDV é gravada.
         /// </summary>
         private void btnImportarLicencas_Click(object sender, EventArgs e)
         {
@@ -322,28 +333,37 @@ namespace SelneVex.Formularios
                 return;
             }
             StringBuilder erros = new StringBuilder();
-            foreach (string arquivo in Directory.GetFiles(fbdDiretorio.SelectedPath, "PDV*.RET"))
+            int importadas = 0;
+            try
             {
-                try
+                Empresa empresaLicenca = new EmpresaService().Obter();
+                foreach (Pdv pdv in new PdvService().Listar())
                 {
-                    int numeroPdv = Convert.ToInt32(Path.GetFileNameWithoutExtension(arquivo).Substring(3));
-                    RetornoLicenca retorno = JsonConvert.DeserializeObject<RetornoLicenca>(File.ReadAllText(arquivo, MineTra.Funcoes.GetEncodingLatin()));
-                    if (!retorno.ValidarAtualizacao())
+                    string arquivo = Path.Combine(fbdDiretorio.SelectedPath, GetNomeArquivoLicenca(empresaLicenca.cnpj, pdv.id, false));
+                    if (!File.Exists(arquivo))
                     {
-                        erros.AppendLine($"PDV: {numeroPdv:000} - {retorno.mensagem}");
                         continue;
                     }
-                    new PdvService().AtualizarDadosLicenca(numeroPdv, retorno.licenca);
+                    string licencaCriptografada = File.ReadAllText(arquivo, MineTra.Funcoes.GetEncodingLatin()).Trim();
+                    Licenca licenca = new Pdv { licencaCriptografada = licencaCriptografada }.GetLicenca();
+                    if (licenca == null || !empresaLicenca.cnpj.Equals(licenca.empresa?.cnpj) || !pdv.id.Equals(licenca.pdv?.id))
+                    {
+                        erros.AppendLine($"PDV: {pdv.id:000} - Licença {Path.GetFileName(arquivo)} inválida.");
+                        continue;
+                    }
+                    new PdvService().AtualizarDadosLicenca(pdv.id, licencaCriptografada);
+                    importadas++;
                 }
-                catch (Exception ex)
-                {
-                    log.Error(ex);
-                    erros.AppendLine($"{Path.GetFileName(arquivo)} - {ex.Message}");
-                }
+            }
+            catch (Exception ex)
+            {
+                log.Error(ex);
+                erros.AppendLine(ex.Message);
             }
             CarregarAbaPdv();
             ValidarLicenca();
-            Funcoes.ExibirMensagem(this, erros.Length > 0 ? erros.ToString() : "Licenças importadas com sucesso", erros.Length > 0 ? MessageBoxIcon.Error : MessageBoxIcon.Information);
+            Funcoes.ExibirMensagem(this, erros.Length > 0 ? erros.ToString() : importadas > 0 ? "Licenças importadas com sucesso" : "Nenhum arquivo de licença encontrado.",
+                erros.Length > 0 ? MessageBoxIcon.Error : MessageBoxIcon.Information);
         }
 
         #endregion
@@ -465,21 +485,28 @@ namespace SelneVex.Formularios
         }
 
         /// <summary>
-        /// Reinicia o serviço fiscal "SelneVex" na máquina do ipServico.
+        /// Reinicia o serviço fiscal "SelneVex" na máquina do ipServico (fora do Windows, o mono-service local).
         /// </summary>
         private void btnReiniciarServico_Click(object sender, EventArgs e)
         {
             try
             {
-                using (ServiceController servico = new ServiceController("SelneVex", Funcoes.GetTexto(txtIpServico)))
+                if (Environment.OSVersion.Platform == PlatformID.Unix)
                 {
-                    if (servico.Status != ServiceControllerStatus.Stopped)
+                    ReiniciarServicoMono();
+                }
+                else
+                {
+                    using (ServiceController servico = new ServiceController("SelneVex", Funcoes.GetTexto(txtIpServico)))
                     {
-                        servico.Stop();
-                        servico.WaitForStatus(ServiceControllerStatus.Stopped, TimeSpan.FromSeconds(30));
+                        if (servico.Status != ServiceControllerStatus.Stopped)
+                        {
+                            servico.Stop();
+                            servico.WaitForStatus(ServiceControllerStatus.Stopped, TimeSpan.FromSeconds(30));
+                        }
+                        servico.Start();
+                        servico.WaitForStatus(ServiceControllerStatus.Running, TimeSpan.FromSeconds(30));
                     }
-                    servico.Start();
-                    servico.WaitForStatus(ServiceControllerStatus.Running, TimeSpan.FromSeconds(30));
                 }
                 Funcoes.ExibirMensagem(this, "Serviço reiniciado com sucesso", MessageBoxIcon.Information);
             }
@@ -488,6 +515,33 @@ namespace SelneVex.Formularios
                 log.Error(ex);
                 Funcoes.ExibirMensagem(this, $"Não foi possível reiniciar o serviço. {ex.Message}", MessageBoxIcon.Error);
             }
+        }
+
+        /// <summary>
+        /// Sob Mono o serviço roda por mono-service com a trava dradaren.lock na pasta temporária, que guarda o pid:
+        /// o processo é encerrado (TERM: o serviço para e solta a trava) e iniciado de novo com a mesma linha de
+        /// comando, na mesma pasta.
+        /// </summary>
+        private void ReiniciarServicoMono()
+        {
+            string trava = Path.Combine(Path.GetTempPath(), "dradaren.lock");
+            if (!File.Exists(trava) || !int.TryParse(File.ReadAllText(trava).Trim(), out int pid) || !File.Exists($"/proc/{pid}/cmdline"))
+            {
+                throw new ValidacaoException($"Serviço não encontrado em execução ({trava}).");
+            }
+            string[] comando = File.ReadAllText($"/proc/{pid}/cmdline").TrimEnd('\0').Split('\0');
+            System.Diagnostics.Process leitura = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("readlink", $"/proc/{pid}/cwd")
+            { UseShellExecute = false, RedirectStandardOutput = true });
+            string diretorio = leitura.StandardOutput.ReadToEnd().Trim();
+            leitura.WaitForExit();
+            System.Diagnostics.Process.Start("kill", pid.ToString()).WaitForExit();
+            for (int espera = 0; espera < 300 && File.Exists($"/proc/{pid}/cmdline"); espera++)
+            {
+                System.Threading.Thread.Sleep(100);
+            }
+            System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(comando[0],
+                string.Join(" ", comando.Skip(1).Select(argumento => $"\"{argumento}\"")))
+            { UseShellExecute = false, WorkingDirectory = diretorio });
         }
 
         #endregion

@@ -81,8 +81,6 @@ namespace DradaRen.Objetos
                 logCaminho = Funcoes.GetValorXElement(xDoc.Element("logCaminho"), "");
                 caminhoPostgre = Funcoes.GetValorXElement(xDoc.Element("caminhoPostgre"), "");
                 backupCaminho = Funcoes.GetValorXElement(xDoc.Element("backupCaminho"), "");
-                // tipoSolucao is set only on the line above and never to SAT there. Because of
-                // that, this test is false after loading and the directory stays empty.
                 mfeIntegracaoDiretorio = SolucaoTipoSat() ? Funcoes.GetValorXElement(xDoc.Element("mfe_integracao_diretorio"), Funcoes.ObterDiretorioLocal() + @"INTEGRACAO_MFE") : String.Empty;
                 mfeIntegracaoTimeout = Funcoes.GetValorXElement(xDoc.Element("mfe_integracao_timeout"), 30);
 

@@ -2128,7 +2128,7 @@ namespace DradaRen.Solucao
                 Pdv pdv = new PdvService().Obter(numeroPdv);
                 // The value is a JSON-like text with single quotes, giving true or false for the
                 // printer.
-                retorno.valor = "{" + $"'impressoraConfigurada':{pdv.impressora != null}" + "}";
+                retorno.valor = "{" + $"'impressoraConfigurada':{(pdv.impressora != null ? "true" : "false")}" + "}";
             }
             catch (InexistenteException)
             {
@@ -2174,6 +2174,7 @@ namespace DradaRen.Solucao
                 Empresa empresa = new EmpresaService().Obter();
                 ImpressaoVO imp = new ImpressaoVO(pdv.impressora, venda, new DetalhamentoVO(empresa, tipoSolucao));
                 imp.detalhamento.documentoVinculado = ccd;
+                imp.detalhamento.documentoVinculado.coo = pdv.coo;
                 imp.detalhamento.documentoVinculado.cdc = pdv.cdc;
                 // The linked document takes the CDC value just saved.
                 return FuncoesImpressao.ImprimircomprovantePagamento(imp);

@@ -700,7 +700,7 @@ namespace DradaRen.Solucao
 
         protected override void AtualizarDadosImpressao(ImpressaoVO impressaoVO)
         {
-            impressaoVO.detalhamento.numeroSerie = "001";
+            impressaoVO.detalhamento.numeroSerie = ObterNumeroSerieSat();
         }
 
         protected override Retorno CancelarCfeComplementar(CfeComplementar cfeComplementar)

@@ -1,0 +1,64 @@
+using DradaRen.Entidades;
+using DradaRen.Monitoramentos;
+using DradaRen.Persistencia.Servicos;
+using DradaRen.Solucao;
+using MineTra.Objetos;
+using System;
+using System.Threading;
+using Xunit;
+using Xunit.Abstractions;
+
+namespace DradaRen.Tests
+{
+    /// <summary>
+    /// SEFAZ down then up: the sale closes offline (formaEmissao 9), ResolverNota finds nothing, and MonitorNfce (J15)
+    /// leaves contingency and re-sends it once the service answers again.
+    /// </summary>
+    [Collection("Nfce")]
+    public class NfceContingenciaTests
+    {
+        private readonly ITestOutputHelper saida;
+
+        public NfceContingenciaTests(ITestOutputHelper saida)
+        {
+            this.saida = saida;
+        }
+
+        [Fact]
+        public void SefazForaDoArEntraEmContingenciaEMonitorReenviaAoVoltar()
+        {
+            TipoSolucaoNFCe solucao = NfceApoio.Solucao();
+            NfceApoio.VenderEFechar(solucao, saida);
+            Venda offline;
+            using (NfceApoio.SefazForaDoAr())
+            {
+                Assert.NotEqual(1, solucao.ConsultarStatusSefaz().codigo);
+                offline = NfceApoio.VenderEFechar(solucao, saida);
+            }
+            saida.WriteLine("chave em contingência {0}", offline.chaveAutorizacao);
+            Assert.Equal(9, offline.formaEmissao);
+            Assert.Equal("1", offline.codigoStatus);
+            Assert.Equal(9, new ConfiguracaoServicoService().Obter().formaEmissao);
+            Assert.Equal(100, solucao.ResolverNota(offline).codigo);
+
+            MonitorNfce monitor = new MonitorNfce();
+            monitor.IniciarMonitoramento();
+            try
+            {
+                for (int espera = 0; espera < 60 && new VendaService().Obter(offline.id).codigoStatus != "100"; espera++)
+                {
+                    Thread.Sleep(500);
+                }
+            }
+            finally
+            {
+                monitor.PararMonitoramento();
+            }
+            Venda reenviada = new VendaService().Obter(offline.id);
+            saida.WriteLine("chave {0} protocolo {1}", reenviada.chaveAutorizacao, reenviada.protocoloAutorizacao);
+            Assert.Equal(1, new ConfiguracaoServicoService().Obter().formaEmissao);
+            Assert.Equal("100", reenviada.codigoStatus);
+            Assert.Equal(offline.chaveAutorizacao, reenviada.chaveAutorizacao);
+        }
+    }
+}

@@ -1,0 +1,49 @@
+using DradaRen.Entidades;
+using DradaRen.Persistencia.Servicos;
+using DradaRen.Solucao;
+using MineTra.Objetos;
+using Xunit;
+using Xunit.Abstractions;
+
+namespace DradaRen.Tests
+{
+    /// <summary>J14: e-mail of a sale and the accountant's package through the SMTP sink of the seed's email row.</summary>
+    [Collection("Nfce")]
+    public class NfceEmailTests
+    {
+        private readonly ITestOutputHelper saida;
+
+        public NfceEmailTests(ITestOutputHelper saida)
+        {
+            this.saida = saida;
+        }
+
+        [Fact]
+        public void EmailDaVendaEDoContabilistaEntreguesAoServidorSmtp()
+        {
+            TipoSolucaoNFCe solucao = NfceApoio.Solucao();
+            NfceApoio.Confirmar(solucao.VerificaConfiguracaoEmail(), saida, "VerificaConfiguracaoEmail");
+            string contabilista = solucao.ObterEmailContabilista().valor;
+            string copia = solucao.ObterEmailCopia().valor;
+            Venda venda = NfceApoio.VenderEFechar(solucao, saida);
+
+            string[] antes = NfceApoio.MensagensRecebidas();
+            Retorno envio = solucao.EnviarEmailVenda(NfceApoio.Pdv, venda.serieDocumento.numero, venda.serieDocumento.serie, "cliente@localhost");
+            NfceApoio.Confirmar(envio, saida, "EnviarEmail");
+            Assert.True(string.IsNullOrEmpty(envio.mensagem), envio.mensagem);
+            string mensagem = NfceApoio.AguardarMensagem(antes, "cliente@localhost");
+            Assert.Contains(venda.chaveAutorizacao + "-nfe.xml", mensagem);
+
+            // O pacote do contabilista leva as vendas do mês anterior.
+            venda = new VendaService().Obter(venda.id);
+            venda.dataHoraEmissao = new System.DateTime(System.DateTime.Today.Year, System.DateTime.Today.Month, 15).AddMonths(-1);
+            new VendaService().Salvar(venda);
+            antes = NfceApoio.MensagensRecebidas();
+            NfceApoio.Confirmar(solucao.EnvioEmailContabilista(), saida, "EnvioEmailContabilista");
+            mensagem = NfceApoio.AguardarMensagem(antes, contabilista);
+            Assert.Contains(copia, mensagem);
+            Assert.Contains(".zip", mensagem);
+            Assert.Contains(".pdf", mensagem);
+        }
+    }
+}
