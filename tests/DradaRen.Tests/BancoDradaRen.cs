@@ -42,6 +42,8 @@ namespace DradaRen.Tests
                 "<servicoLicencaPorta>.*</servicoLicencaPorta>", $"<servicoLicencaPorta>{portaLicenca}</servicoLicencaPorta>"));
 
             Executar("bash", $"\"{Path.Combine(raiz, "005_DradaRen", "db", "criar_banco.sh")}\" \"{Pasta}\"");
+            // O banco recriado derruba as conexões que testes anteriores deixaram no pool deste processo.
+            Npgsql.NpgsqlConnection.ClearAllPools();
             var pdv = new Objetos.Pdv(new EmpresaService().Obter())
             { dataHoraInstalacao = DateTime.Now, dataUltimaVerificacaoAtualizacaoLicenca = DateTime.Today };
             new PdvService().Salvar(pdv);
