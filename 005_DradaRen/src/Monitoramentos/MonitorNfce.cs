@@ -72,14 +72,12 @@ namespace DradaRen.Monitoramentos
                         }
                     }
 
-                    // With no back-off, exceptions from the outer block still make the loop repeat
-                    // immediately.
-                    Thread.Sleep(3000);
                 }
                 catch (Exception ex)
                 {
                     log.Error(ex);
                 }
+                Thread.Sleep(3000);
             }
         }
         private Boolean TestarComunicacao()
