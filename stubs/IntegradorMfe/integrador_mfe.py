@@ -15,7 +15,6 @@ Estado (pagamentos, respostas fiscais e o estado do equipamento MF-e) em <diret�
 
 Uso: integrador_mfe.py DIRETORIO   (roda até ser encerrado)
 Variáveis: INTEGRADOR_SATSTUB caminho da libsatstub.so (padrão ../Sat/bin/libsatstub.so ao lado deste arquivo);
-INTEGRADOR_CHAVE_VALIDADOR chave de acesso do validador aceita (sem ela, qualquer chave não vazia);
 SATSTUB_* como em stubs/Sat/sat.c (padrões aqui: SATSTUB_DIR=<diretório>/Estado, SATSTUB_CUF=23).
 """
 import ctypes
@@ -120,9 +119,7 @@ class Validador:
         return pagamento
 
     def executar(self, metodo, p, construtor):
-        chave = os.environ.get("INTEGRADOR_CHAVE_VALIDADOR")
-        acesso = (construtor.get("chaveAcessoValidador") or "").strip()
-        if not acesso or (chave and acesso != chave):
+        if not (construtor.get("chaveAcessoValidador") or "").strip():
             raise ErroPedido("Chave de acesso do validador invalida")
         if metodo == "EnviarPagamento":
             self.exigir(p, "ChaveRequisicao", "Estabelecimento", "SerialPos", "Cnpj", "ValorTotalVenda")

@@ -6,5 +6,5 @@ set -e
 AQUI=$(cd "$(dirname "$0")" && pwd)
 SAIDA=${1:-$AQUI/bin}
 mkdir -p "$SAIDA"
-gcc -shared -fPIC -O2 -Wall -fvisibility=hidden -o "$SAIDA/libsatstub.so" "$AQUI/sat.c" -lpthread -ldl
+gcc -shared -fPIC -O2 -Wall -fvisibility=hidden -o "$SAIDA/libsatstub.so" "$AQUI/sat.c" -lpthread
 echo "$SAIDA/libsatstub.so"

@@ -8,17 +8,16 @@
  * Objetos/Retornos/Retorno*.cs leem: EnviarDadosVenda devolve o CF-e recebido completado (chave, ide, valores
  * calculados) em base64, CancelarUltimaVenda o CFeCanc da última venda, e as outras os campos de cada resposta.
  *
- * Configuração (variável de ambiente, senão linha chave=valor em satstub.conf ao lado da biblioteca):
- *   SATSTUB_CODIGO_ATIVACAO / codigo_ativacao   código aceito (padrão 12345678)
- *   SATSTUB_CODIGO_EMERGENCIA / codigo_emergencia  código de emergência para TrocarCodigoDeAtivacao (opção 2)
- *   SATSTUB_CUF / cuf                           cUF da chave enquanto AtivarSAT não informar outro (padrão 35)
- *   SATSTUB_NUMERO_SERIE / numero_serie         número de série, 9 dígitos (padrão 900012345)
- *   SATSTUB_ATIVADO / ativado                   0 = equipamento ainda não ativado (padrão 1)
- *   SATSTUB_DIR / dir                           pasta do estado e do log (padrão /var/tmp/DradaRen/SAT)
+ * Configuração (variáveis de ambiente):
+ *   SATSTUB_CODIGO_ATIVACAO     código aceito (padrão 12345678)
+ *   SATSTUB_CODIGO_EMERGENCIA   código de emergência para TrocarCodigoDeAtivacao (opção 2)
+ *   SATSTUB_CUF                 cUF da chave enquanto AtivarSAT não informar outro (padrão 35)
+ *   SATSTUB_NUMERO_SERIE        número de série, 9 dígitos (padrão 900012345)
+ *   SATSTUB_ATIVADO             0 = equipamento ainda não ativado (padrão 1)
+ *   SATSTUB_DIR                 pasta do estado e do log (padrão /var/tmp/DradaRen/SAT)
  * Estado (número do último CF-e, última venda, bloqueio, rede, código trocado) em <dir>/estado; log em <dir>/sat.log.
  */
 #define _GNU_SOURCE
-#include <dlfcn.h>
 #include <pthread.h>
 #include <stdarg.h>
 #include <stdint.h>
@@ -215,32 +214,10 @@ static Item estado[MAX_ITENS];
 static int n_estado;
 static char dir_estado[512];
 
-static const char *conf(const char *nome, const char *env, const char *padrao)
+static const char *conf(const char *env, const char *padrao)
 {
-    static __thread char bufs[8][256];
-    static __thread int prox;
-    char *buf = bufs[prox++ % 8];      /* vários valores podem estar em uso ao mesmo tempo */
     const char *e = getenv(env);
-    Dl_info info;
-    if (e && *e) return e;
-    if (dladdr((void *)conf, &info) && info.dli_fname) {
-        char cam[600], linha[300];
-        const char *barra = strrchr(info.dli_fname, '/');
-        snprintf(cam, sizeof cam, "%.*ssatstub.conf", barra ? (int)(barra - info.dli_fname + 1) : 0, info.dli_fname);
-        FILE *f = fopen(cam, "r");
-        if (f) {
-            size_t n = strlen(nome);
-            while (fgets(linha, sizeof linha, f))
-                if (!strncmp(linha, nome, n) && linha[n] == '=') {
-                    linha[strcspn(linha, "\r\n")] = 0;
-                    snprintf(buf, 256, "%s", linha + n + 1);
-                    fclose(f);
-                    return buf;
-                }
-            fclose(f);
-        }
-    }
-    return padrao;
+    return e && *e ? e : padrao;
 }
 
 static const char *est(const char *chave)
@@ -260,7 +237,7 @@ static void est_def(const char *chave, const char *v)
 static void carregar_estado(void)
 {
     char cam[600], linha[256];
-    snprintf(dir_estado, sizeof dir_estado, "%s", conf("dir", "SATSTUB_DIR", "/var/tmp/DradaRen/SAT"));
+    snprintf(dir_estado, sizeof dir_estado, "%s", conf("SATSTUB_DIR", "/var/tmp/DradaRen/SAT"));
     for (char *p = dir_estado + 1; *p; p++) if (*p == '/') { *p = 0; mkdir(dir_estado, 0777); *p = '/'; }
     mkdir(dir_estado, 0777);
     n_estado = 0;
@@ -313,13 +290,13 @@ static void registrar_log(const char *tipo, const char *mensagem)
 static const char *codigo_atual(void)
 {
     const char *c = est("codigo_ativacao");
-    return *c ? c : conf("codigo_ativacao", "SATSTUB_CODIGO_ATIVACAO", "12345678");
+    return *c ? c : conf("SATSTUB_CODIGO_ATIVACAO", "12345678");
 }
-static const char *numero_serie(void) { return conf("numero_serie", "SATSTUB_NUMERO_SERIE", "900012345"); }
+static const char *numero_serie(void) { return conf("SATSTUB_NUMERO_SERIE", "900012345"); }
 static int ativado(void)
 {
     const char *a = est("ativado");
-    return *a ? !strcmp(a, "1") : strcmp(conf("ativado", "SATSTUB_ATIVADO", "1"), "0") != 0;
+    return *a ? !strcmp(a, "1") : strcmp(conf("SATSTUB_ATIVADO", "1"), "0") != 0;
 }
 static int codigo_valido(const char *codigo) { return codigo && !strcmp(codigo, codigo_atual()); }
 
@@ -368,7 +345,7 @@ static void nova_chave(const char *cnpj, const char *data, char *chave, char *cn
     if (n > 999999) n = 1;
     sprintf(ncfe, "%06ld", n);
     est_def("ncfe", ncfe);
-    snprintf(cuf, sizeof cuf, "%s", *est("cuf") ? est("cuf") : conf("cuf", "SATSTUB_CUF", "35"));
+    snprintf(cuf, sizeof cuf, "%s", *est("cuf") ? est("cuf") : conf("SATSTUB_CUF", "35"));
     sprintf(cnf, "%06ld", (long)(((unsigned)time(NULL) * 2654435761u ^ (unsigned)getpid() * 40503u ^ (unsigned)n * 97u) % 1000000u));
     snprintf(base, sizeof base, "%.2s%.4s%.14s59%.9s%s%s", cuf, data + 2, cnpj, numero_serie(), ncfe, cnf);
     *cdv = digito_mod11(base);
@@ -489,7 +466,7 @@ EXPORTA const char *TrocarCodigoDeAtivacao(int numeroSessao, const char *codigoA
 {
     iniciar();
     if (tipoCodigoCodigoAtivacao == 2) {
-        const char *emergencia = conf("codigo_emergencia", "SATSTUB_CODIGO_EMERGENCIA", "");
+        const char *emergencia = conf("SATSTUB_CODIGO_EMERGENCIA", "");
         if (!*emergencia || !codigoAtivacao || strcmp(codigoAtivacao, emergencia))
             return simples(numeroSessao, "18002", "Codigo de ativacao de emergencia incorreto", 0, "TrocarCodigoDeAtivacao");
     } else if (!codigo_valido(codigoAtivacao)) {

@@ -1,6 +1,6 @@
 #!/usr/bin/env python3
 # Stand-in for the SEFAZ NF-e/NFC-e web services (the state tax authority's servers, layout 4.00), which
-# cannot be reached from here. A small HTTP server on 127.0.0.1 that takes the SOAP 1.2 (or 1.1) envelope the
+# cannot be reached from here. A small HTTP server on 127.0.0.1 that takes the SOAP 1.2 envelope the
 # IDNfe stand-in posts (nfeDadosMsg holding consStatServ, enviNFe, envEvento, inutNFe or consSitNFe) and answers
 # nfeResultMsg with the reply document the code reads (retConsStatServ, retEnviNFe + protNFe, retEnvEvento,
 # retInutNFe, retConsSitNFe), built from what it received. State (key -> protocol, cancellations, voided
@@ -16,7 +16,6 @@ from xml.sax.saxutils import escape, quoteattr
 
 NFE = 'http://www.portalfiscal.inf.br/nfe'
 SOAP12 = 'http://www.w3.org/2003/05/soap-envelope'
-SOAP11 = 'http://schemas.xmlsoap.org/soap/envelope/'
 VER_APLIC = 'SEFAZ-LOCAL-4.00'
 
 trava = threading.Lock()
@@ -187,24 +186,22 @@ class Servidor(BaseHTTPRequestHandler):
 
     def do_POST(self):
         corpo = self.rfile.read(int(self.headers.get('Content-Length') or 0))
-        soap = SOAP11 if SOAP11.encode() in corpo and SOAP12.encode() not in corpo else SOAP12
         try:
             envelope = ET.fromstring(corpo)
             body = filho(envelope, 'Body')
             dados = body[0]
-            documento = dados[0] if local(dados) == 'nfeDadosMsg' else dados
+            documento = dados[0]
             servico = SERVICOS[local(documento)]
         except (ET.ParseError, IndexError, TypeError, KeyError) as ex:
-            self.responder(500, soap, '<soap:Fault><soap:Code><soap:Value>soap:Sender</soap:Value></soap:Code>'
+            self.responder(500, '<soap:Fault><soap:Code><soap:Value>soap:Sender</soap:Value></soap:Code>'
                            '<soap:Reason><soap:Text xml:lang="pt-BR">%s</soap:Text></soap:Reason></soap:Fault>'
                            % escape('Requisicao invalida: %s %s' % (type(ex).__name__, ex)))
             return
-        namespace = dados.tag[1:].split('}')[0] if dados.tag.startswith('{') and local(dados) == 'nfeDadosMsg' \
-            else '%s/wsdl/%s' % (NFE, self.path.rstrip('/').rsplit('/', 1)[-1])
+        namespace = dados.tag[1:].split('}')[0]
         retorno, cstat, chave, nprot = servico(documento)
         sys.stderr.write('%s %s %s cStat=%s chave=%s nProt=%s\n' % (agora(), self.path, local(documento), cstat, chave, nprot))
         sys.stderr.flush()
-        self.responder(200, soap, '<nfeResultMsg xmlns="%s">%s</nfeResultMsg>' % (namespace, retorno))
+        self.responder(200, '<nfeResultMsg xmlns="%s">%s</nfeResultMsg>' % (namespace, retorno))
 
     def do_GET(self):
         corpo = ('SEFAZ local: %d NF-e autorizadas, %d faixas inutilizadas\n' % (len(notas), len(inutilizacoes))).encode()
@@ -214,12 +211,12 @@ class Servidor(BaseHTTPRequestHandler):
         self.end_headers()
         self.wfile.write(corpo)
 
-    def responder(self, codigo, soap, conteudo):
+    def responder(self, codigo, conteudo):
         corpo = ('<?xml version="1.0" encoding="utf-8"?><soap:Envelope xmlns:soap="%s" '
                  'xmlns:xsi="http://www.w3.org/2001/XMLSchema-instance" xmlns:xsd="http://www.w3.org/2001/XMLSchema">'
-                 '<soap:Body>%s</soap:Body></soap:Envelope>' % (soap, conteudo)).encode('utf-8')
+                 '<soap:Body>%s</soap:Body></soap:Envelope>' % (SOAP12, conteudo)).encode('utf-8')
         self.send_response(codigo)
-        self.send_header('Content-Type', ('application/soap+xml' if soap == SOAP12 else 'text/xml') + '; charset=utf-8')
+        self.send_header('Content-Type', 'application/soap+xml; charset=utf-8')
         self.send_header('Content-Length', str(len(corpo)))
         self.end_headers()
         self.wfile.write(corpo)

@@ -2,14 +2,13 @@
 // PrintJobInfoCollection, PrintSystemJobInfo) that DrabeTo's FrmImpressao waits on; Mono has none.
 // It answers from the CUPS print queues of this machine through lpstat: a queue is a CUPS
 // destination, a job is a job CUPS has not completed yet. Only the members FrmImpressao calls.
-using System.Collections;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
 
 namespace System.Printing
 {
-    public class PrintServer : IDisposable
+    public class PrintServer
     {
         /// <summary>
         /// One queue per CUPS destination ("lpstat -a"). Without CUPS the list is empty.
@@ -21,22 +20,11 @@ namespace System.Printing
                 .Where(nome => nome.Length > 0)
                 .Select(nome => new PrintQueue(nome)));
         }
-
-        public void Dispose() { }
     }
 
-    public class PrintQueueCollection : IEnumerable<PrintQueue>
+    public class PrintQueueCollection : List<PrintQueue>
     {
-        private readonly List<PrintQueue> filas;
-
-        internal PrintQueueCollection(IEnumerable<PrintQueue> filas)
-        {
-            this.filas = filas.ToList();
-        }
-
-        public IEnumerator<PrintQueue> GetEnumerator() => filas.GetEnumerator();
-
-        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
+        internal PrintQueueCollection(IEnumerable<PrintQueue> filas) : base(filas) { }
     }
 
     public class PrintQueue
@@ -63,18 +51,9 @@ namespace System.Printing
         }
     }
 
-    public class PrintJobInfoCollection : IEnumerable<PrintSystemJobInfo>
+    public class PrintJobInfoCollection : List<PrintSystemJobInfo>
     {
-        private readonly List<PrintSystemJobInfo> trabalhos;
-
-        internal PrintJobInfoCollection(IEnumerable<PrintSystemJobInfo> trabalhos)
-        {
-            this.trabalhos = trabalhos.ToList();
-        }
-
-        public IEnumerator<PrintSystemJobInfo> GetEnumerator() => trabalhos.GetEnumerator();
-
-        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
+        internal PrintJobInfoCollection(IEnumerable<PrintSystemJobInfo> trabalhos) : base(trabalhos) { }
     }
 
     public class PrintSystemJobInfo

@@ -1,4 +1,4 @@
-// Stand-in for the maker's PDF renderer (IDPdf; the SAT code names the same library QuadeNo), which no registry
+// Stand-in for the maker's PDF renderer (IDPdf; the first commit's SAT code named it QuadeNo), which no registry
 // serves. Called members only: ImprimirVenda / ImprimirCancelamento take the JSON of DradaRen's ImpressaoVO and
 // write the document's lines into a PDF in dadosImpressora.diretorioPdf; the answer is the JSON of a MineTra
 // Retorno (codigo 1, valor = full path of the PDF; codigo -1 and the message on failure).

@@ -4,18 +4,13 @@ using System.Windows.Forms;
 
 namespace MetroFramework.Components
 {
+    /// <summary>Only the type the tool tip's StyleManager takes; the forms set it to null.</summary>
     public class MetroStyleManager : Component
     {
-        public MetroStyleManager() { }
-        public MetroStyleManager(IContainer container) { container?.Add(this); }
-        public MetroColorStyle Style { get; set; } = MetroColorStyle.Blue;
-        public MetroThemeStyle Theme { get; set; } = MetroThemeStyle.Light;
     }
 
     public class MetroToolTip : ToolTip
     {
-        public MetroToolTip() { }
-        public MetroToolTip(IContainer container) : base(container) { }
         public MetroColorStyle Style { get; set; } = MetroColorStyle.Blue;
         public MetroThemeStyle Theme { get; set; } = MetroThemeStyle.Light;
         public MetroStyleManager StyleManager { get; set; }
@@ -23,9 +18,6 @@ namespace MetroFramework.Components
 
     public class MetroStyleExtender : Component
     {
-        public MetroStyleExtender() { }
         public MetroStyleExtender(IContainer container) { container?.Add(this); }
-        public MetroThemeStyle Theme { get; set; } = MetroThemeStyle.Light;
-        public MetroStyleManager StyleManager { get; set; }
     }
 }

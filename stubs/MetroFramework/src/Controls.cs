@@ -1,30 +1,20 @@
 // Stand-in for the MetroFramework UI library: its controls are the plain Windows Forms controls
-// with the Metro style properties (Style, Theme, UseSelectable, sizes) that the forms set.
+// with the Metro style properties (Style, UseSelectable, sizes) that the forms set.
 using System.Drawing;
 using System.Windows.Forms;
-using MetroFramework.Components;
 using MetroFramework.Drawing;
-using MetroFramework.Interfaces;
 
 namespace MetroFramework.Controls
 {
-    public class MetroButton : Button, IMetroControl
+    public class MetroButton : Button
     {
-        public MetroColorStyle Style { get; set; } = MetroColorStyle.Blue;
-        public MetroThemeStyle Theme { get; set; } = MetroThemeStyle.Light;
-        public MetroStyleManager StyleManager { get; set; }
         public bool UseSelectable { get; set; }
     }
 
-    public class MetroLabel : Label, IMetroControl
+    public class MetroLabel : Label
     {
         private MetroLabelSize fontSize = MetroLabelSize.Medium;
         private MetroLabelWeight fontWeight = MetroLabelWeight.Light;
-
-        public MetroColorStyle Style { get; set; } = MetroColorStyle.Blue;
-        public MetroThemeStyle Theme { get; set; } = MetroThemeStyle.Light;
-        public MetroStyleManager StyleManager { get; set; }
-        public bool UseSelectable { get; set; }
 
         public MetroLabelSize FontSize
         {
@@ -39,7 +29,7 @@ namespace MetroFramework.Controls
         }
     }
 
-    public class MetroTextBox : TextBox, IMetroControl
+    public class MetroTextBox : TextBox
     {
         private MetroTextBoxSize fontSize = MetroTextBoxSize.Small;
 
@@ -49,13 +39,10 @@ namespace MetroFramework.Controls
         }
 
         public MetroColorStyle Style { get; set; } = MetroColorStyle.Blue;
-        public MetroThemeStyle Theme { get; set; } = MetroThemeStyle.Light;
-        public MetroStyleManager StyleManager { get; set; }
         public bool UseSelectable { get; set; }
         public MetroTextButton CustomButton { get; private set; }
         public Color WaterMarkColor { get; set; } = Color.Gray;
         public Font WaterMarkFont { get; set; }
-        public string WaterMark { get; set; }
 
         public MetroTextBoxSize FontSize
         {
@@ -64,7 +51,7 @@ namespace MetroFramework.Controls
         }
 
         /// <summary>Button that MetroTextBox can show inside its border; forms only set its look.</summary>
-        public class MetroTextButton : Button, IMetroControl
+        public class MetroTextButton : Button
         {
             public MetroColorStyle Style { get; set; } = MetroColorStyle.Blue;
             public MetroThemeStyle Theme { get; set; } = MetroThemeStyle.Light;
@@ -72,23 +59,18 @@ namespace MetroFramework.Controls
         }
     }
 
-    public class MetroComboBox : ComboBox, IMetroControl
+    public class MetroComboBox : ComboBox
     {
         public MetroColorStyle Style { get; set; } = MetroColorStyle.Blue;
-        public MetroThemeStyle Theme { get; set; } = MetroThemeStyle.Light;
-        public MetroStyleManager StyleManager { get; set; }
         public bool UseSelectable { get; set; }
     }
 
-    public class MetroCheckBox : CheckBox, IMetroControl
+    public class MetroCheckBox : CheckBox
     {
-        public MetroColorStyle Style { get; set; } = MetroColorStyle.Blue;
-        public MetroThemeStyle Theme { get; set; } = MetroThemeStyle.Light;
-        public MetroStyleManager StyleManager { get; set; }
         public bool UseSelectable { get; set; }
     }
 
-    public class MetroToggle : CheckBox, IMetroControl
+    public class MetroToggle : CheckBox
     {
         public MetroToggle()
         {
@@ -96,50 +78,32 @@ namespace MetroFramework.Controls
         }
 
         public MetroColorStyle Style { get; set; } = MetroColorStyle.Blue;
-        public MetroThemeStyle Theme { get; set; } = MetroThemeStyle.Light;
-        public MetroStyleManager StyleManager { get; set; }
         public bool UseSelectable { get; set; }
     }
 
-    public class MetroDateTime : DateTimePicker, IMetroControl
+    public class MetroDateTime : DateTimePicker
     {
-        public MetroColorStyle Style { get; set; } = MetroColorStyle.Blue;
-        public MetroThemeStyle Theme { get; set; } = MetroThemeStyle.Light;
-        public MetroStyleManager StyleManager { get; set; }
-        public bool UseSelectable { get; set; }
     }
 
-    public class MetroProgressBar : ProgressBar, IMetroControl
+    public class MetroProgressBar : ProgressBar
     {
         public new MetroColorStyle Style { get; set; } = MetroColorStyle.Blue;
-        public MetroThemeStyle Theme { get; set; } = MetroThemeStyle.Light;
-        public MetroStyleManager StyleManager { get; set; }
-        public bool UseSelectable { get; set; }
     }
 
-    public class MetroGrid : DataGridView, IMetroControl
+    public class MetroGrid : DataGridView
     {
-        public MetroColorStyle Style { get; set; } = MetroColorStyle.Blue;
-        public MetroThemeStyle Theme { get; set; } = MetroThemeStyle.Light;
-        public MetroStyleManager StyleManager { get; set; }
-        public bool UseSelectable { get; set; }
         public float HighLightPercentage { get; set; } = 1f;
     }
 
-    public class MetroTabControl : TabControl, IMetroControl
+    public class MetroTabControl : TabControl
     {
         public MetroColorStyle Style { get; set; } = MetroColorStyle.Blue;
-        public MetroThemeStyle Theme { get; set; } = MetroThemeStyle.Light;
-        public MetroStyleManager StyleManager { get; set; }
         public bool UseSelectable { get; set; }
     }
 
-    public class MetroTabPage : TabPage, IMetroControl
+    public class MetroTabPage : TabPage
     {
         public MetroColorStyle Style { get; set; } = MetroColorStyle.Blue;
-        public MetroThemeStyle Theme { get; set; } = MetroThemeStyle.Light;
-        public MetroStyleManager StyleManager { get; set; }
-        public bool UseSelectable { get; set; }
         public bool HorizontalScrollbarBarColor { get; set; }
         public bool HorizontalScrollbarHighlightOnWheel { get; set; }
         public int HorizontalScrollbarSize { get; set; } = 10;

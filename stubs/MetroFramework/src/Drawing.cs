@@ -3,7 +3,7 @@ using System.Drawing;
 
 namespace MetroFramework.Drawing
 {
-    public static class MetroFonts
+    internal static class MetroFonts
     {
         public static Font Label(MetroLabelSize tamanho, MetroLabelWeight peso)
         {

@@ -1,6 +1,5 @@
 // Stand-in for the MetroFramework UI library: MetroForm is a plain Windows Forms Form with the Metro style properties.
 using System.Windows.Forms;
-using MetroFramework.Components;
 
 namespace MetroFramework.Forms
 {
@@ -11,7 +10,6 @@ namespace MetroFramework.Forms
 
         public MetroColorStyle Style { get; set; } = MetroColorStyle.Blue;
         public MetroThemeStyle Theme { get; set; } = MetroThemeStyle.Light;
-        public MetroStyleManager StyleManager { get; set; }
 
         public MetroFormBorderStyle BorderStyle
         {

@@ -1,10 +1,8 @@
-// Stand-in for the MetroFramework UI library: the styling contract shared by its controls.
+// Stand-in for the MetroFramework UI library: its Interfaces namespace, which SelneVex's FrmPrincipal.7.cs names
+// in a using; nothing calls a member of it, so the contract is left empty.
 namespace MetroFramework.Interfaces
 {
     public interface IMetroControl
     {
-        MetroColorStyle Style { get; set; }
-        MetroThemeStyle Theme { get; set; }
-        bool UseSelectable { get; set; }
     }
 }

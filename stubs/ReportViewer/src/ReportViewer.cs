@@ -45,16 +45,6 @@ namespace Microsoft.Reporting.WinForms
 
     public class ReportDataSource
     {
-        public ReportDataSource()
-        {
-        }
-
-        public ReportDataSource(string name, object dataSourceValue)
-        {
-            Name = name;
-            Value = dataSourceValue;
-        }
-
         public string Name { get; set; }
 
         public object Value { get; set; }
@@ -73,17 +63,9 @@ namespace Microsoft.Reporting.WinForms
         public IList<string> Values { get; private set; }
     }
 
+    /// <summary>Only the type of Render's warnings; this renderer gives none.</summary>
     public class Warning
     {
-        public Warning(string code, string message)
-        {
-            Code = code;
-            Message = message;
-        }
-
-        public string Code { get; private set; }
-
-        public string Message { get; private set; }
     }
 
     public class LocalReport

@@ -44,7 +44,6 @@ namespace IDNfe.Classes.Servicos.Tipos
     public enum VersaoServico
     {
         Versao100,
-        Versao200,
         Versao310,
         Versao400
     }
@@ -68,7 +67,6 @@ namespace IDNfe.Classes.Servicos.Tipos
     /// <summary>indSinc do lote de autorização.</summary>
     public enum IndicadorSincronizacao
     {
-        Assincrono = 0,
         Sincrono = 1
     }
 }

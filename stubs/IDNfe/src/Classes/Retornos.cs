@@ -1,5 +1,6 @@
-// Stand-in for the maker's NF-e library (IDNfe), which no registry serves: the SEFAZ reply documents DradaRen reads
-// (protocol, situation query, status), deserialised with XmlSerializer from the XML the web service answers.
+// Stand-in for the maker's NF-e library (IDNfe), which no registry serves: the SEFAZ reply documents DradaRen reads,
+// deserialised with XmlSerializer from the XML the web service answers: the protocol (whole, since DradaRen writes it
+// back into the nfeProc), and of the situation query and the status only the fields DradaRen reads.
 using System.Xml.Serialization;
 
 namespace IDNfe.Classes.Consulta
@@ -48,15 +49,7 @@ namespace IDNfe.Classes.Servicos.Consulta
     [XmlRoot("retConsSitNFe", Namespace = "http://www.portalfiscal.inf.br/nfe")]
     public class retConsSitNFe
     {
-        [XmlAttribute(DataType = "token")]
-        public string versao { get; set; }
-        public int tpAmb { get; set; }
-        public string verAplic { get; set; }
         public int cStat { get; set; }
-        public string xMotivo { get; set; }
-        public int cUF { get; set; }
-        public string dhRecbto { get; set; }
-        public string chNFe { get; set; }
 
         [XmlElement("protNFe")]
         public IDNfe.Classes.Consulta.RetornoProtocolo protocoloRetorno { get; set; }
@@ -69,13 +62,7 @@ namespace IDNfe.Classes.Servicos.Status
     [XmlRoot("retConsStatServ", Namespace = "http://www.portalfiscal.inf.br/nfe")]
     public class retConsStatServ
     {
-        [XmlAttribute(DataType = "token")]
-        public string versao { get; set; }
-        public int tpAmb { get; set; }
-        public string verAplic { get; set; }
         public int cStat { get; set; }
         public string xMotivo { get; set; }
-        public int cUF { get; set; }
-        public string dhRecbto { get; set; }
     }
 }

@@ -5,9 +5,6 @@ namespace IDNfe.Servicos.Retorno
 {
     public class RetornoBasico
     {
-        /// <summary>Envelope SOAP enviado.</summary>
-        public string EnvioStr { get; set; }
-
         /// <summary>Documento de resposta da SEFAZ (retEnviNFe, retEvento, retInutNFe, ...), tirado do corpo SOAP.</summary>
         public string RetornoCompletoStr { get; set; }
     }

@@ -7,13 +7,12 @@ using IDNfe.Classes.Servicos.Status;
 using IDNfe.Classes.Servicos.Tipos;
 using IDNfe.Servicos.Retorno;
 using IDNfe.Utils;
+using MineTra;
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
 using System.Xml;
-using System.Xml.Serialization;
 
 namespace IDNfe.Servicos
 {
@@ -80,12 +79,11 @@ namespace IDNfe.Servicos
             string xml = string.Format("<consStatServ versao=\"{0}\" xmlns=\"{1}\"><tpAmb>{2}</tpAmb><cUF>{3}</cUF><xServ>STATUS</xServ></consStatServ>",
                 versao.VersaoServicoParaString(), NamespaceNfe, (int)configuracao.tipoAmbiente, (int)configuracao.uf);
             RetornoBasico basico = Executar(ServicoNFe.NfeStatusServico, versao, xml);
-            RetornoNfeStatusServico retorno = new RetornoNfeStatusServico { EnvioStr = basico.EnvioStr, RetornoCompletoStr = basico.RetornoCompletoStr };
-            using (StringReader leitor = new StringReader(basico.RetornoCompletoStr))
+            return new RetornoNfeStatusServico
             {
-                retorno.Retorno = (retConsStatServ)new XmlSerializer(typeof(retConsStatServ)).Deserialize(leitor);
-            }
-            return retorno;
+                RetornoCompletoStr = basico.RetornoCompletoStr,
+                Retorno = basico.RetornoCompletoStr.ConverteXmlStringEmClass<retConsStatServ>()
+            };
         }
 
         private static XmlDocument ValidarXml(string xml, string raiz)
@@ -126,7 +124,7 @@ namespace IDNfe.Servicos
                 NamespaceSoap12, cabecalho, namespaceServico, Regex.Replace(xml, @"^\s*<\?xml[^>]*\?>", string.Empty));
 
             string resposta = Transmitir(servico, endereco.url, string.Format("{0}/{1}", namespaceServico, GetMetodoServico(servico, versao)), envelope);
-            return new RetornoBasico { EnvioStr = envelope, RetornoCompletoStr = ExtrairRetorno(resposta) };
+            return new RetornoBasico { RetornoCompletoStr = ExtrairRetorno(resposta) };
         }
 
         /// <summary>Documento dentro do resultado (nfeResultMsg) do corpo SOAP; uma falha SOAP vira NfeServicoException.</summary>
@@ -135,13 +133,8 @@ namespace IDNfe.Servicos
             XmlDocument documento = new XmlDocument();
             documento.XmlResolver = null;
             documento.LoadXml(resposta);
-            XmlElement corpo = documento.GetElementsByTagName("Body", NamespaceSoap12).OfType<XmlElement>().FirstOrDefault()
-                ?? documento.GetElementsByTagName("Body", "http://schemas.xmlsoap.org/soap/envelope/").OfType<XmlElement>().FirstOrDefault();
-            if (corpo == null)
-            {
-                return documento.DocumentElement.OuterXml;
-            }
-            XmlElement resultado = corpo.ChildNodes.OfType<XmlElement>().FirstOrDefault();
+            XmlElement resultado = documento.GetElementsByTagName("Body", NamespaceSoap12).OfType<XmlElement>()
+                .SelectMany(corpo => corpo.ChildNodes.OfType<XmlElement>()).FirstOrDefault();
             if (resultado == null)
             {
                 throw new NfeServicoException("Resposta do serviço sem conteúdo");

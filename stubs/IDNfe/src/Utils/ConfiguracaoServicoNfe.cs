@@ -37,37 +37,31 @@ namespace IDNfe.Utils
         public List<EnderecoServico> enderecosSefaz { get; set; }
     }
 
+    /// <summary>Endereço de um serviço; a lista já vem filtrada pela UF, ambiente e modelo da configuração,
+    /// então só o serviço e a versão escolhem o endereço.</summary>
     public class EnderecoServico
     {
         public EnderecoServico(ServicoNFe servicoNFe, VersaoServico versaoServico, TipoAmbiente tipoAmbiente, Estado estado, ModeloDocumento modeloDocumento, string url)
         {
             this.servicoNFe = servicoNFe;
             this.versaoServico = versaoServico;
-            this.tipoAmbiente = tipoAmbiente;
-            this.estado = estado;
-            this.modeloDocumento = modeloDocumento;
             this.url = url;
         }
 
         public ServicoNFe servicoNFe { get; set; }
         public VersaoServico versaoServico { get; set; }
-        public TipoAmbiente tipoAmbiente { get; set; }
-        public Estado estado { get; set; }
-        public ModeloDocumento modeloDocumento { get; set; }
         public string url { get; set; }
     }
 
     public static class Auxiliar
     {
-        /// <summary>Versao100 → "1.00", Versao200 → "2.00", Versao310 → "3.10", Versao400 → "4.00".</summary>
+        /// <summary>Versao100 → "1.00", Versao310 → "3.10", Versao400 → "4.00".</summary>
         public static string VersaoServicoParaString(this VersaoServico versao)
         {
             switch (versao)
             {
                 case VersaoServico.Versao100:
                     return "1.00";
-                case VersaoServico.Versao200:
-                    return "2.00";
                 case VersaoServico.Versao310:
                     return "3.10";
                 default:
