@@ -20,5 +20,5 @@ lpadmin -p DrabeToPDF -E -v cups-pdf:/ -P /usr/share/ppd/cups-pdf/CUPS-PDF_opt.p
 # DradaRen's outside servers: the SEFAZ stand-in, the SMTP sink and the A1 test certificate
 mkdir -p /var/tmp/DradaRen/emails/cur /var/tmp/DradaRen/emails/new /var/tmp/DradaRen/emails/tmp
 ss -ltn | grep -q ':8090 ' || (setsid python3 stubs/Sefaz/sefaz.py 8090 >/var/tmp/DradaRen/sefaz.log 2>&1 &)
-ss -ltn | grep -q ':2525 ' || (setsid python3 -m aiosmtpd -n -l 127.0.0.1:2525 -c aiosmtpd.handlers.Mailbox /var/tmp/DradaRen/emails >/var/tmp/DradaRen/smtp.log 2>&1 &)
+ss -ltn | grep -q ':2525 ' || (setsid /usr/bin/python3 -m aiosmtpd -n -l 127.0.0.1:2525 -c aiosmtpd.handlers.Mailbox /var/tmp/DradaRen/emails >/var/tmp/DradaRen/smtp.log 2>&1 &)
 bash scripts/certificado.sh >/dev/null

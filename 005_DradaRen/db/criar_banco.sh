@@ -27,8 +27,7 @@ psql -v ON_ERROR_STOP=1 -q -d postgres \
   -c 'drop database if exists "BDEvleVia" with (force)' \
   -c 'create database "BDEvleVia"'
 psql -v ON_ERROR_STOP=1 -q -d BDEvleVia -f "$pasta/schema.sql"
-psql -v ON_ERROR_STOP=1 -q -d BDEvleVia \
-  -v pasta_dados="$PASTA_DADOS" -v versao_aplicacao="${VERSAO_APLICACAO:-}" -f "$pasta/seed.sql"
+psql -v ON_ERROR_STOP=1 -q -d BDEvleVia -v pasta_dados="$PASTA_DADOS" -f "$pasta/seed.sql"
 echo "Banco \"BDEvleVia\" criado em $PGHOST:$PGPORT"
 
 if [ $# -ge 1 ]; then

@@ -1,17 +1,11 @@
 -- Linhas que o DradaRen precisa para iniciar e executar suas rotinas (NFC-e em homologação, PR).
 -- Executado por criar_banco.sh depois de schema.sql. Variáveis do psql (-v):
 --   pasta_dados       pasta local dos XMLs, PDFs e arquivos do contabilista (padrão /var/tmp/DradaRen)
---   versao_aplicacao  valor do parâmetro 5 (versão simplificada do DradaRen.exe); PrepararBanco.cs o regrava
---                     com MineTra.Funcoes.GetVersaoSimplificada da versão do assembly.
 -- Sem licença: pdv.licenca fica nulo e não há chave; a validação de licença continua recusando.
 -- Sem usuário: o login e a senha do SUPORTE são gravados por PrepararBanco.cs através de UsuarioService/Criptografia.
 \if :{?pasta_dados}
 \else
 \set pasta_dados /var/tmp/DradaRen
-\endif
-\if :{?versao_aplicacao}
-\else
-\set versao_aplicacao ''
 \endif
 
 begin;
@@ -125,7 +119,7 @@ insert into parametro (id, valor) values
   (2, :'pasta_dados'),                             -- diretório do contabilista (o código acrescenta a pasta CONTABILISTA)
   (3, 'contabilista@empresa.example'),                  -- e-mail do contabilista
   (4, 'N'),                                        -- exige identificar cliente (cliente gerencial)
-  (5, :'versao_aplicacao'),                        -- versão da aplicação (validação 124/125)
+  (5, ''),                                         -- versão da aplicação (validação 124/125): gravada por PrepararBanco.cs
   (6, 'N'),                                        -- imprimir fechamento do dia
   (7, 'N'),                                        -- imprimir saída do operador
   (8, 'N'),                                        -- imprimir sangria

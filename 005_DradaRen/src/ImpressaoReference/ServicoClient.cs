@@ -3,10 +3,6 @@
 namespace DradaRen.ImpressaoReference {
     
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
-    public interface IServicoChannel : DradaRen.ImpressaoReference.IServico, System.ServiceModel.IClientChannel {
-    }
-    
     /// <summary>
     /// Cliente WCF do serviço de impressão (DrabeTo), no endereço http://{ip}:{porta}/impressao.
     /// </summary>

@@ -1,9 +1,9 @@
 using DradaRen.Entidades;
 using DradaRen.Objetos;
 using DradaRen.Objetos.Enums;
-using MineTra;
 using DradaRen.Persistencia.Servicos;
 using DradaRen.Solucao;
+using MineTra;
 using MineTra.Excecoes;
 using log4net;
 using System;

@@ -81,6 +81,7 @@ namespace DradaRen.Objetos
             if (dadosPagamento.tipoTef)
             {
                 dadosPagamento.dadosPos = dadosPagamento.dadosPos ?? new Pos();
+                dadosPagamento.dadosPos.adquirente.codigoEstabelecimento = dadosPagamento.dadosPos.adquirente.codigoEstabelecimento;
                 dadosPagamento.dadosPos.adquirente.chaveRequisicao = chaveAcessoValidador;
                 dadosPagamento.dadosPos.serial = "TEF";
                 AtualizarDadosPos(dadosPagamento.dadosPos);

@@ -297,7 +297,7 @@ namespace DradaRen.Solucao
             ValidarConfiguracaoCertificado();
 
             // The document number and series come from the failed sale itself.
-            InutilizacaoVO inutilizacaoVO = new InutilizacaoVO(venda.serieDocumento.numero, "Inutilizacao por motivo de falha na transmissao da venda!");
+            InutilizacaoVO inutilizacaoVO = new InutilizacaoVO(venda.serieDocumento.numero, "Inutilizacao por motivo de falha na transmissao da venda!", venda.modelo);
             inutilizacaoVO.serie = venda.serieDocumento.serie;
             return Inutilizar(inutilizacaoVO);
         }

@@ -324,6 +324,7 @@ namespace DradaRen.Utils
                 var diretorioBaseContabilista = param.Obter(2, true).valor + "\\CONTABILISTA\\";
                 
                 ExcluirXmlsDiretorio(diretorioBaseContabilista);
+                MineTra.Funcoes.CriarDiretorio(diretorioBaseContabilista);
                 
                 Pdv vPdv = null;
                 if (pdv > 0)

@@ -1,3 +1,5 @@
+using MineTra;
+
 namespace DradaRen.Objetos.Enums
 {
     /// <summary>
@@ -5,6 +7,6 @@ namespace DradaRen.Objetos.Enums
     /// </summary>
     public enum TModeloDocumentoFiscal
     {
-        CF_e_SAT = 59
+        CF_e_SAT = Constantes.MODELO_SAT
     }
 }
