@@ -49,6 +49,8 @@ namespace SelneVex.Tests
                 if (processo.ExitCode != 0)
                     throw new InvalidOperationException("criar_banco.sh falhou: " + saida);
             }
+            // O banco recriado derrubou as conexões que o pool guardava de uma classe de testes anterior.
+            Npgsql.NpgsqlConnection.ClearAllPools();
         }
     }
 

@@ -226,20 +226,46 @@ namespace SelneVex.Formularios
             }
         }
 
+        /// <summary>
+        /// Mostra os parâmetros de impressão (fechamento do dia, saída do operador, sangria, suprimento, venda opcional
+        /// e DANFE de cancelamento) numa lista marcável; confirmada, grava "S"/"N" em cada um.
+        /// </summary>
         private void btnConfigurarImpressoes_Click(object sender, EventArgs e)
         {
             try
             {
                 ParametroService parametros = new ParametroService();
-                StringBuilder texto = new StringBuilder();
-                foreach (int id in new[] { Constantes.PARAMETRO_IMPRIMIR_FECHAMENTO_DIA, Constantes.PARAMETRO_IMPRIMIR_SAIDA_OPERADOR, Constantes.PARAMETRO_IMPRIMIR_SANGRIA,
-                                           Constantes.PARAMETRO_IMPRIMIR_SUPRIMENTO, Constantes.PARAMETRO_IMPRIMIR_VENDA_OPCIONAL, Constantes.PARAMETRO_IMPRIMIR_DANFE_CANCELAMENTO })
+                var opcoes = new Dictionary<int, string>
                 {
-                    Parametro parametro = parametros.Obter(id, true);
-                    bool imprimir = !Funcoes.RealizarConfirmacao(this, $"Parâmetro {id}: atualmente {(parametro.GetValorBooleano("S") ? "imprime" : "não imprime")}. Deseja alterar?")
-                        ? parametro.GetValorBooleano("S") : !parametro.GetValorBooleano("S");
-                    parametros.Salvar(new Parametro(id, imprimir ? "S" : "N"));
+                    { Constantes.PARAMETRO_IMPRIMIR_FECHAMENTO_DIA, "Imprimir fechamento do dia" },
+                    { Constantes.PARAMETRO_IMPRIMIR_SAIDA_OPERADOR, "Imprimir saída do operador" },
+                    { Constantes.PARAMETRO_IMPRIMIR_SANGRIA, "Imprimir sangria" },
+                    { Constantes.PARAMETRO_IMPRIMIR_SUPRIMENTO, "Imprimir suprimento" },
+                    { Constantes.PARAMETRO_IMPRIMIR_VENDA_OPCIONAL, "Impressão da venda opcional" },
+                    { Constantes.PARAMETRO_IMPRIMIR_DANFE_CANCELAMENTO, "Imprimir DANFE de cancelamento" }
+                };
+                using (Form janela = new Form { Text = "Configurar impressões", Width = 400, Height = 260, StartPosition = FormStartPosition.CenterParent, FormBorderStyle = FormBorderStyle.FixedDialog })
+                {
+                    CheckedListBox lista = new CheckedListBox { Dock = DockStyle.Fill, CheckOnClick = true };
+                    foreach (KeyValuePair<int, string> opcao in opcoes)
+                    {
+                        lista.Items.Add(opcao.Value, parametros.Obter(opcao.Key, true).GetValorBooleano("S"));
+                    }
+                    Button confirmar = new Button { Text = "Salvar", Dock = DockStyle.Bottom, DialogResult = DialogResult.OK };
+                    janela.Controls.Add(lista);
+                    janela.Controls.Add(confirmar);
+                    janela.AcceptButton = confirmar;
+                    if (janela.ShowDialog(this) != DialogResult.OK)
+                    {
+                        return;
+                    }
+                    int indice = 0;
+                    foreach (int id in opcoes.Keys)
+                    {
+                        parametros.Salvar(new Parametro(id, lista.GetItemChecked(indice++) ? "S" : "N"));
+                    }
                 }
+                Funcoes.ExibirMensagem(this, "Configurações de impressão salvas com sucesso", MessageBoxIcon.Information);
             }
             catch (Exception ex)
             {
@@ -266,12 +292,20 @@ namespace SelneVex.Formularios
 
         #region ...Licenças...
 
+        /// <summary>
+        /// Pede ao serviço de licenças a licença de cada PDV (o SAT sem equipamento fica de fora); a portaria de
+        /// licença diz depois qual PDV segue sem licença válida.
+        /// </summary>
         private void btnAtualizarLicencas_Click(object sender, EventArgs e)
         {
             try
             {
                 foreach (Pdv pdv in new PdvService().Listar())
                 {
+                    if (configuracao.SolucaoTipoSat() && pdv.equipamento == null)
+                    {
+                        continue;
+                    }
                     CriarSolucao(configuracao.GetModeloNota(), pdv.id).AtualizarLicencaAutomatico();
                 }
                 CarregarAbaPdv();

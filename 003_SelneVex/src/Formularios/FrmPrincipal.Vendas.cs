@@ -20,20 +20,41 @@ namespace SelneVex.Formularios
     /// </summary>
     public partial class FrmPrincipal : MetroForm
     {
+        /// <summary>
+        /// A venda selecionada, relida do banco pelo PDV, série e número (como o serviço a obtém antes de agir sobre ela).
+        /// </summary>
         private Venda ObterVendaSelecionada()
         {
             Venda venda = grdVendas.CurrentRow?.DataBoundItem as Venda;
             if (venda == null)
             {
                 Funcoes.ExibirMensagem(this, "Selecione uma venda.", MessageBoxIcon.Information);
+                return null;
             }
-            return venda;
+            return new VendaService().Obter(venda.numeroPdv, venda.serieDocumento.serie, venda.serieDocumento.numero);
         }
 
         private void ExibirRetorno(Retorno retorno, string mensagemSucesso)
         {
             bool sucesso = retorno.ValidarSucessoRetorno();
             Funcoes.ExibirMensagem(this, sucesso ? mensagemSucesso : retorno.mensagem, sucesso ? MessageBoxIcon.Information : MessageBoxIcon.Error);
+        }
+
+        /// <summary>
+        /// Executa a ação da solução fiscal sobre a venda, mostra o que voltou e consulta as vendas de novo.
+        /// </summary>
+        private void ExecutarAcaoVenda(Venda venda, Func<SolucaoFiscal, Retorno> acao, string mensagemSucesso)
+        {
+            try
+            {
+                ExibirRetorno(acao(CriarSolucao(venda.modelo, venda.numeroPdv)), mensagemSucesso);
+            }
+            catch (Exception ex)
+            {
+                log.Error(ex);
+                Funcoes.ExibirMensagem(this, ex.Message, MessageBoxIcon.Error);
+            }
+            ConsultarVendas(false);
         }
 
         #region ...Consulta vendas...
@@ -109,8 +130,7 @@ namespace SelneVex.Formularios
             {
                 return;
             }
-            ExibirRetorno(CriarSolucao(venda.modelo, venda.numeroPdv).RealizarCancelamento(venda), "Venda cancelada com sucesso");
-            ConsultarVendas(false);
+            ExecutarAcaoVenda(venda, solucao => solucao.RealizarCancelamento(venda), "Venda cancelada com sucesso");
         }
 
         private void btnVendaInutilizar_Click(object sender, EventArgs e)
@@ -143,7 +163,9 @@ namespace SelneVex.Formularios
             {
                 return;
             }
-            ExibirRetorno(CriarSolucao(venda.modelo, venda.numeroPdv).EnviarEmailVenda(venda.numeroPdv, venda.serieDocumento.numero, venda.serieDocumento.serie, email), "Email enviado com sucesso");
+            // EnviarEmailVenda mantém o código 1 mesmo quando o envio falha e traz só a mensagem dele.
+            Retorno retorno = CriarSolucao(venda.modelo, venda.numeroPdv).EnviarEmailVenda(venda.numeroPdv, venda.serieDocumento.numero, venda.serieDocumento.serie, email);
+            ExibirRetorno(retorno, string.IsNullOrWhiteSpace(retorno.mensagem) ? "Email enviado com sucesso" : retorno.mensagem);
         }
 
         private void btnReenviarVenda_Click(object sender, EventArgs e)
@@ -153,8 +175,7 @@ namespace SelneVex.Formularios
             {
                 return;
             }
-            ExibirRetorno(CriarSolucao(venda.modelo, venda.numeroPdv).TransmitirVenda(venda), "Venda transmitida com sucesso");
-            ConsultarVendas(false);
+            ExecutarAcaoVenda(venda, solucao => solucao.TransmitirVenda(venda), "Venda transmitida com sucesso");
         }
 
         private void btnResolverNota_Click(object sender, EventArgs e)
@@ -164,8 +185,7 @@ namespace SelneVex.Formularios
             {
                 return;
             }
-            ExibirRetorno(CriarSolucao(venda.modelo, venda.numeroPdv).ResolverNota(venda), "Venda resolvida com sucesso");
-            ConsultarVendas(false);
+            ExecutarAcaoVenda(venda, solucao => solucao.ResolverNota(venda), "Venda resolvida com sucesso");
         }
 
         private void btnConsultarChave_Click(object sender, EventArgs e)

@@ -2475,6 +2475,7 @@ namespace DradaRen.Solucao
                 WebResponse response = requestAtualizacao.GetResponse();
                 StreamReader reader = new StreamReader(response?.GetResponseStream(), encodingLatin1);
                 string retornoWebservice = reader.ReadToEnd();
+                response.Close();
 
                 RetornoLicenca retLicenca = JsonConvert.DeserializeObject<RetornoLicenca>(retornoWebservice);
                 if (!retLicenca.ValidarAtualizacao())

@@ -301,6 +301,7 @@ namespace DradaRen.Persistencia.Daos
                                 crit.Add(Restrictions.In("codigoStatus", new string[] { "135", "101", "155", "07000" }));
                                 break;
                             case "Contingencia":
+                            case "Contingência":
                                 crit.Add(Restrictions.Eq("codigoStatus", "1"));
                                 break;
                             case "Inutilizado":
