@@ -41,9 +41,7 @@ namespace DradaRen.Tests
             File.WriteAllText(zentaTor, Regex.Replace(File.ReadAllText(zentaTor),
                 "<servicoLicencaPorta>.*</servicoLicencaPorta>", $"<servicoLicencaPorta>{portaLicenca}</servicoLicencaPorta>"));
 
-            Executar("bash", $"\"{Path.Combine(raiz, "005_DradaRen", "db", "criar_banco.sh")}\" \"{Pasta}\"");
-            // O banco recriado derruba as conexões que testes anteriores deixaram no pool deste processo.
-            Npgsql.NpgsqlConnection.ClearAllPools();
+            Recriar(raiz, Pasta);
             var pdv = new Objetos.Pdv(new EmpresaService().Obter())
             { dataHoraInstalacao = DateTime.Now, dataUltimaVerificacaoAtualizacaoLicenca = DateTime.Today };
             new PdvService().Salvar(pdv);
@@ -64,6 +62,13 @@ namespace DradaRen.Tests
                 $"--no-daemon -l:{Path.Combine(Path.GetTempPath(), $"DradaRen.{Guid.NewGuid()}.lock")} -d:{Pasta} DradaRen.exe")
             { UseShellExecute = false });
             AguardarPorta(ip, porta);
+        }
+
+        public static void Recriar(string raiz, string pasta)
+        {
+            Executar("bash", $"\"{Path.Combine(raiz, "005_DradaRen", "db", "criar_banco.sh")}\" \"{pasta}\"");
+            // O banco recriado derruba as conexões que testes anteriores deixaram no pool deste processo.
+            Npgsql.NpgsqlConnection.ClearAllPools();
         }
 
         /// <summary>Linhas que o servidor de licenças registrou (uma por requisição recebida).</summary>
@@ -119,4 +124,22 @@ namespace DradaRen.Tests
 
     [CollectionDefinition("BDEvleVia")]
     public class ColecaoBanco : ICollectionFixture<BancoDradaRen> { }
+
+    /// <summary>
+    /// As coleções que não sobem o serviço começam também de um banco recriado: os testes de outros projetos
+    /// (SelneVex) alteram o mesmo "BDEvleVia".
+    /// </summary>
+    public class BancoRecriado
+    {
+        public BancoRecriado()
+        {
+            BancoDradaRen.Recriar(NfceApoio.Raiz(), AppDomain.CurrentDomain.BaseDirectory);
+        }
+    }
+
+    [CollectionDefinition("Nfce")]
+    public class ColecaoNfce : ICollectionFixture<BancoRecriado> { }
+
+    [CollectionDefinition("Sat")]
+    public class ColecaoSat : ICollectionFixture<BancoRecriado> { }
 }

@@ -117,7 +117,7 @@ namespace SelneVex.Tests
             }
             finally
             {
-                drabeTo.Kill();
+                if (!drabeTo.HasExited) drabeTo.Kill();
                 File.Delete(trava);
             }
         }
