@@ -36,7 +36,7 @@ namespace DrabeTo
 
                 log4net.Config.XmlConfigurator.Configure();
 
-                string ip = ConfigurationManager.AppSettings["ipServico"];
+                string ip = MineTra.Funcoes.GetIPLocal();
                 string port = ConfigurationManager.AppSettings["portaServico"];
                 string baseAddress = $"http://{ip}:{port}/impressao";
 

@@ -62,7 +62,6 @@ namespace AtualizadorExecutaveis.Tests
             Assert.Contains("servico.ip=http://integracao.servidor.example:8282", File.ReadAllText(Path.Combine(destino, "OPaf/IntegradorWeb/config.properties")));
             string ferramentas = Tela.LerLog(log, "RegAsm.exe");
             Assert.Contains("ManagerNfe.dll\" /codeBase /s", ferramentas);
-            Assert.Contains("net stop SelneVex", ferramentas);
             Assert.Contains("InstallUtil.exe " + Path.Combine(destino, "SelneVex"), ferramentas);
             Assert.Contains("sc config SelneVex start= auto", ferramentas);
             Assert.Contains("net start DrabeTo", ferramentas);

@@ -4,7 +4,6 @@ using AtualizadorExecutaveis.Utils;
 using MetroFramework.Controls;
 
 using System;
-using System.Diagnostics;
 using System.IO;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
@@ -98,27 +97,12 @@ namespace AtualizadorExecutaveis.Formularios
         }
 
         /// <summary>
-        /// Para o serviço do windows antes da troca dos arquivos, para que não fiquem em uso.
-        /// </summary>
-        /// <param name="nomeServico"></param>
-        private void PararServicoWindows(string nomeServico)
-        {
-            Process processCmd = Funcoes.CriarProcessoCmd();
-            processCmd.Start();
-            processCmd.StandardInput.WriteLine(string.Format("net stop {0}", nomeServico));
-            processCmd.StandardInput.WriteLine("exit");
-            processCmd.WaitForExit();
-            processCmd.Close();
-        }
-
-        /// <summary>
         /// Atualiza o serviço do manager (SelneVex) ou do printer (DrabeTo).
         /// </summary>
         /// <param name="campoDiretorio"></param>
         /// <param name="servicoManager"></param>
         private void AtualizarServico(MetroTextBox campoDiretorio, bool servicoManager)
         {
-            PararServicoWindows(servicoManager ? "SelneVex" : "DrabeTo");
             new AtualizadorServico(new DadosAtualizacao(txbLog, Funcoes.GetTexto(campoDiretorio), servicoManager, Funcoes.GetTexto(txbInstallUtil))).RealizarAtualizacao();
         }
 

@@ -367,7 +367,7 @@ namespace DrabeTo.Impressoes
         /// </summary>
         private void AdicionarChave(string chave)
         {
-            string linha = FormatarChave(chave);
+            string linha = MineTra.Funcoes.FormatarChaveAutorizacao(chave) ?? string.Empty;
             Adicionar(linha.PadLeft(Math.Max(linha.Length, (numeroColunas + linha.Length) / 2)), false);
         }
 
@@ -436,18 +436,6 @@ namespace DrabeTo.Impressoes
         private static string FormatarValor(decimal valor)
         {
             return valor.ToString("N2", CultureInfo.GetCultureInfo("pt-BR"));
-        }
-
-        /// <summary>
-        /// The 44-digit access key in groups of four.
-        /// </summary>
-        private static string FormatarChave(string chave)
-        {
-            if (string.IsNullOrWhiteSpace(chave))
-                return string.Empty;
-            chave = new string(chave.Where(char.IsDigit).ToArray());
-            return string.Join(" ", Enumerable.Range(0, (chave.Length + 3) / 4)
-                .Select(i => chave.Substring(i * 4, Math.Min(4, chave.Length - i * 4))));
         }
 
         #endregion

@@ -62,8 +62,6 @@ namespace Configurador.BD.Daos
                 sql = $"INSERT INTO EN0600 VALUES({ parametro.id }, @parametro)";
             }
 
-            // The value is encoded before the shared connection opens, so a character that has no
-            // single byte (OverflowException) does not leave it open for every later call.
             byte[] valor = parametro.GetValorBinario();
             ConexaoFactory.GetConexaoPaf().Abrir();
             ConexaoFactory.GetConexaoPaf().Salvar(sql, valor);
