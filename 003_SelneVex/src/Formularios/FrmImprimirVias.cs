@@ -108,12 +108,12 @@ namespace SelneVex.Formularios
         #endregion
 
         /// <summary>
-        /// Maps the two toggles to a copy choice; both on gives Ambas, one on gives that copy
+        /// Maps the two toggles to a copy choice; both on gives TODOS, one on gives that copy
         /// alone.
         /// </summary>
         public TViaImpressao ObterViaImpressao()
         {
-            // Ambas also covers both toggles off, a case the Confirmar handler rejects before
+            // TODOS also covers both toggles off, a case the Confirmar handler rejects before
             // calling here.
             TViaImpressao viaImpressao = TViaImpressao.TODOS;
 

@@ -432,15 +432,9 @@ namespace SelneVex.Formularios
         /// <summary>
         /// Integração, credenciadora e P.O.S. padrão só valem para os tipos cartão (03 crédito, 04 débito).
         /// </summary>
-        private bool FormaPagamentoCartao()
-        {
-            string tipo = (cbxFormaTipo.SelectedItem as TipoFormaPagamento)?.id;
-            return "03".Equals(tipo) || "04".Equals(tipo);
-        }
-
         private void cbxFormaTipo_SelectedIndexChanged(object sender, EventArgs e)
         {
-            cbxFormaIntegracao.Enabled = FormaPagamentoCartao();
+            cbxFormaIntegracao.Enabled = (cbxFormaTipo.SelectedItem as TipoFormaPagamento)?.TipoTef() == true;
             if (!cbxFormaIntegracao.Enabled)
             {
                 cbxFormaIntegracao.SelectedIndex = -1;

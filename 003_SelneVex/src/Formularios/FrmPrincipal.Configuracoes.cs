@@ -92,7 +92,7 @@ namespace SelneVex.Formularios
 
         private void txbCep_Validated(object sender, EventArgs e)
         {
-            txbCep.Text = ManterDigitos(txbCep.Text);
+            txbCep.Text = MineTra.Funcoes.ObterNumerosString(txbCep.Text);
         }
 
         private void txbNumeroEndereco_Validated(object sender, EventArgs e)
@@ -111,26 +111,13 @@ namespace SelneVex.Formularios
             }
         }
 
-        private static string ManterDigitos(string texto)
-        {
-            StringBuilder digitos = new StringBuilder();
-            foreach (char c in texto ?? string.Empty)
-            {
-                if (char.IsDigit(c))
-                {
-                    digitos.Append(c);
-                }
-            }
-            return digitos.ToString();
-        }
-
         #endregion
 
         #region ...Equipamentos...
 
         private void btnEquipamentoExcluir_Click(object sender, EventArgs e)
         {
-            Equipamento equipamento = grdEquipamento.CurrentRow?.DataBoundItem as Equipamento;
+            Equipamento equipamento = ObterSelecionado<Equipamento>(grdEquipamento);
             if (equipamento == null || !Funcoes.RealizarConfirmacao(this, $"Deseja excluir o equipamento {equipamento}?"))
             {
                 return;
@@ -149,7 +136,7 @@ namespace SelneVex.Formularios
 
         private TipoSolucaoSat CriarSolucaoSatEquipamento()
         {
-            Equipamento equipamento = grdEquipamento.CurrentRow?.DataBoundItem as Equipamento;
+            Equipamento equipamento = ObterSelecionado<Equipamento>(grdEquipamento);
             if (equipamento == null)
             {
                 throw new ValidacaoException("Selecione um equipamento.");
@@ -210,14 +197,13 @@ namespace SelneVex.Formularios
         {
             try
             {
-                Impressora impressora = grdImpressoras.CurrentRow?.DataBoundItem as Impressora;
+                Impressora impressora = ObterSelecionado<Impressora>(grdImpressoras);
                 if (impressora == null)
                 {
                     throw new ValidacaoException("Selecione uma impressora.");
                 }
                 Retorno retorno = FuncoesImpressao.RealizarImpressaoTeste(new DradaRen.Objetos.Vos.ImpressaoVO { dadosImpressora = impressora });
-                Funcoes.ExibirMensagem(this, retorno.ValidarSucessoRetorno() ? "Impressão de teste enviada." : retorno.mensagem,
-                    retorno.ValidarSucessoRetorno() ? MessageBoxIcon.Information : MessageBoxIcon.Error);
+                ExibirRetorno(retorno, "Impressão de teste enviada.");
             }
             catch (Exception ex)
             {
@@ -513,9 +499,7 @@ namespace SelneVex.Formularios
 
         private void btnGerarBackup_Click(object sender, EventArgs e)
         {
-            Retorno retorno = CriarSolucao(configuracao.GetModeloNota(), 0).RealizarBackupBanco();
-            Funcoes.ExibirMensagem(this, retorno.ValidarSucessoRetorno() ? "Backup realizado com sucesso" : retorno.mensagem,
-                retorno.ValidarSucessoRetorno() ? MessageBoxIcon.Information : MessageBoxIcon.Error);
+            ExibirRetorno(CriarSolucao(configuracao.GetModeloNota(), 0).RealizarBackupBanco(), "Backup realizado com sucesso");
         }
 
         /// <summary>
@@ -636,7 +620,7 @@ namespace SelneVex.Formularios
             {
                 PreencherConfiguracaoServico();
                 Retorno retorno = new ConfiguracaoServicoService().ValidarConexaoServico(configuracaoServico);
-                Funcoes.ExibirMensagem(this, retorno.mensagem, retorno.ValidarSucessoRetorno() ? MessageBoxIcon.Information : MessageBoxIcon.Error);
+                ExibirRetorno(retorno, retorno.mensagem);
             }
             catch (Exception ex)
             {
@@ -799,9 +783,7 @@ namespace SelneVex.Formularios
         private void btnEmailTestarConexaoEmail_Click(object sender, EventArgs e)
         {
             ConfiguracaoEmail email = ObterEmailTela();
-            Retorno retorno = email.ValidarConexaoEmail(email);
-            Funcoes.ExibirMensagem(this, retorno.ValidarSucessoRetorno() ? "Conexão com o servidor de email realizada com sucesso" : retorno.mensagem,
-                retorno.ValidarSucessoRetorno() ? MessageBoxIcon.Information : MessageBoxIcon.Error);
+            ExibirRetorno(email.ValidarConexaoEmail(email), "Conexão com o servidor de email realizada com sucesso");
         }
 
         /// <summary>
@@ -811,9 +793,7 @@ namespace SelneVex.Formularios
         {
             ConfiguracaoEmail email = ObterEmailTela();
             string destinatario = string.IsNullOrWhiteSpace(email.cc) ? email.usuario : email.cc;
-            Retorno retorno = email.EnviarEmail(destinatario);
-            Funcoes.ExibirMensagem(this, retorno.ValidarSucessoRetorno() ? $"Email de teste enviado para {destinatario}" : retorno.mensagem,
-                retorno.ValidarSucessoRetorno() ? MessageBoxIcon.Information : MessageBoxIcon.Error);
+            ExibirRetorno(email.EnviarEmail(destinatario), $"Email de teste enviado para {destinatario}");
         }
 
         private void chkAutenticacaoEmail_Click(object sender, EventArgs e)

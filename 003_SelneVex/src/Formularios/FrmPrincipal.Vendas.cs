@@ -25,7 +25,7 @@ namespace SelneVex.Formularios
         /// </summary>
         private Venda ObterVendaSelecionada()
         {
-            Venda venda = grdVendas.CurrentRow?.DataBoundItem as Venda;
+            Venda venda = ObterSelecionado<Venda>(grdVendas);
             if (venda == null)
             {
                 Funcoes.ExibirMensagem(this, "Selecione uma venda.", MessageBoxIcon.Information);
@@ -71,14 +71,14 @@ namespace SelneVex.Formularios
 
         private void grdVendas_SelectionChanged(object sender, EventArgs e)
         {
-            Venda venda = grdVendas.CurrentRow?.DataBoundItem as Venda;
+            Venda venda = ObterSelecionado<Venda>(grdVendas);
             txbVendaChave.Text = venda?.chaveAutorizacao;
             txbVendaInformacoes.Text = venda?.informacaoRetornoEnvio;
         }
 
         private void ExibirDetalhamentoVenda()
         {
-            Venda venda = grdVendas.CurrentRow?.DataBoundItem as Venda;
+            Venda venda = ObterSelecionado<Venda>(grdVendas);
             if (venda == null)
             {
                 return;
@@ -135,7 +135,7 @@ namespace SelneVex.Formularios
 
         private void btnVendaInutilizar_Click(object sender, EventArgs e)
         {
-            Venda venda = grdVendas.CurrentRow?.DataBoundItem as Venda;
+            Venda venda = ObterSelecionado<Venda>(grdVendas);
             using (FrmInutiliza inutiliza = new FrmInutiliza())
             {
                 Retorno retorno = inutiliza.ExecutaProcessoInutilizacao(venda?.numeroPdv ?? 0, venda?.numeroDocumentoFiscal ?? 0);
@@ -267,7 +267,7 @@ namespace SelneVex.Formularios
 
         private Venda ObterVendaConfirmacaoPagamento()
         {
-            Venda venda = grdConfPagamentoVendas.CurrentRow?.DataBoundItem as Venda;
+            Venda venda = ObterSelecionado<Venda>(grdConfPagamentoVendas);
             if (venda == null)
             {
                 Funcoes.ExibirMensagem(this, "Selecione uma venda.", MessageBoxIcon.Information);
@@ -412,7 +412,7 @@ namespace SelneVex.Formularios
                 Pdv pdv = cbxContabilistaPDV.SelectedItem as Pdv;
                 Retorno retorno = DradaRen.Utils.Funcoes.GerarArquivoXmlContabilista(pdv?.id ?? 0, dtpContabilistaDataInicial.Value.Date,
                     dtpContabilistaDataFinal.Value.Date, DradaRen.Objetos.Enums.TSolucao.SAT.Equals(configuracao.tipoSolucao));
-                Funcoes.ExibirMensagem(this, retorno.mensagem, retorno.ValidarSucessoRetorno() ? MessageBoxIcon.Information : MessageBoxIcon.Error);
+                ExibirRetorno(retorno, retorno.mensagem);
             }
             catch (Exception ex)
             {

@@ -703,9 +703,9 @@ namespace SelneVex.Formularios
         }
 
         /// <summary>
-        /// Rebuilds the contingency list from the selected solution. SAT gets NONE first and then
+        /// Rebuilds the contingency list from the selected solution. SAT gets NENHUM first and then
         /// NFC-e. NFC-e gets NFC-e, plus SAT only when the company's UF is "SP". Selecting index 0
-        /// makes SAT default to NONE and NFC-e default to NFC-e.
+        /// makes SAT default to NENHUM and NFC-e default to NFC-e.
         /// </summary>
         public void CarregarComboContingencia()
         {
