@@ -109,7 +109,12 @@ namespace SelneVex.Tests
                     Contem(tela.Clicar("btnConsultaImpressoras_Click"), "DrabeToPDF");
 
                     tela.SelecionarLinha<Impressora>("grdImpressoras", i => i.id == impressora.id);
-                    Contem(tela.Clicar("btnImpressoraTestarImpressao_Click"), "Impressão de teste enviada");
+                    List<string> teste = tela.Clicar("btnImpressoraTestarImpressao_Click");
+                    // Sob o Mono a resposta da primeira impressão às vezes não chega ao cliente no prazo (a página sai);
+                    // uma segunda tentativa tem de responder.
+                    if (teste.Any(d => d.Contains("timed out")))
+                        teste = tela.Clicar("btnImpressoraTestarImpressao_Click");
+                    Contem(teste, "Impressão de teste enviada");
                     for (int espera = 0; espera < 150 && Directory.GetFiles(spool, "*.pdf").Except(antes).Count() == 0; espera++)
                         System.Threading.Thread.Sleep(100);
                     Assert.NotEmpty(Directory.GetFiles(spool, "*.pdf").Except(antes));
