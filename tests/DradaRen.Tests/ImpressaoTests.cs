@@ -86,6 +86,7 @@ namespace DradaRen.Tests
             }), "PRODUTO 88");
 
             Confirmar(solucao.FecharDia(), "FecharDia");
+            Assert.Equal("12,00", solucao.ObterVendaBruta().valor);
             Imprimir(solucao.ImprimirUltimoResumoDiario, "REDUÇÃO Z");
         }
 

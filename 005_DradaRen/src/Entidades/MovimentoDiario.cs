@@ -66,6 +66,7 @@ namespace DradaRen.Entidades
             contadores.Atualizar(pdv);
             dataFechamento = DateTime.Now;
             gtFinal = pdv.gt;
+            vendaBruta = gtFinal - gtInicial;
         }
 
         /// <summary>
