@@ -198,6 +198,8 @@ namespace DrabeTo.Formularios
             PrintDocument pd = (sender as PrintDocument);
             if (pd != null)
             {
+                // Mono's printer graphics places text in points whatever the unit, so the images too.
+                e.Graphics.PageUnit = GraphicsUnit.Point;
                 Impressoes.Spooler clienteSpoler = new Impressoes.Spooler();
                 clienteSpoler.SetNumeroColunas(40);
                 string token = string.Empty;
@@ -261,6 +263,7 @@ namespace DrabeTo.Formularios
                 string token = string.Empty;
                 var compensacao = clienteSpoler.GetClienteSpooler(ref token, venda, false, false);
                 var novaLista = new List<Objetos.RegistroImpressaoSpool>();
+                e.Graphics.PageUnit = GraphicsUnit.Point;
 
                 // Uses the fourth resolution the driver lists. If the driver lists fewer than
                 // four, the indexer throws.
