@@ -114,10 +114,12 @@ namespace DrabeTo.Tests
                 dataFechamento = new DateTime(2026, 12, 14, 22, 0, 0),
                 gtInicial = 100m,
                 gtFinal = 115.50m,
-                contadores = new Contadores { crz = 7, cooFiscalInicial = 50, cooFiscalFinal = 57 }
+                contadores = new Contadores { crz = 7, cooFiscalInicial = 50, cooFiscalFinal = 57, cooReducaoZ = 58 }
             };
             impressao.totais = new TotaisVO();
             impressao.totais.totalSangriaSuprimento.totalSangria = 50m;
+            impressao.totais.totaisFormasPagamento.Add(new VendaFinanceiro { formaPagamento = new FormaPagamento(1, "DINHEIRO"), valor = 16.70m });
+            impressao.totais.totaisFormasPagamento.Add(new VendaFinanceiro { formaPagamento = new FormaPagamento(1, "DINHEIRO"), valor = 19.85m });
             string[] antes = ImpressoraPdf.Arquivos();
 
             Retorno retorno = Ler(servico.EmitirRelatorioReducaoZ(JsonConvert.SerializeObject(impressao)));
@@ -129,6 +131,7 @@ namespace DrabeTo.Tests
             Assert.Contains("50/57", texto);
             Assert.Contains("115,50", texto);
             Assert.Contains("50,00", texto);
+            Assert.Matches(@"DINHEIRO +36,55", texto);
         }
 
         [Fact]

@@ -88,6 +88,11 @@ namespace DradaRen.Tests
             Confirmar(solucao.FecharDia(), "FecharDia");
             Assert.Equal("12,00", solucao.ObterVendaBruta().valor);
             Imprimir(solucao.ImprimirUltimoResumoDiario, "REDUÇÃO Z");
+
+            // Reaberto, o dia não conta como fechado: a leitura sai como Leitura X.
+            Confirmar(solucao.ReabrirDia(), "ReabrirDia");
+            Imprimir(solucao.ImprimirLeituraX, "LEITURA X");
+            Confirmar(solucao.FecharDia(), "FecharDia");
         }
 
         [Fact]

@@ -240,10 +240,10 @@ namespace DrabeTo.Impressoes
 
             Iniciar();
             AdicionarCabecalho(impressaoVO.detalhamento?.empresa);
-            AdicionarCentro(movimento.dataFechamento.HasValue ? "REDUÇÃO Z" : "LEITURA X", true);
+            AdicionarCentro(movimento.RealizadoFechamento() ? "REDUÇÃO Z" : "LEITURA X", true);
             AdicionarColunas("PDV", impressaoVO.numeroPdv.ToString());
             AdicionarColunas("Movimento", movimento.dataAbertura.ToString("dd/MM/yyyy"));
-            if (movimento.dataFechamento.HasValue)
+            if (movimento.RealizadoFechamento())
                 AdicionarColunas("Fechamento", movimento.dataFechamento.Value.ToString("dd/MM/yyyy HH:mm:ss"));
             AdicionarSeparador();
             AdicionarCentro("CONTADORES", true);
@@ -274,8 +274,8 @@ namespace DrabeTo.Impressoes
                 AdicionarColunas($"Alíquota {aliquota.aliquota?.valor.ToString("N2")}%", FormatarValor(aliquota.baseCalculo));
             AdicionarSeparador();
             AdicionarCentro("MEIOS DE PAGAMENTO", true);
-            foreach (var financeiro in totais.totaisFormasPagamento ?? new List<VendaFinanceiro>())
-                AdicionarColunas(financeiro.formaPagamento?.descricao ?? financeiro.descricaoFormaPagamento, FormatarValor(financeiro.valor));
+            foreach (var forma in (totais.totaisFormasPagamento ?? new List<VendaFinanceiro>()).GroupBy(x => x.formaPagamento?.descricao ?? x.descricaoFormaPagamento))
+                AdicionarColunas(forma.Key, FormatarValor(forma.Sum(x => x.valor)));
             AdicionarSeparador();
             AdicionarCentro("NÃO FISCAIS", true);
             foreach (var totalizador in totais.totaisNaoFiscais ?? new List<TotalizadorNaoFiscal>())
