@@ -30,7 +30,10 @@ namespace InstaladorSolucaoFiscal.Tests
         static InstalacaoTests()
         {
             // Mono's registry stands for Windows': the wizard asks it for .NET 4.7.2 or later (4.8 here).
-            Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Microsoft\NET Framework Setup\NDP\v4\Full").SetValue("Release", 528040);
+            // Flush writes the value to disk now: the wizard reads the key again from disk, and Mono would write it some seconds later.
+            RegistryKey chave = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Microsoft\NET Framework Setup\NDP\v4\Full");
+            chave.SetValue("Release", 528040);
+            chave.Flush();
         }
 
         private static object ExecutarSql(string banco, string sql)
