@@ -53,28 +53,35 @@ namespace InstaladorSolucaoFiscal.Tests
         }
 
         [Fact]
-        public void InstalarManagerEPrinter_CriaOBancoOsServicosEOsAtalhos()
+        public void InstalarOPafManagerEPrinter_CopiaOsModulosCriaOBancoOsServicosEOsAtalhos()
         {
             string log = Tela.PrepararFerramentas();
             string raiz = Path.GetFullPath(Path.Combine(Tela.Ferramentas, "../.."));
-            foreach (string instalador in new[] { "SQLSysClrTypes.msi", "ReportViewer.msi" })
+            foreach (string instalador in new[] { "Firebird.exe", "SQLSysClrTypes.msi", "ReportViewer.msi" })
                 Copiar(Path.Combine(Tela.Ferramentas, instalador), Path.Combine(Midia, "Instaladores", instalador));
             Copiar(Path.Combine(raiz, "005_DradaRen/db/schema.sql"), Path.Combine(Midia, "SelneVex/db/schema.sql"));
             Copiar(Path.Combine(raiz, "005_DradaRen/db/seed.sql"), Path.Combine(Midia, "SelneVex/db/seed.sql"));
             File.WriteAllText(Path.Combine(Midia, "SelneVex/DradaRen.exe"), "servico");
             Directory.CreateDirectory(Path.Combine(Midia, "DrabeTo"));
             File.WriteAllText(Path.Combine(Midia, "DrabeTo/DrabeTo.exe"), "impressao");
+            // The OPaf media: the modules in their folders, the DLLs RegistrarDllsPaf copies, the database and OPaf.ini.
+            foreach (string arquivo in new[] { "ODav/ODav.exe", "OPv/OPv.exe", "WSOPaf/WSOPaf.jar", "NFE/NFE.exe", "BD/OPAF.FDB", "ConfiguradorNFE/Configurador.exe", "OGestao/OGestao.exe",
+                "OPaf.ini", "DLLs/midas.dll", "DLLs/capicom.dll", "DLLs/msxml5.dll", "DLLs/msxml5r.dll", "DLLs/ssleay32.dll", "DLLs/libeay32.dll", "DLLs/dbexpint.dll", "DLLs/fbclient.dll", "DLLs/gds32.dll" })
+            {
+                Directory.CreateDirectory(Path.GetDirectoryName(Path.Combine(Midia, "OPaf", arquivo)));
+                File.WriteAllText(Path.Combine(Midia, "OPaf", arquivo), arquivo);
+            }
             string destino = Path.Combine(Path.GetTempPath(), "instalador-" + Guid.NewGuid().ToString("N"));
             string areaTrabalho = Path.Combine(destino, "Desktop");
             Directory.CreateDirectory(areaTrabalho);
             Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", areaTrabalho);
             ExecutarSql("postgres", "DROP DATABASE IF EXISTS \"BDEvleVia\"");
-            bool configurado = false;
+            bool configurado = false, modulosEscolhidos = false;
 
             var mensagens = Tela.Executar(() => new FrmInformacao(), form =>
             {
                 Tela.Campo<MetroButton>(form, "btnAvancar").PerformClick();
-                Tela.Campo<MetroToggle>(form, "chkInstalarOPaf").Checked = false;
+                Tela.Campo<MetroButton>(form, "btnModulos").PerformClick();
                 Tela.Campo<MetroTextBox>(form, "txbDiretorioAplicacao").Text = destino;
                 Tela.Campo<MetroButton>(form, "btnAvancar").PerformClick();
                 // PostgreSQL is already installed: its folder and connection go in through "Alterar informações".
@@ -83,7 +90,14 @@ namespace InstaladorSolucaoFiscal.Tests
                 Tela.Campo<MetroButton>(form, "btnAvancar").PerformClick();
             }, (dialogo, lidas) =>
             {
-                if (configurado)
+                // Módulos: every module but the whole OPaf suite, so each module is copied on its own.
+                if (dialogo is FrmModulos && !modulosEscolhidos)
+                {
+                    modulosEscolhidos = true;
+                    Tela.Campo<MetroToggle>(dialogo, "chkOPaf").Checked = false;
+                    dialogo.BeginInvoke(new Action(Tela.Campo<MetroButton>(dialogo, "btnConcluir").PerformClick));
+                }
+                if (configurado || dialogo is FrmModulos)
                     return;
                 configurado = true;
                 Tela.Campo<MetroTextBox>(dialogo, "txbDiretorio").Text = DiretorioPostgres;
@@ -95,8 +109,13 @@ namespace InstaladorSolucaoFiscal.Tests
             Assert.Equal(1L, ExecutarSql("BDEvleVia", "SELECT count(*) FROM tipo_forma_pagamento WHERE id = '00'"));
             Assert.Equal("servico", File.ReadAllText(Path.Combine(destino, "OPaf/SelneVex/DradaRen.exe")));
             Assert.True(File.Exists(Path.Combine(destino, "OPaf/DrabeTo/DrabeTo.exe")));
+            foreach (string arquivo in new[] { "ODav/ODav.exe", "OPv/OPv.exe", "WSOPaf/WSOPaf.jar", "NFE/NFE.exe", "BD/OPAF.FDB", "Configurador/Configurador.exe", "OGestao/OGestao.exe", "OPaf.ini", "DLLs/gds32.dll" })
+                Assert.Equal(arquivo.Replace("Configurador/", "ConfiguradorNFE/"), File.ReadAllText(Path.Combine(destino, "OPaf", arquivo)));
+            Assert.Contains("Exec=" + destino + "\\OPaf\\ODav\\ODav.exe", File.ReadAllText(Path.Combine(areaTrabalho, "ODav.lnk")));
             Assert.Contains("Exec=" + destino + "\\OPaf\\SelneVex\\SelneVex.exe", File.ReadAllText(Path.Combine(areaTrabalho, "SelneVex.lnk")));
             string ferramentas = Tela.LerLog(log, "net start DrabeTo");
+            Assert.Contains("Firebird.exe /SP- /SILENT", ferramentas);
+            Assert.Contains("regsvr32 \"midas.dll\" /s", ferramentas);
             Assert.Contains("SQLSysClrTypes.msi", ferramentas);
             Assert.Contains("InstallUtil.exe \"" + destino + "\\OPaf\\SelneVex\\DradaRen.exe\"", ferramentas);
             Assert.Contains("net start SelneVex", ferramentas);
@@ -112,7 +131,8 @@ namespace InstaladorSolucaoFiscal.Tests
 
             var mensagens = Tela.Executar(() => new FrmConfigurarBD(), form => retorno = form.ObterConfiguracao(original, false), (dialogo, lidas) =>
             {
-                if (lidas.Count < passo)
+                // The install test's wizard, left open on its ended thread, is no dialog of this one.
+                if (!(dialogo is FrmConfigurarBD) || lidas.Count < passo)
                     return;
                 if (passo == 1)
                     Tela.Campo<MetroTextBox>(dialogo, "txbSenha").Text = "postgres";
