@@ -25,7 +25,8 @@ namespace DradaRen.Tests
             NfceApoio.Confirmar(solucao.VerificaConfiguracaoEmail(), saida, "VerificaConfiguracaoEmail");
             string contabilista = solucao.ObterEmailContabilista().valor;
             string copia = solucao.ObterEmailCopia().valor;
-            Venda venda = NfceApoio.VenderEFechar(solucao, saida);
+            // O endereço dado ao enviar vale sobre o e-mail do cliente da venda (joao@localhost).
+            Venda venda = NfceApoio.VenderEFechar(solucao, saida, NfceApoio.Cliente());
 
             string[] antes = NfceApoio.MensagensRecebidas();
             Retorno envio = solucao.EnviarEmailVenda(NfceApoio.Pdv, venda.serieDocumento.numero, venda.serieDocumento.serie, "cliente@localhost");

@@ -229,10 +229,8 @@ namespace DradaRen.Solucao
                 Venda venda = new VendaService().Obter(numeroPdv, serie, numeroDocumento, true, true);
                 if (!string.IsNullOrWhiteSpace(email))
                 {
-                    // A sale without a client gets an empty one, so the given email can be used
-                    // for sending.
-                    venda.cliente = venda.cliente ?? new VendaCliente();
-                    venda.cliente.email = email;
+                    // The given email takes the place of the one typed on the sale, which the sending reads first.
+                    venda.emailCliente = email;
                 }
                 // Only the email message is passed on; the code stays 1 even if sending failed.
                 retorno.mensagem = EnviarEmail(venda).mensagem;
