@@ -25,10 +25,12 @@ namespace DradaRen.Tests
     {
         private readonly ITestOutputHelper saida;
         private readonly InstalacaoSat instalacao = new InstalacaoSat();
+        private readonly IntegradorMfe integrador;
 
-        public MfeTests(ITestOutputHelper saida)
+        public MfeTests(ITestOutputHelper saida, IntegradorMfe integrador)
         {
             this.saida = saida;
+            this.integrador = integrador;
         }
 
         public void Dispose()
@@ -93,6 +95,8 @@ namespace DradaRen.Tests
             long numero = venda.serieDocumento.numero;
             Assert.Equal(155, solucao.RealizarConfirmacaoPagamentoCartao(serie, numero).codigo);
             Assert.Equal(156, solucao.AtualizarPagamentosManuais(serie, numero).codigo);
+            // A resposta fiscal chega ao Integrador identificada pelo PDV da venda.
+            Assert.Contains(integrador.Pedidos, pedido => pedido.Contains($"({SatApoio.PdvMfe:000}-RespostaFiscal)"));
         }
 
         /// <summary>Uma venda cuja resposta fiscal ficou pendente é confirmada pelo MonitorSat quando a empresa usa MF-e (CE).</summary>
@@ -144,6 +148,8 @@ namespace DradaRen.Tests
     public class IntegradorMfe : IDisposable
     {
         private readonly Process integrador;
+        /// <summary>Linhas que o Integrador registrou (uma por pedido atendido: arquivo e identificador).</summary>
+        public System.Collections.Concurrent.ConcurrentQueue<string> Pedidos { get; } = new System.Collections.Concurrent.ConcurrentQueue<string>();
 
         public IntegradorMfe()
         {
@@ -153,7 +159,7 @@ namespace DradaRen.Tests
             string diretorio = XElement.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ZentaTor.xml")).Element("mfe_integracao_diretorio").Value;
             integrador = Process.Start(new ProcessStartInfo("python3", $"\"{Path.Combine(raiz, "stubs", "IntegradorMfe", "integrador_mfe.py")}\" \"{diretorio}\"")
             { UseShellExecute = false, RedirectStandardError = true });
-            integrador.ErrorDataReceived += (s, e) => { };
+            integrador.ErrorDataReceived += (s, e) => { if (e.Data != null) Pedidos.Enqueue(e.Data); };
             integrador.BeginErrorReadLine();
         }
 

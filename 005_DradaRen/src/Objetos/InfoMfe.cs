@@ -170,6 +170,7 @@ namespace DradaRen.Objetos
             bandeira = vendaFinanceiro.dadosCartao.bandeira;
             instituicaoFinanceira = vendaFinanceiro.dadosCartao.instituicaoFinanceiraDescricao;
             tipoOperacao = TOperacaoMfe.RESPOSTA_FISCAL;
+            this.numeroPdv = numeroPdv;
         }
 
         /// <summary>
