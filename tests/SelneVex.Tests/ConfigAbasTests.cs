@@ -297,7 +297,7 @@ namespace SelneVex.Tests
             string pasta = AppDomain.CurrentDomain.BaseDirectory, trava = "/tmp/dradaren.lock";
             int porta = int.Parse(System.Xml.Linq.XElement.Load(Path.Combine(pasta, "DradaRen.exe.config")).Descendants("add")
                 .First(a => (string)a.Attribute("key") == "portaServico").Attribute("value").Value);
-            Process.Start(new ProcessStartInfo("mono-service", $"-l:{trava} DradaRen.exe") { UseShellExecute = false, WorkingDirectory = pasta }).WaitForExit();
+            Process.Start(new ProcessStartInfo("xvfb-run", $"-a mono-service --no-daemon -l:{trava} DradaRen.exe") { UseShellExecute = false, WorkingDirectory = pasta });
             ConfigTela.AguardarPorta(porta);
             string pid = File.ReadAllText(trava).Trim();
             try
@@ -309,6 +309,9 @@ namespace SelneVex.Tests
                 Assert.NotEqual(pid, File.ReadAllText(trava).Trim());
                 Assert.False(Directory.Exists($"/proc/{pid}"));
                 ConfigTela.AguardarPorta(porta);
+                // De volta sob um Xvfb próprio, como o README o inicia: o relatório do contabilista é um formulário.
+                string pai = File.ReadAllText($"/proc/{File.ReadAllText(trava).Trim()}/stat").Split(')')[1].Split(' ')[2];
+                Assert.Contains("xvfb-run", File.ReadAllText($"/proc/{pai}/cmdline"));
             }
             finally
             {

@@ -538,7 +538,7 @@ namespace SelneVex.Formularios
         /// <summary>
         /// Sob Mono o serviço roda por mono-service com a trava dradaren.lock na pasta temporária, que guarda o pid:
         /// o processo é encerrado (TERM: o serviço para e solta a trava) e iniciado de novo com a mesma linha de
-        /// comando, na mesma pasta.
+        /// comando, na mesma pasta, sob xvfb-run como o README o inicia (o relatório do contabilista é um formulário).
         /// </summary>
         private void ReiniciarServicoMono()
         {
@@ -557,8 +557,8 @@ namespace SelneVex.Formularios
             {
                 System.Threading.Thread.Sleep(100);
             }
-            System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(comando[0],
-                string.Join(" ", comando.Skip(1).Select(argumento => $"\"{argumento}\"")))
+            System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("xvfb-run",
+                "-a " + string.Join(" ", comando.Select(argumento => $"\"{argumento}\"")))
             { UseShellExecute = false, WorkingDirectory = diretorio });
         }
 
