@@ -12,7 +12,7 @@ namespace DradaRen
 
     /// <summary>
     /// Windows service host: OnStart publishes the WCF endpoint and then starts monitoring, and
-    /// OnStop stops monitoring and closes the endpoint.
+    /// OnStop closes the endpoint.
     /// </summary>
     internal class SolucaoFiscalWindowsService : ServiceBase
     {
@@ -80,9 +80,6 @@ namespace DradaRen
         {
             try
             {
-                monitor?.PararMonitoramento();
-                monitor = null;
-
                 if (serviceHost != null)
                 {
                     serviceHost.Close();

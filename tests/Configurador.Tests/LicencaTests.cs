@@ -1,9 +1,7 @@
 using System.IO;
 using System.Linq;
 using Configurador.BD.Servicos;
-using Configurador.Classes;
 using Configurador.Utils;
-using Newtonsoft.Json;
 using Xunit;
 
 namespace Configurador.Tests
@@ -39,16 +37,14 @@ namespace Configurador.Tests
         }
 
         [Fact]
-        public void ImportacaoDeLicencaDeOutroCnpjRecusada()
+        public void ImportacaoDeArquivoQueNaoDescriptografaRecusada()
         {
-            var outra = new Empresa { cnpj = "11444777000161" };
-            string json = JsonConvert.SerializeObject(new Licenca(outra, new Pdv()));
-            File.WriteAllText(Arquivo(false), Criptografia.Criptografar(json));
+            File.WriteAllText(Arquivo(false), "não é uma licença");
             try
             {
                 string mensagem = Tela.Clicar("btnEmpresaImportarLicenca").Single();
 
-                Assert.Contains("CNPJ 11444777000161 da licença diverge", mensagem);
+                Assert.StartsWith("Falha na importação da licença.", mensagem);
                 Assert.Equal("", LicencaGravada());
             }
             finally

@@ -31,16 +31,6 @@ namespace DradaRen.Monitoramentos
             log.Info("Iniciando monitoramento conexao...");
             monitoraConexao.Start();
         }
-        /// <summary>
-        /// Ends the monitoring thread when the service stops.
-        /// </summary>
-        public void PararMonitoramento()
-        {
-            if (monitoraConexao.IsAlive)
-            {
-                monitoraConexao.Abort();
-            }
-        }
         private void Monitoramento()
         {
             RealizarMonitoramento();

@@ -62,9 +62,8 @@ namespace Configurador.BD.Daos
                 sql = $"INSERT INTO EN0600 VALUES({ parametro.id }, @parametro)";
             }
 
-            byte[] valor = parametro.GetValorBinario();
             ConexaoFactory.GetConexaoPaf().Abrir();
-            ConexaoFactory.GetConexaoPaf().Salvar(sql, valor);
+            ConexaoFactory.GetConexaoPaf().Salvar(sql, parametro.GetValorBinario());
             ConexaoFactory.GetConexaoPaf().Fechar();
         }
     }
