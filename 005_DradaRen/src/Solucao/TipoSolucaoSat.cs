@@ -133,14 +133,8 @@ namespace DradaRen.Solucao
 
             StatusSat.IniciarProcessamento();
             RetornoConsultaStatusOperacional retorno;
-            try
-            {
-                retorno = sat.ConsultarStatusOperacional();
-            }
-            finally
-            {
-                StatusSat.FinalizarProcessamento();
-            }
+            try { retorno = sat.ConsultarStatusOperacional(); }
+            finally { StatusSat.FinalizarProcessamento(); }
 
             if (!retorno.ValidarSucesso())
             {
@@ -801,28 +795,29 @@ namespace DradaRen.Solucao
             StatusSat.IniciarProcessamento();
             try
             {
-                var cfeVenda = sat.EnviarDadosVenda(GerarXmlComplementar(venda, cfeComplementar));
-                if (!cfeVenda.ValidarSucesso())
-                {
-                    log.Info(String.Format("PDV:{0} - Venda => {1} - Falha ao concluir => {2}", this.numeroPdv, venda.numeroDocumento, cfeVenda));
-                    retorno.AtualizarRetorno(40, cfeVenda.codigoRetorno, cfeVenda.mensagemRetorno.Trim());
-                    return retorno;
-                }
-                cfeComplementar.chaveAutorizacao = cfeVenda.chaveCfe.Substring(3, cfeVenda.chaveCfe.Length - 3);
-                cfeComplementar.xmlAutorizacao = Funcoes.ConverteClassEmXmlString(cfeVenda);
 
-                //Obtenção dos dados do complementar
-                AtualizarDadosComplementar(cfeComplementar, cfeVenda.cfeCodificado);
-                DadosDocumentoDTO dto = new DadosDocumentoDTO(cfeComplementar, false);
-                Utils.Funcoes.SalvarXmlEnvio(dto);
-                Utils.Funcoes.SalvarXmlDestinatario(dto);
-
-                ConfirmarPagamentoCartao(ref venda);
-            }
-            finally
+            var cfeVenda = sat.EnviarDadosVenda(GerarXmlComplementar(venda, cfeComplementar));
+            if (!cfeVenda.ValidarSucesso())
             {
+                log.Info(String.Format("PDV:{0} - Venda => {1} - Falha ao concluir => {2}", this.numeroPdv, venda.numeroDocumento, cfeVenda));
+                retorno.AtualizarRetorno(40, cfeVenda.codigoRetorno, cfeVenda.mensagemRetorno.Trim());
                 StatusSat.FinalizarProcessamento();
+                return retorno;
             }
+            cfeComplementar.chaveAutorizacao = cfeVenda.chaveCfe.Substring(3, cfeVenda.chaveCfe.Length - 3);
+            cfeComplementar.xmlAutorizacao = Funcoes.ConverteClassEmXmlString(cfeVenda);
+
+            //Obtenção dos dados do complementar
+            AtualizarDadosComplementar(cfeComplementar, cfeVenda.cfeCodificado);
+            DadosDocumentoDTO dto = new DadosDocumentoDTO(cfeComplementar, false);
+            Utils.Funcoes.SalvarXmlEnvio(dto);
+            Utils.Funcoes.SalvarXmlDestinatario(dto);
+
+            ConfirmarPagamentoCartao(ref venda);
+            }
+            catch (Exception) { StatusSat.FinalizarProcessamento(); throw; }
+
+            StatusSat.FinalizarProcessamento();
             return retorno;
         }
 
@@ -895,42 +890,43 @@ namespace DradaRen.Solucao
             StatusSat.IniciarProcessamento();
             try
             {
-                if (!venda.origemIntegracao)
-                {
-                    venda.observacao = Funcoes.NormalizarEspacosEmBranco(venda.observacao);
-                    venda.observacao = RemoveCaracteresEspeciais(venda.observacao);
-                    venda.nomeOperador = RemoveCaracteresEspeciais(venda.nomeOperador);
-                    venda.nomeVendedor = RemoveCaracteresEspeciais(venda.nomeVendedor);
-                }
 
-                var cfeEnviarVenda = sat.EnviarDadosVenda(GerarXmlVenda(venda));
-                if (!cfeEnviarVenda.ValidarSucesso())
-                {
-                    log.Info(String.Format("PDV:{0} - Venda => {1} - Falha ao concluir => {2}", this.numeroPdv, venda.numeroDocumento, cfeEnviarVenda));
-                    retorno.AtualizarRetorno(40, cfeEnviarVenda.codigoRetorno, cfeEnviarVenda.mensagemRetorno.Trim());
-                    return retorno;
-                }
-                venda.chaveAutorizacao = cfeEnviarVenda.chaveCfe.Substring(3, cfeEnviarVenda.chaveCfe.Length - 3);
-                venda.xmlAutorizado = Funcoes.ConverteClassEmXmlString(cfeEnviarVenda);
-                venda.assinaturaQrCode = cfeEnviarVenda.assinaturaQrCode;
-                venda.dataHoraEmissao = Funcoes.GetDaHoraEmissaoSefaz(cfeEnviarVenda.dataHoraEmissao);
-                venda.valorTotalAutorizado = Convert.ToDecimal(cfeEnviarVenda.valorCfe.Replace(".", ","));
-                venda.codigoStatus = cfeEnviarVenda.codigoRetorno;
-                venda.ambienteEmissao = 1;
-                venda.formaEmissao = 1;
-
-                //Obtenção dos dados do xml, para guardar informações padrão sefaz consulta
-                AtualizarDadosVenda(venda, cfeEnviarVenda.cfeCodificado);
-                DadosDocumentoDTO dto = new DadosDocumentoDTO(venda, false);
-                Utils.Funcoes.SalvarXmlEnvio(dto);
-                Utils.Funcoes.SalvarXmlDestinatario(dto);
-
-                ConfirmarPagamentoCartao(ref venda);
-            }
-            finally
+            if (!venda.origemIntegracao)
             {
-                StatusSat.FinalizarProcessamento();
+                venda.observacao = Funcoes.NormalizarEspacosEmBranco(venda.observacao);
+                venda.observacao = RemoveCaracteresEspeciais(venda.observacao);
+                venda.nomeOperador = RemoveCaracteresEspeciais(venda.nomeOperador);
+                venda.nomeVendedor = RemoveCaracteresEspeciais(venda.nomeVendedor);
             }
+
+            var cfeEnviarVenda = sat.EnviarDadosVenda(GerarXmlVenda(venda));
+            if (!cfeEnviarVenda.ValidarSucesso())
+            {
+                log.Info(String.Format("PDV:{0} - Venda => {1} - Falha ao concluir => {2}", this.numeroPdv, venda.numeroDocumento, cfeEnviarVenda));
+                retorno.AtualizarRetorno(40, cfeEnviarVenda.codigoRetorno, cfeEnviarVenda.mensagemRetorno.Trim());
+                StatusSat.FinalizarProcessamento();
+                return retorno;
+            }
+            venda.chaveAutorizacao = cfeEnviarVenda.chaveCfe.Substring(3, cfeEnviarVenda.chaveCfe.Length - 3);
+            venda.xmlAutorizado = Funcoes.ConverteClassEmXmlString(cfeEnviarVenda);
+            venda.assinaturaQrCode = cfeEnviarVenda.assinaturaQrCode;
+            venda.dataHoraEmissao = Funcoes.GetDaHoraEmissaoSefaz(cfeEnviarVenda.dataHoraEmissao);
+            venda.valorTotalAutorizado = Convert.ToDecimal(cfeEnviarVenda.valorCfe.Replace(".", ","));
+            venda.codigoStatus = cfeEnviarVenda.codigoRetorno;
+            venda.ambienteEmissao = 1;
+            venda.formaEmissao = 1;
+
+            //Obtenção dos dados do xml, para guardar informações padrão sefaz consulta
+            AtualizarDadosVenda(venda, cfeEnviarVenda.cfeCodificado);
+            DadosDocumentoDTO dto = new DadosDocumentoDTO(venda, false);
+            Utils.Funcoes.SalvarXmlEnvio(dto);
+            Utils.Funcoes.SalvarXmlDestinatario(dto);
+
+            ConfirmarPagamentoCartao(ref venda);
+            }
+            catch (Exception) { StatusSat.FinalizarProcessamento(); throw; }
+
+            StatusSat.FinalizarProcessamento();
             return retorno;
         }
 
