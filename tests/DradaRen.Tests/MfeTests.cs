@@ -132,7 +132,7 @@ namespace DradaRen.Tests
             }
             finally
             {
-                monitor.PararMonitoramento();
+                NfceApoio.Parar(monitor);
                 empresa.cidade = cidade;
                 empresaService.Salvar(empresa);
             }

@@ -1,7 +1,6 @@
 using DradaRen.Entidades;
 using DradaRen.Monitoramentos;
 using DradaRen.Persistencia.Servicos;
-using DradaRen.Solucao;
 using MineTra.Objetos;
 using System;
 using System.Threading;
@@ -15,19 +14,13 @@ namespace DradaRen.Tests
     /// leaves contingency and re-sends it once the service answers again.
     /// </summary>
     [Collection("Nfce")]
-    public class NfceContingenciaTests
+    public class NfceContingenciaTests : NfceTeste
     {
-        private readonly ITestOutputHelper saida;
-
-        public NfceContingenciaTests(ITestOutputHelper saida)
-        {
-            this.saida = saida;
-        }
+        public NfceContingenciaTests(ITestOutputHelper saida) : base(saida) { }
 
         [Fact]
         public void SefazForaDoArEntraEmContingenciaEMonitorReenviaAoVoltar()
         {
-            TipoSolucaoNFCe solucao = NfceApoio.Solucao();
             NfceApoio.VenderEFechar(solucao, saida);
             Venda offline;
             using (NfceApoio.SefazForaDoAr())
@@ -52,7 +45,7 @@ namespace DradaRen.Tests
             }
             finally
             {
-                monitor.PararMonitoramento();
+                NfceApoio.Parar(monitor);
             }
             Venda reenviada = new VendaService().Obter(offline.id);
             saida.WriteLine("chave {0} protocolo {1}", reenviada.chaveAutorizacao, reenviada.protocoloAutorizacao);

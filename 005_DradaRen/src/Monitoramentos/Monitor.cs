@@ -20,7 +20,7 @@ namespace DradaRen.Monitoramentos
         protected Thread monitoraConexao;
         public Monitor()
         {
-            monitoraConexao = new Thread(Monitoramento);
+            monitoraConexao = new Thread(Monitoramento) { IsBackground = true };
         }
         protected abstract void RealizarMonitoramento();
         /// <summary>
