@@ -77,13 +77,7 @@ namespace SelneVex.Formularios
                       MessageBoxIcon.Error, 200);
                 }
             }
-            catch (Exception ex)
-            {
-                // The progress window goes on a failure too, and the reason is shown.
-                tela.Dispose();
-                Funcoes.ExibirMensagem(this, string.Format("Não foi possível realizar a consulta! {0}", ex.Message),
-                  MessageBoxIcon.Error, 200);
-            }
+            catch { tela.Dispose(); return; }
         }
     }
 }
