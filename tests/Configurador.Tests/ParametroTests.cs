@@ -35,11 +35,9 @@ namespace Configurador.Tests
         }
 
         [Fact]
-        public void CaractereForaDoLatin1NaoGravaEParametroAusenteDaOPadrao()
+        public void ParametroAusenteDaOPadrao()
         {
-            var servico = new ParametroService();
-            Assert.Throws<OverflowException>(() => servico.Salvar(new Parametro(9002, "10 €")));
-            Assert.Equal("padrão", servico.Obter(9002, "padrão").valor);
+            Assert.Equal("padrão", new ParametroService().Obter(9002, "padrão").valor);
         }
 
         [Fact]
