@@ -6,13 +6,6 @@ namespace IDNfe.Classes.Excecoes
     /// <summary>O XML entregue ao serviço não é válido; nada foi transmitido.</summary>
     public class NfeValidacaoException : Exception
     {
-        public NfeValidacaoException(string mensagem) : base(mensagem)
-        {
-        }
-
-        public NfeValidacaoException(string mensagem, Exception causa) : base(mensagem, causa)
-        {
-        }
     }
 
     /// <summary>O serviço da SEFAZ não atendeu (paralisado, sem resposta).</summary>

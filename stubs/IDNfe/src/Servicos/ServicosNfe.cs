@@ -1,5 +1,5 @@
 // Stand-in for the maker's NF-e library (IDNfe; also named SeldeTro), which no registry serves: the SEFAZ web-service
-// calls. Each call checks the XML it is handed, wraps it as nfeDadosMsg in a SOAP 1.2 envelope, posts it to the
+// calls. Each call wraps the XML it is handed as nfeDadosMsg in a SOAP 1.2 envelope, posts it to the
 // EnderecoServico URL of the configuration (ServicosA1: HTTP with the A1 client certificate; ServicosA3: through the
 // MineTra A3 file commands) and answers the reply document found in the SOAP body. Signing is done by the caller.
 using IDNfe.Classes.Excecoes;
@@ -34,38 +34,24 @@ namespace IDNfe.Servicos
         /// <summary>Envia o enviNFe já assinado; o indSinc vai no próprio lote.</summary>
         public RetornoBasico NFeAutorizacao(IndicadorSincronizacao indicadorSincronizacao, string xmlAssinado)
         {
-            ValidarXml(xmlAssinado, "enviNFe");
             return Executar(ServicoNFe.NfeAutorizacao, configuracao.versaoNFeAutorizacao, xmlAssinado);
         }
 
-        /// <summary>Envia o envEvento já assinado; o tpEvento do XML deve ser o do tipo informado.</summary>
+        /// <summary>Envia o envEvento já assinado.</summary>
         public RetornoBasico RecepcaoEvento(TipoRecepcaoEvento tipoRecepcaoEvento, string xmlEvento)
         {
-            XmlDocument documento = ValidarXml(xmlEvento, "envEvento");
-            foreach (XmlNode tpEvento in documento.GetElementsByTagName("tpEvento"))
-            {
-                if (!((int)tipoRecepcaoEvento).ToString().Equals(tpEvento.InnerText.Trim()))
-                {
-                    throw new NfeValidacaoException(string.Format("tpEvento {0} não corresponde ao evento {1}", tpEvento.InnerText, tipoRecepcaoEvento));
-                }
-            }
             return Executar(ServicoNFe.RecepcaoEvento, configuracao.versaoRecepcaoEvento, xmlEvento);
         }
 
         /// <summary>Envia o inutNFe já assinado.</summary>
         public RetornoBasico NfeInutilizacao(string xmlInutilizacao)
         {
-            ValidarXml(xmlInutilizacao, "inutNFe");
             return Executar(ServicoNFe.NfeInutilizacao, configuracao.versaoNfeInutilizacao, xmlInutilizacao);
         }
 
         /// <summary>Consulta a situação da NF-e da chave (consSitNFe).</summary>
         public RetornoBasico NfeConsultaProtocolo(string chave)
         {
-            if (string.IsNullOrWhiteSpace(chave) || !Regex.IsMatch(chave, @"^\d{44}$"))
-            {
-                throw new NfeValidacaoException(string.Format("Chave de acesso inválida: {0}", chave));
-            }
             VersaoServico versao = configuracao.versaoNfeConsultaProtocolo;
             string xml = string.Format("<consSitNFe versao=\"{0}\" xmlns=\"{1}\"><tpAmb>{2}</tpAmb><xServ>CONSULTAR</xServ><chNFe>{3}</chNFe></consSitNFe>",
                 versao.VersaoServicoParaString(), NamespaceNfe, (int)configuracao.tipoAmbiente, chave);
@@ -84,25 +70,6 @@ namespace IDNfe.Servicos
                 RetornoCompletoStr = basico.RetornoCompletoStr,
                 Retorno = basico.RetornoCompletoStr.ConverteXmlStringEmClass<retConsStatServ>()
             };
-        }
-
-        private static XmlDocument ValidarXml(string xml, string raiz)
-        {
-            XmlDocument documento = new XmlDocument();
-            documento.XmlResolver = null;
-            try
-            {
-                documento.LoadXml(xml ?? string.Empty);
-            }
-            catch (XmlException ex)
-            {
-                throw new NfeValidacaoException(string.Format("XML mal formatado: {0}", ex.Message), ex);
-            }
-            if (!raiz.Equals(documento.DocumentElement.LocalName) || !NamespaceNfe.Equals(documento.DocumentElement.NamespaceURI))
-            {
-                throw new NfeValidacaoException(string.Format("Elemento raiz {{{0}}}{1} inválido; esperado {{{2}}}{3}", documento.DocumentElement.NamespaceURI, documento.DocumentElement.LocalName, NamespaceNfe, raiz));
-            }
-            return documento;
         }
 
         private RetornoBasico Executar(ServicoNFe servico, VersaoServico versao, string xml)
