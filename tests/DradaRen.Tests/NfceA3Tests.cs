@@ -1,6 +1,5 @@
 using DradaRen.Entidades;
 using DradaRen.Persistencia.Servicos;
-using DradaRen.Solucao;
 using MineTra.Objetos;
 using System;
 using System.Diagnostics;
@@ -15,19 +14,13 @@ namespace DradaRen.Tests
     /// program (stubs/TokenA3, holding the test certificate) through the MineTra file commands, and so do the SEFAZ calls.
     /// </summary>
     [Collection("Nfce")]
-    public class NfceA3Tests
+    public class NfceA3Tests : NfceTeste
     {
-        private readonly ITestOutputHelper saida;
-
-        public NfceA3Tests(ITestOutputHelper saida)
-        {
-            this.saida = saida;
-        }
+        public NfceA3Tests(ITestOutputHelper saida) : base(saida) { }
 
         [Fact]
         public void VencimentoEAssinaturaPeloTokenA3()
         {
-            TipoSolucaoNFCe solucao = NfceApoio.Solucao();
             ConfiguracaoServicoService servico = new ConfiguracaoServicoService();
             ConfiguracaoServico configuracao = servico.Obter();
             string vencimentoA1 = configuracao.certificado.dataVencimento.ToString("dd/MM/yyyy HH:mm:ss");

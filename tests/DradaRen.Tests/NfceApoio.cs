@@ -8,6 +8,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Threading;
 using Xunit;
@@ -15,6 +16,19 @@ using Xunit.Abstractions;
 
 namespace DradaRen.Tests
 {
+    /// <summary>The NFC-e test classes' constructor: the test output and, for each test, the solution of NfceApoio.Solucao.</summary>
+    public abstract class NfceTeste
+    {
+        protected readonly ITestOutputHelper saida;
+        protected readonly TipoSolucaoNFCe solucao;
+
+        protected NfceTeste(ITestOutputHelper saida)
+        {
+            this.saida = saida;
+            solucao = NfceApoio.Solucao();
+        }
+    }
+
     /// <summary>What the NFC-e tests share: the solution as SolucaoFiscalService.CriarNfce builds it and a sale made step by step.</summary>
     public static class NfceApoio
     {
@@ -127,6 +141,12 @@ namespace DradaRen.Tests
                     servico.Salvar(endereco);
                 }
             }
+        }
+
+        /// <summary>Ends the thread of a monitor the test started (in the service it ends with the process).</summary>
+        public static void Parar(DradaRen.Monitoramentos.Monitor monitor)
+        {
+            ((Thread)typeof(DradaRen.Monitoramentos.Monitor).GetField("monitoraConexao", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(monitor)).Abort();
         }
 
         public static void Confirmar(Retorno retorno, ITestOutputHelper saida, string passo)

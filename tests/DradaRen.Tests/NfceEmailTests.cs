@@ -1,6 +1,5 @@
 using DradaRen.Entidades;
 using DradaRen.Persistencia.Servicos;
-using DradaRen.Solucao;
 using MineTra.Objetos;
 using Xunit;
 using Xunit.Abstractions;
@@ -9,19 +8,13 @@ namespace DradaRen.Tests
 {
     /// <summary>J14: e-mail of a sale and the accountant's package through the SMTP sink of the seed's email row.</summary>
     [Collection("Nfce")]
-    public class NfceEmailTests
+    public class NfceEmailTests : NfceTeste
     {
-        private readonly ITestOutputHelper saida;
-
-        public NfceEmailTests(ITestOutputHelper saida)
-        {
-            this.saida = saida;
-        }
+        public NfceEmailTests(ITestOutputHelper saida) : base(saida) { }
 
         [Fact]
         public void EmailDaVendaEDoContabilistaEntreguesAoServidorSmtp()
         {
-            TipoSolucaoNFCe solucao = NfceApoio.Solucao();
             NfceApoio.Confirmar(solucao.VerificaConfiguracaoEmail(), saida, "VerificaConfiguracaoEmail");
             string contabilista = solucao.ObterEmailContabilista().valor;
             string copia = solucao.ObterEmailCopia().valor;

@@ -1,7 +1,6 @@
 using DradaRen.Entidades;
 using DradaRen.Objetos.Vos;
 using DradaRen.Persistencia.Servicos;
-using DradaRen.Solucao;
 using MineTra.Objetos;
 using Xunit;
 using Xunit.Abstractions;
@@ -10,19 +9,13 @@ namespace DradaRen.Tests
 {
     /// <summary>J7: recovering a sale whose reply was lost, voiding a number range, and the lists of sales by status.</summary>
     [Collection("Nfce")]
-    public class NfceRecuperacaoTests
+    public class NfceRecuperacaoTests : NfceTeste
     {
-        private readonly ITestOutputHelper saida;
-
-        public NfceRecuperacaoTests(ITestOutputHelper saida)
-        {
-            this.saida = saida;
-        }
+        public NfceRecuperacaoTests(ITestOutputHelper saida) : base(saida) { }
 
         [Fact]
         public void ResolverNotaRecuperaOProtocoloDeVendaSemRetorno()
         {
-            TipoSolucaoNFCe solucao = NfceApoio.Solucao();
             Venda venda = NfceApoio.VenderEFechar(solucao, saida);
             string protocolo = venda.protocoloAutorizacao;
             // Retorno perdido: a venda fica sem status, protocolo nem XML autorizado.
@@ -51,7 +44,6 @@ namespace DradaRen.Tests
         [Fact]
         public void InutilizacaoDeFaixaHomologadaGravaXmlEAvancaASerie()
         {
-            TipoSolucaoNFCe solucao = NfceApoio.Solucao();
             // Uma faixa adiante da série (o substituto da SEFAZ guarda as faixas já inutilizadas enquanto está no ar).
             long inicial = new PdvService().Obter(NfceApoio.Pdv).ObterSerieDocumento(65, false).numero + new System.Random().Next(1, 100000);
             InutilizacaoVO faixa = new InutilizacaoVO { modelo = 65, serie = 1, inicial = inicial, final = inicial + 2, justificativa = "FALHA NA NUMERACAO DO PDV" };

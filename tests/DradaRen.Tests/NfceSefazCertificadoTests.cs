@@ -1,5 +1,4 @@
 using DradaRen.Persistencia.Servicos;
-using DradaRen.Solucao;
 using MineTra.Objetos;
 using Xunit;
 using Xunit.Abstractions;
@@ -8,19 +7,13 @@ namespace DradaRen.Tests
 {
     /// <summary>J12: SEFAZ status through the stand-in and the A1 certificate's expiry.</summary>
     [Collection("Nfce")]
-    public class NfceSefazCertificadoTests
+    public class NfceSefazCertificadoTests : NfceTeste
     {
-        private readonly ITestOutputHelper saida;
-
-        public NfceSefazCertificadoTests(ITestOutputHelper saida)
-        {
-            this.saida = saida;
-        }
+        public NfceSefazCertificadoTests(ITestOutputHelper saida) : base(saida) { }
 
         [Fact]
         public void StatusDaSefazEVencimentoDoCertificadoA1()
         {
-            TipoSolucaoNFCe solucao = NfceApoio.Solucao();
             Retorno status = solucao.ConsultarStatusSefaz();
             NfceApoio.Confirmar(status, saida, "ConsultarStatusSefaz");
             Assert.DoesNotContain("indisponível", status.mensagem);

@@ -58,7 +58,7 @@ namespace SelneVex.Tests
                 {
                     foreach (Form aberto in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
                     {
-                        vistos.Add(aberto.GetType().Name + ": " + TextoDe(aberto));
+                        vistos.Add(aberto.GetType().Name + ": " + Vendas.TextoDe(aberto));
                         aberto.BeginInvoke(new Action(() =>
                         {
                             if (aberto.GetType().Name != "MessageBoxForm" && aberto.AcceptButton != null && !aberto.Text.Contains("Folder"))
@@ -75,19 +75,6 @@ namespace SelneVex.Tests
             }
             Dialogos.AddRange(vistos);
             return vistos;
-        }
-
-        private static string TextoDe(Control controle)
-        {
-            string texto = controle.Text;
-            // A caixa de mensagem do Mono desenha o texto em vez de pô-lo num controle: lê-se o campo dela.
-            if (controle is Form)
-                foreach (FieldInfo campo in controle.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance))
-                    if (campo.FieldType == typeof(string))
-                        texto += " " + campo.GetValue(controle);
-            foreach (Control filho in controle.Controls)
-                texto += " " + TextoDe(filho);
-            return texto;
         }
 
         public void Dispose() => Form.Dispose();

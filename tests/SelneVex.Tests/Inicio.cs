@@ -3,11 +3,11 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using DradaRen.Entidades;
 using SelneVex.Formularios;
 using Xunit;
+using static SelneVex.Tests.Vendas;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
@@ -56,54 +56,12 @@ namespace SelneVex.Tests
 
     public class Inicio : IClassFixture<BancoSelneVex>
     {
-        /// <summary>
-        /// Fecha, enquanto a ação roda, toda janela modal que se abrir sobre ela (caixas de mensagem, diálogo de
-        /// autenticação), guardando o tipo e o texto de cada uma.
-        /// </summary>
-        private static List<string> FecharDialogos(Action acao)
-        {
-            var vistos = new List<string>();
-            using (var timer = new Timer { Interval = 300 })
-            {
-                timer.Tick += (s, e) =>
-                {
-                    foreach (Form aberto in new List<Form>(Application.OpenForms.Cast<Form>()))
-                    {
-                        if (aberto.Modal)
-                        {
-                            vistos.Add(aberto.GetType().Name + ": " + TextoDe(aberto));
-                            aberto.BeginInvoke(new Action(aberto.Close));
-                        }
-                    }
-                };
-                timer.Start();
-                acao();
-                timer.Stop();
-            }
-            return vistos;
-        }
-
-        private static string TextoDe(Control controle)
-        {
-            string texto = controle.Text;
-            // A caixa de mensagem do Mono desenha o texto em vez de pô-lo num controle: lê-se o campo dela.
-            foreach (FieldInfo campo in controle.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance))
-                if (campo.FieldType == typeof(string) && controle is Form)
-                    texto += " " + campo.GetValue(controle);
-            foreach (Control filho in controle.Controls)
-                texto += " " + TextoDe(filho);
-            return texto;
-        }
-
-        private static T Campo<T>(object objeto, string nome) =>
-            (T)objeto.GetType().GetField(nome, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(objeto);
-
         [Fact]
         public void SuporteEntraPorArgumentosEmModoConfiguracaoComAsAbasCarregadasDoBanco()
         {
             using (var principal = new FrmPrincipal(new Usuario { login = "SUPORTE", senha = BancoSelneVex.SenhaSuporte }, false))
             {
-                List<string> dialogos = FecharDialogos(() => { principal.Show(); Application.DoEvents(); });
+                List<string> dialogos = Dialogos(() => { principal.Show(); Application.DoEvents(); });
 
                 Assert.False(dialogos.Any(d => d.Contains("Falha")), string.Join(" | ", dialogos));
                 List<TabPage> abas = Campo<TabControl>(principal, "tbcManager").TabPages.Cast<TabPage>().ToList();
@@ -124,7 +82,7 @@ namespace SelneVex.Tests
         public void SenhaErradaNaoAutenticaEAbreODialogo()
         {
             var autenticacao = default(DradaRen.Objetos.Autenticacao);
-            List<string> dialogos = FecharDialogos(() =>
+            List<string> dialogos = Dialogos(() =>
                 autenticacao = new FrmAutenticacao().RealizarAutenticacao(new Usuario { login = "SUPORTE", senha = "errada" }));
 
             Assert.False(autenticacao.autenticado);

@@ -199,7 +199,7 @@ namespace SelneVex.Tests
             return vistos;
         }
 
-        private static string TextoDe(Control controle)
+        public static string TextoDe(Control controle)
         {
             string texto = controle.Text;
             // A caixa de mensagem do Mono desenha o texto em vez de pô-lo num controle: lê-se o campo dela.
