@@ -135,6 +135,21 @@ namespace DradaRen.Tests
         }
 
         [Fact]
+        public void FalhaAoMontarOCfeLiberaOEquipamento()
+        {
+            TipoSolucaoSat solucao = SatApoio.Solucao(SatApoio.PdvSat);
+            Venda venda = SatApoio.VenderEPagar(solucao, SatApoio.PdvSat, saida, new DradaRen.Objetos.Pagamento { id = SatApoio.Dinheiro, valor = 30.00m });
+            // Um CST de ICMS que não é número, gravado depois da validação do item, faz falhar a montagem do CF-e.
+            venda.itens[0].icms.cst = "X";
+            new VendaService().Salvar(venda);
+
+            Record.Exception(() => solucao.FecharVenda(new DradaRen.Objetos.InformacaoComplementar(), true));
+
+            Assert.False(DradaRen.Utils.StatusSat.EmProcessamento());
+            SatApoio.Confirmar(solucao.CancelarUltimaVenda(), saida, "CancelarVenda");
+        }
+
+        [Fact]
         public void StatusOperacionalLidoCampoACampo()
         {
             RetornoConsultaStatusOperacional status = new TipoSolucaoSat(SatApoio.PdvSat).ObterDadosStatusOperacional();
