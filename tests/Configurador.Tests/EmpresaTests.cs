@@ -1,4 +1,7 @@
+using System;
 using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using Configurador.BD.Servicos;
 using Configurador.Classes;
 using Configurador.Utils;
@@ -39,6 +42,30 @@ namespace Configurador.Tests
             Assert.Empty(servico.Listar("paulo", "RJ"));
             Assert.Equal(8, servico.Listar("", "").Count);
             Assert.Throws<Excecoes.InexistenteException>(() => servico.Obter(1234567));
+        }
+
+        [Fact]
+        public void CidadeEscolhidaNaConsultaDevolveAJanelaPrincipal()
+        {
+            bool ativa = false;
+            string municipio = null;
+            Tela.Clicar("btnEmpresaPesquisarCidade", consulta =>
+            {
+                Func<string, object> campo = nome => consulta.GetType().GetField(nome, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(consulta);
+                Action<string> evento = nome => consulta.GetType().GetMethod(nome, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(consulta, new object[] { null, EventArgs.Empty });
+                ((Control)campo("txbCidadeNome")).Text = "porto";
+                evento("btnCidadeConsultar_Click");
+                var grade = (DataGridView)campo("grdCidades");
+                grade.CurrentCell = grade.Rows[0].Cells[0];
+                evento("grdCidades_DoubleClick");
+            }, principal =>
+            {
+                ativa = principal.Enabled;
+                municipio = principal.Controls.Find("txbEmpresaCodigoMunicipio", true).Single().Text;
+            });
+
+            Assert.Equal("4314902", municipio);
+            Assert.True(ativa);
         }
 
         [Theory]

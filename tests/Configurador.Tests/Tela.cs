@@ -9,11 +9,12 @@ namespace Configurador.Tests
 {
     /// <summary>
     /// Runs FrmPrincipal's own button handlers on an STA thread, answering and recording each
-    /// message box the program opens.
+    /// message box the program opens. A given dialogo answers the program's own dialogs instead, and
+    /// depois reads the window once the handler has returned.
     /// </summary>
     public static class Tela
     {
-        public static List<string> Clicar(string botao)
+        public static List<string> Clicar(string botao, Action<Form> dialogo = null, Action<FrmPrincipal> depois = null)
         {
             var mensagens = new List<string>();
             Exception erro = null;
@@ -24,11 +25,13 @@ namespace Configurador.Tests
                     using (var form = new FrmPrincipal())
                     using (var timer = new System.Windows.Forms.Timer { Interval = 100 })
                     {
-                        timer.Tick += (s, e) => FecharMensagens(mensagens);
+                        timer.Tick += (s, e) => FecharMensagens(mensagens, dialogo);
                         timer.Start();
+                        form.Show();
                         typeof(FrmPrincipal).GetMethod(botao + "_Click", BindingFlags.Instance | BindingFlags.NonPublic)
                             .Invoke(form, new object[] { null, EventArgs.Empty });
                         timer.Stop();
+                        depois?.Invoke(form);
                     }
                 }
                 catch (Exception ex)
@@ -45,12 +48,17 @@ namespace Configurador.Tests
             return mensagens;
         }
 
-        private static void FecharMensagens(List<string> mensagens)
+        private static void FecharMensagens(List<string> mensagens, Action<Form> dialogo)
         {
-            foreach (Form aberto in Application.OpenForms.Cast<Form>().ToList())
+            foreach (Form aberto in Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToList())
             {
                 if (aberto is FrmPrincipal)
                     continue;
+                if (dialogo != null && aberto.GetType().Assembly == typeof(FrmPrincipal).Assembly)
+                {
+                    dialogo(aberto);
+                    continue;
+                }
                 // The message text of the message box form, whatever its field is named.
                 string texto = aberto.GetType()
                     .GetFields(BindingFlags.Instance | BindingFlags.NonPublic)

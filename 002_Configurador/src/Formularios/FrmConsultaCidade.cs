@@ -54,7 +54,7 @@ namespace Configurador.Formularios
             if(grdCidades.CurrentRow != null)
             {
                 cidade = grdCidades.CurrentRow.DataBoundItem as Cidade;
-                Dispose();
+                Close();
             }
         }
 
