@@ -584,6 +584,8 @@ namespace SelneVex.Formularios
             this.CarregarCombo(lista, cbxContabilistaPDV, "Todos", true);
             
             CarregarCombosFiltroPdvVendas(lista);
+            // Volta ao primeiro item: no Mono a grade quebra se a posição antiga passa do fim da lista nova.
+            pdvBindingSource.Position = 0;
             pdvBindingSource.DataSource = lista;
             
         }

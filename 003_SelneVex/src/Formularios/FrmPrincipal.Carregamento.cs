@@ -139,6 +139,8 @@ namespace SelneVex.Formularios
                     Utils.Funcoes.ExibirMensagem(this, $"Não foi possivel obter as impressoras. {ex.Message}", MessageBoxIcon.Information);
                 }
             }
+            // Volta ao primeiro item: no Mono a grade quebra se a posição antiga passa do fim da lista nova.
+            impressoraxBindingSource.Position = 0;
             impressoraxBindingSource.DataSource = impressoras;
             CarregarCombo(impressoras, cbxPdvImpressora, "Nenhuma", true);
         }
@@ -161,6 +163,8 @@ namespace SelneVex.Formularios
                     Utils.Funcoes.ExibirMensagem(this, $"Não foi possivel obter as séries. {ex.Message}", MessageBoxIcon.Information);
                 }
             }
+            // Volta ao primeiro item: no Mono a grade quebra se a posição antiga passa do fim da lista nova.
+            seriedDocumentoBindingSource.Position = 0;
             seriedDocumentoBindingSource.DataSource = series;
         }
 
@@ -202,6 +206,8 @@ namespace SelneVex.Formularios
                     Utils.Funcoes.ExibirMensagem(this, $"Não foi possivel obter os usuários. {ex.Message}", MessageBoxIcon.Information);
                 }
             }
+            // Volta ao primeiro item: no Mono a grade quebra se a posição antiga passa do fim da lista nova.
+            usuarioBindingSource.Position = 0;
             usuarioBindingSource.DataSource = usuarios;
         }
 
@@ -218,6 +224,8 @@ namespace SelneVex.Formularios
                 DateTime dataFinal = dtpVendaDataFinal.Value;
                 VendaService vendaService = new VendaService();
                 List<Venda> vendas = vendaService.Listar(dataInicial, dataFinal, pdv, cbxConsultaVendaStatus.Text);
+                // Volta ao primeiro item: no Mono a grade quebra se a posição antiga passa do fim da lista nova.
+                vendaBindingSource.Position = 0;
                 vendaBindingSource.DataSource = vendas;
 
                 DradaRen.Objetos.Vos.TotaisVendaVO totais = vendaService.ObterTotais(dataInicial, dataFinal, pdv);
