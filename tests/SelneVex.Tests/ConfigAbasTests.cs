@@ -152,9 +152,11 @@ namespace SelneVex.Tests
                 tela.Clicar("btnSerieSalvar_Click");
                 Assert.Equal(20, new SerieDocumentoService().Obter(serie.id).numero);
 
+                // A série salva é a última linha: a grade recarregada fica mais curta e a recarga segue até o combo do PDV.
                 tela.SelecionarLinha<SerieDocumento>("grdSerieNFCe", s => s.id == serie.id);
-                tela.Clicar("btnSerieExcluir_Click");
+                Assert.DoesNotContain(tela.Clicar("btnSerieExcluir_Click"), d => d.Contains("out of the range"));
                 Assert.DoesNotContain(new SerieDocumentoService().Listar(), s => s.id == serie.id);
+                Assert.DoesNotContain(tela.C<ComboBox>("cbxPdvSerieNfce").Items.Cast<object>(), s => (s as SerieDocumento)?.id == serie.id);
             }
         }
 
