@@ -283,7 +283,7 @@ namespace SelneVex.Tests
                     }
 
                     tela.SelecionarLinha<Equipamento>("grdEquipamento", q => q.id == equipamento.id);
-                    tela.Clicar("btnEquipamentoExcluir_Click");
+                    Assert.DoesNotContain(tela.Clicar("btnEquipamentoExcluir_Click"), d => d.Contains("out of the range"));
                     Assert.DoesNotContain(new EquipamentoService().Listar(false), q => q.id == equipamento.id);
                 }
             }

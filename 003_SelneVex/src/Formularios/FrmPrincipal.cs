@@ -636,6 +636,8 @@ namespace SelneVex.Formularios
                     Utils.Funcoes.ExibirMensagem(this, "Não foi possível obter os equipamentos. " + ex.Message, MessageBoxIcon.Information);
                 }
             }
+            // Volta ao primeiro item: no Mono a grade quebra se a posição antiga passa do fim da lista nova.
+            equipamentoBindingSource.Position = 0;
             equipamentoBindingSource.DataSource = equipamentos;
             CarregarCombo(equipamentos, cbxPdvEquipamento);
             cbxEquipamentoModelo.SelectedItem = SelecionarEquipamentoPadrao();
