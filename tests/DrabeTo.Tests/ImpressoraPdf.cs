@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Threading;
 
 namespace DrabeTo.Tests
@@ -37,9 +38,24 @@ namespace DrabeTo.Tests
             return null;
         }
 
-        private static string Texto(string pdf)
+        private static string Texto(string pdf) => Saida("pdftotext", $"-layout \"{pdf}\" -");
+
+        /// <summary>
+        /// Top of the first image and bottom of the text line holding texto on the newest PDF
+        /// since antes, as pdftohtml -xml places them on the page.
+        /// </summary>
+        public static (int imagem, int texto) Posicoes(string[] antes, string texto)
         {
-            var info = new ProcessStartInfo("pdftotext", $"-layout \"{pdf}\" -")
+            string pdf = Arquivos().Except(antes).OrderBy(File.GetLastWriteTimeUtc).Last();
+            string xml = Saida("pdftohtml", $"-xml -stdout -dataurls \"{pdf}\"");
+            Match imagem = Regex.Match(xml, "<image top=\"(\\d+)\"");
+            Match linha = Regex.Match(xml, "<text top=\"(\\d+)\"[^>]* height=\"(\\d+)\"[^>]*>[^\\n]*" + Regex.Escape(texto));
+            return (int.Parse(imagem.Groups[1].Value), int.Parse(linha.Groups[1].Value) + int.Parse(linha.Groups[2].Value));
+        }
+
+        private static string Saida(string programa, string argumentos)
+        {
+            var info = new ProcessStartInfo(programa, argumentos)
             {
                 UseShellExecute = false,
                 RedirectStandardOutput = true

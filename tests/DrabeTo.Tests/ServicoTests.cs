@@ -85,6 +85,8 @@ namespace DrabeTo.Tests
             Assert.Contains("NFC-e nº: 000000123", texto);
             Assert.Contains("Protocolo:135260000000001", texto);
             Assert.Contains("Via Consumidor", texto);
+            var (qrCode, chave) = ImpressoraPdf.Posicoes(antes, "3526 1212 3456");
+            Assert.True(qrCode >= chave, $"QR code top {qrCode} above the access key's bottom {chave}");
         }
 
         [Fact]
