@@ -82,6 +82,7 @@ namespace AtualizadorExecutaveis.Objetos
                 processInstall.StartInfo.Arguments = string.Format("\"{0}\"", ObterNomeInstaladorServico());
 
                 processInstall.Start();
+                processInstall.StandardOutput.ReadToEnd();
                 processInstall.WaitForExit();
                 processInstall.Close();
             }
