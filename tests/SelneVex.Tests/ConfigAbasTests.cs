@@ -239,6 +239,11 @@ namespace SelneVex.Tests
                     Contem(tela.Clicar("btnConfiguracoesTestarComunicacao_Click"), "Falha na comunicação com o banco de dados");
                     tela.Texto("txbConfBancoPorta", porta);
 
+                    string lido = File.ReadAllText(zentaTor);
+                    File.WriteAllText(zentaTor, lido.Replace($"<bancoPorta>{porta}</bancoPorta>", "<bancoPorta>1</bancoPorta>"));
+                    Contem(tela.Clicar("btnGerarBackup_Click"), "o pg_dump terminou com o código 1");
+                    File.WriteAllText(zentaTor, lido);
+
                     string backup = tela.C<Control>("txbConfDiretorioBackup").Text;
                     DateTime inicio = DateTime.Now.AddSeconds(-1);
                     Contem(tela.Clicar("btnGerarBackup_Click"), "Backup realizado com sucesso");

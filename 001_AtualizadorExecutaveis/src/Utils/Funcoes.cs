@@ -210,7 +210,7 @@ namespace AtualizadorExecutaveis.Utils
                 new FileInfo(arquivoOrigem).CopyTo(arquivoDestino, true);
                 File.SetAttributes(arquivoDestino, FileAttributes.Normal);
             }
-            catch (Exception)
+            catch (FileNotFoundException)
             {
             }
         }
@@ -233,7 +233,7 @@ namespace AtualizadorExecutaveis.Utils
                 // the file.
                 File.SetAttributes(arquivoDestino, FileAttributes.Normal);
             }
-            catch (Exception)
+            catch (FileNotFoundException)
             {
             }
         }
