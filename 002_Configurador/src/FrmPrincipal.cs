@@ -68,7 +68,7 @@ namespace Configurador
             }
             catch (Exception ex)
             {
-                Console.WriteLine($"Erro: {ex.Message}");
+                MessageBox.Show($"Erro: {ex.Message}");
             }
         }
 
