@@ -104,6 +104,8 @@ namespace Configurador.Utils
                 int somatoria = 0;
                 for (int i = 0; i < (9 + j); i++)
                 {
+                    if (cpf[i] < '0' || cpf[i] > '9')
+                        return false;
                     somatoria += int.Parse(cpf[i].ToString()) * ((10 + j) - i);
                 }
 
@@ -251,7 +253,7 @@ namespace Configurador.Utils
             }
             catch (Exception e)
             {
-
+                throw;
             }
         }
 
