@@ -33,6 +33,7 @@ namespace Configurador.Tests
             configuracao.tabelasPreco.Add(new TabelaPreco(false, "PROMOÇÃO"));
             configuracao.skin = ObjectFactory.GetSkin(4);
             configuracao.servicoLicencaPorta = 18083;
+            File.AppendAllText(banco.ArquivoIni, "FONTE=Tahoma\n");
             try
             {
                 servico.Salvar(configuracao);
@@ -46,6 +47,7 @@ namespace Configurador.Tests
                 Assert.Equal(4, lida.skin.codigo);
                 Assert.Equal(18083, lida.servicoLicencaPorta);
                 Assert.Contains("[Caixa]", File.ReadAllText(banco.ArquivoIni));
+                Assert.Contains("FONTE=Tahoma", File.ReadAllText(banco.ArquivoIni));
             }
             finally
             {

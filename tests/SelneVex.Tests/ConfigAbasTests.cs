@@ -258,7 +258,9 @@ namespace SelneVex.Tests
                 {
                     Assert.Contains(tela.C<TabPage>("tpgEquipamento"), tela.C<TabControl>("tbcManager").TabPages.Cast<TabPage>());
 
-                    // Equipamentos: Nitere grava a porta no SYGMASAT.INI da pasta do programa.
+                    // Equipamentos: Nitere grava a porta no SYGMASAT.INI da pasta do programa, sem perder as outras chaves.
+                    string sygmaSat = MineTra.Funcoes.ObterDiretorioLocal() + "SYGMASAT.INI";
+                    File.WriteAllText(sygmaSat, "[Sistema]\r\nPorta=COM1\r\nVelocidade=115200\r\n");
                     tela.C<ComboBox>("cbxEquipamentoFabricante").SelectedItem = TSat.NITERE;
                     tela.Texto("txbEquipamentoPorta", "com5");
                     tela.Texto("txbEquipamentoAssinaturaVinculada", "ASSINATURA");
@@ -267,7 +269,8 @@ namespace SelneVex.Tests
                     Contem(tela.Clicar("btnEquipamentoSalvar_Click"), "Equipamento salvo com sucesso");
                     Equipamento equipamento = new EquipamentoService().Listar(false).Single(q => q.fabricante == TSat.NITERE);
                     Assert.Equal("12345678", equipamento.codigoAtivacao);
-                    Assert.Contains("Porta=COM5", File.ReadAllText(MineTra.Funcoes.ObterDiretorioLocal() + "SYGMASAT.INI"));
+                    Assert.Contains("Porta=COM5", File.ReadAllText(sygmaSat));
+                    Assert.Contains("Velocidade=115200", File.ReadAllText(sygmaSat));
 
                     tela.SelecionarLinha<Equipamento>("grdEquipamento", q => q.id == equipamento.id);
                     tela.Clicar("grdEquipamento_DoubleClick");

@@ -126,9 +126,10 @@ namespace Configurador.Utils
         {
             if (criarChave || currentSection == null)
             {
-                currentSection = new Dictionary<string, string>();                
+                if (!this.ini.TryGetValue(chave, out currentSection))
+                    currentSection = new Dictionary<string, string>();                
             }
-            currentSection.Add(secao, valor);
+            currentSection[secao] = valor;
             this.ini[chave] = currentSection;
         }
     }
