@@ -23,7 +23,7 @@ namespace SelneVex.Formularios
             lblChave.Text = "Chave: " + chave;
             this.ShowDialog();
 
-            return justificativa;
+            return justificativa ?? string.Empty;
         }
 
         private bool ValidarJustificativa(string justificativa)
