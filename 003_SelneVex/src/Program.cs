@@ -46,8 +46,9 @@ namespace SelneVex
                     Funcoes.ExibirMensagem(new FrmPrincipal(null, false), "O SelneVex já encontra-se em execução!", MessageBoxIcon.Asterisk, 200);
                 }                
             }
-            catch(Exception)
+            catch(Exception ex)
             {
+                MessageBox.Show(ex.ToString(), "SelneVex", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }       
     }
