@@ -100,7 +100,7 @@ namespace SelneVex.Utils
             var os = Environment.OSVersion;
             var platforma = os.Platform;
 
-            if (platforma == PlatformID.Win32NT && os.Version.Major >= 6 && os.Version.Minor >= 2) return true;
+            if (platforma == PlatformID.Win32NT && (os.Version.Major > 6 || (os.Version.Major == 6 && os.Version.Minor >= 2))) return true;
 
             return false;
         }
