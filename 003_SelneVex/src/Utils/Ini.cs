@@ -95,9 +95,13 @@ namespace SelneVex.Utils
 
         public void WriteString(string chave, string secao, string valor)
         {
-            Dictionary<string, string> dict = new Dictionary<string, string>();
-            dict.Add(secao, valor);
-            this.ini[chave] = dict;
+            Dictionary<string, string> dict;
+            if (!this.ini.TryGetValue(chave, out dict))
+            {
+                dict = new Dictionary<string, string>(StringComparer.InvariantCultureIgnoreCase);
+                this.ini[chave] = dict;
+            }
+            dict[secao] = valor;
 
         }
     }
