@@ -266,8 +266,9 @@ namespace DrabeTo.Formularios
                 e.Graphics.PageUnit = GraphicsUnit.Point;
 
                 // Uses the fourth resolution the driver lists. If the driver lists fewer than
-                // four, the indexer throws.
-                e.PageSettings.PrinterResolution = e.PageSettings.PrinterSettings.PrinterResolutions[3];
+                // four, the current resolution is kept.
+                if (e.PageSettings.PrinterSettings.PrinterResolutions.Count > 3)
+                    e.PageSettings.PrinterResolution = e.PageSettings.PrinterSettings.PrinterResolutions[3];
 
                 using (SolidBrush pincel = new SolidBrush(Color.Black))
                 {
