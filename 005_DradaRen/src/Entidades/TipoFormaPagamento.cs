@@ -60,12 +60,12 @@ namespace DradaRen.Entidades
             if (formaPagamento == null)
                 return false;
             else
-                return formaPagamento.id.Equals(id);
+                return string.Equals(formaPagamento.id, id);
         }
 
         public override int GetHashCode()
         {
-            return id.GetHashCode();
+            return id == null ? 0 : id.GetHashCode();
         }
 
         #endregion
