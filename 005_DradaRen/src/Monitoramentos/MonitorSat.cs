@@ -17,8 +17,7 @@ namespace DradaRen.Monitoramentos
     {
         private static readonly ILog log = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
         /// <summary>
-        /// Set by the latest manual payment resend; it stays true between passes until a later
-        /// resend clears it.
+        /// Set by the latest manual payment resend; it is cleared at the start of each pass.
         /// </summary>
         bool integradorModoLocal;
         protected override void RealizarMonitoramento()
@@ -37,6 +36,7 @@ namespace DradaRen.Monitoramentos
                         break;
                     }
                     VendaService vendaService = new VendaService();
+                    integradorModoLocal = false;
                     foreach (Venda venda in vendaService.ListarPendentesConfirmacaoPagamento())
                     {
                         this.ReenviarPagamentos(venda);
