@@ -45,5 +45,6 @@ namespace DradaRen.Objetos.Xmls.XmlNfe
     /// is zero.
     /// </summary>
     public new decimal pST { get; set; }
+    public new bool pSTSpecified { get { return true; } }
   }
 }
