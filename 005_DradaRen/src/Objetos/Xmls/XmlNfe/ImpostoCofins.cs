@@ -44,13 +44,15 @@ namespace DradaRen.Objetos.Xmls.XmlNfe
         public string CST { get; set; }
 
         /// <summary>
-        /// Fixed choice list pairing each tributos slot with its element name, so slot 0 is written
-        /// as qBCProd and slot 1 as vAliqProd.
+        /// Choice list pairing each tributos slot with its element name; slot 0 is written as vBC
+        /// or qBCProd and slot 1 as pCOFINS or vAliqProd.
         /// </summary>
         [XmlElement("tiposCofins")]
         [XmlIgnore]
         public TCofins[] tiposCofins { get; set; }
 
+        [XmlElement("vBC", typeof(decimal))]
+        [XmlElement("pCOFINS", typeof(decimal))]
         [XmlElement("qBCProd", typeof(decimal))]
         [XmlElement("vAliqProd", typeof(decimal))]
         [XmlChoiceIdentifier("tiposCofins")]
@@ -75,31 +77,35 @@ namespace DradaRen.Objetos.Xmls.XmlNfe
         /// </summary>
         public void AdicionarBaseCalculo(decimal valor)
         {
+            tiposCofins[0] = TCofins.vBC;
             tributos[0] = valor;
         }
 
         public void AdicionarAliquotaPercentual(decimal valor)
         {
+            tiposCofins[1] = TCofins.pCOFINS;
             tributos[1] = valor;
         }
 
         public void AdicionarQuantidade(decimal valor)
         {
+            tiposCofins[0] = TCofins.qBCProd;
             tributos[0] = valor;
         }
 
         public void AdicionarAliquotaValor(decimal valor)
         {
+            tiposCofins[1] = TCofins.vAliqProd;
             tributos[1] = valor;
         }
     }
 
     public class ImpostoCofinsSubstituicao
     {
-        [XmlElement("vBC", typeof(string))]
-        [XmlElement("qBCProd", typeof(string))]
-        [XmlElement("pCOFINS", typeof(string))]
-        [XmlElement("vAliqProd", typeof(string))]
+        [XmlElement("vBC", typeof(decimal))]
+        [XmlElement("qBCProd", typeof(decimal))]
+        [XmlElement("pCOFINS", typeof(decimal))]
+        [XmlElement("vAliqProd", typeof(decimal))]
         [XmlChoiceIdentifier("tiposCofins")]
         public decimal[] tributos { get; set; }
 
