@@ -72,8 +72,9 @@ namespace DradaRen.Objetos.Xmls.XmlNfe
     /// <param name="valor">Valor da base.</param>
     public void AdicionarBaseCalculo(decimal valor) {
       // Writes to the same slot as AdicionarQuantidade, so the value set last wins, and it is
-      // still written under the qBCProd element name.
+      // written under the vBC element name.
       tributos[0] = valor;
+      tipoPis[0] = TPis.vBC;
     }
 
     /// <summary>
@@ -81,8 +82,9 @@ namespace DradaRen.Objetos.Xmls.XmlNfe
     /// </summary>
     /// <param name="valor">Valor da aliquota.</param>
     public void AdicionarAliquotaPercentual(decimal valor) {
-      // Shares slot 1 with AdicionarAliquotaValor, and the value is written as vAliqProd.
+      // Shares slot 1 with AdicionarAliquotaValor, and the value is written as pPIS.
       tributos[1] = valor;
+      tipoPis[1] = TPis.pPIS;
     }
 
     /// <summary>
@@ -91,6 +93,7 @@ namespace DradaRen.Objetos.Xmls.XmlNfe
     /// <param name="valor">Valor da quantidade.</param>
     public void AdicionarQuantidade(decimal valor) {
       tributos[0] = valor;
+      tipoPis[0] = TPis.qBCProd;
     }
 
     /// <summary>
@@ -99,12 +102,15 @@ namespace DradaRen.Objetos.Xmls.XmlNfe
     /// <param name="valor">Valor da aliquota.</param>
     public void AdicionarAliquotaValor(decimal valor) {
       tributos[1] = valor;
+      tipoPis[1] = TPis.vAliqProd;
     }    
 
     public string CST { get; set; }
 
+    [XmlElement("pPIS", typeof(decimal))]
     [XmlElement("qBCProd", typeof(decimal))]
     [XmlElement("vAliqProd", typeof(decimal))]
+    [XmlElement("vBC", typeof(decimal))]
     [XmlChoiceIdentifier("tipoPis")]
     public decimal[] tributos { get; set; }
 
@@ -124,10 +130,10 @@ namespace DradaRen.Objetos.Xmls.XmlNfe
     /// Nothing here fills tributos and tipoPis, so the caller must set them as parallel arrays of
     /// the same length.
     /// </summary>
-    [XmlElement("pPIS", typeof(string))]
-    [XmlElement("qBCProd", typeof(string))]
-    [XmlElement("vAliqProd", typeof(string))]
-    [XmlElement("vBC", typeof(string))]
+    [XmlElement("pPIS", typeof(decimal))]
+    [XmlElement("qBCProd", typeof(decimal))]
+    [XmlElement("vAliqProd", typeof(decimal))]
+    [XmlElement("vBC", typeof(decimal))]
     [XmlChoiceIdentifier("tipoPis")]
     public decimal[] tributos { get; set; }
 
