@@ -55,7 +55,7 @@ namespace DradaRen.Objetos.Xmls.XmlNfe.Retorno
         {
             // An item is authorized only when the batch status is 104, a protocol is present and
             // its status is an authorized one.
-            return this.ValidarProcessamentoLote() && this.protNFe != null && Funcoes.StatusAutorizado(this.protNFe.infProt.cStat);
+            return this.ValidarProcessamentoLote() && this.PossuiProtocoloRetorno() && Funcoes.StatusAutorizado(this.protNFe.infProt.cStat);
         }
 
         /// <summary>
@@ -66,7 +66,7 @@ namespace DradaRen.Objetos.Xmls.XmlNfe.Retorno
         {
             // A halted service can appear as the batch status or, once the batch is processed, as
             // the protocol status.
-            return Funcoes.ServicoParalisadoSefaz(this.cStat) || this.ValidarProcessamentoLote() && this.protNFe != null && Funcoes.ServicoParalisadoSefaz(this.protNFe.infProt.cStat);
+            return Funcoes.ServicoParalisadoSefaz(this.cStat) || this.ValidarProcessamentoLote() && this.PossuiProtocoloRetorno() && Funcoes.ServicoParalisadoSefaz(this.protNFe.infProt.cStat);
         }
 
         /// <summary>
@@ -77,7 +77,7 @@ namespace DradaRen.Objetos.Xmls.XmlNfe.Retorno
         {
             // Same two-level check as VerificarServicoParalisado, this time for uncatalogued
             // errors.
-            return Funcoes.ErroNaoCatalogadoSefaz(this.cStat) || this.ValidarProcessamentoLote() && this.protNFe != null && Funcoes.ErroNaoCatalogadoSefaz(this.protNFe.infProt.cStat);
+            return Funcoes.ErroNaoCatalogadoSefaz(this.cStat) || this.ValidarProcessamentoLote() && this.PossuiProtocoloRetorno() && Funcoes.ErroNaoCatalogadoSefaz(this.protNFe.infProt.cStat);
         }
 
 
