@@ -14,10 +14,10 @@ namespace DradaRen.Objetos.Xmls.XmlNfe
     /// tributos and tipoIpi are parallel arrays: tipoIpi[i] names the element written for
     /// tributos[i], so both must have the same length and order.
     /// </summary>
-    [XmlElement("pIPI", typeof(string))]
-    [XmlElement("qUnid", typeof(string))]
-    [XmlElement("vBC", typeof(string))]
-    [XmlElement("vUnid", typeof(string))]
+    [XmlElement("pIPI", typeof(decimal))]
+    [XmlElement("qUnid", typeof(decimal))]
+    [XmlElement("vBC", typeof(decimal))]
+    [XmlElement("vUnid", typeof(decimal))]
     [XmlChoiceIdentifier("tipoIpi")]
     public decimal[] tributos { get; set; }
 
