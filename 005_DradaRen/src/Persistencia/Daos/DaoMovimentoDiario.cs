@@ -263,8 +263,6 @@ namespace DradaRen.Persistencia.Daos
             {
                 var criteria = sessao.CreateCriteria<MovimentoDiario>();
                 criteria.Add(Restrictions.Eq("pdv.id", numeroPdv));
-                // Limits the list to at most one movement, in no defined order.
-                criteria.SetMaxResults(1);
                 
                 var movimentos = new List<MovimentoDiario>();
 
