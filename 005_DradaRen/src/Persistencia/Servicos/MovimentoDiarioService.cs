@@ -196,10 +196,14 @@ namespace DradaRen.Persistencia.Servicos
             processo.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
             processo.StartInfo.Arguments = parametro;
             processo.Start();
-            // Blocks until pg_dump ends; its exit code is not checked, so a failed dump does not
-            // throw.
+            // Blocks until pg_dump ends; a non-zero exit code means the dump failed and throws.
             processo.WaitForExit();
+            int codigoSaida = processo.ExitCode;
             processo.Close();
+            if (codigoSaida != 0)
+            {
+                throw new ValidacaoException($"Falha ao gerar o backup do Postgres (código {codigoSaida})!");
+            }
         }
 
         private static string ProtegerArgumento(string valor)
