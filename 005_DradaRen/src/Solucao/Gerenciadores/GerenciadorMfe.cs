@@ -297,6 +297,7 @@ namespace DradaRen.Solucao.Gerenciadores
                     using (var arquivo = new FileStream(this.nomeXmlRetorno, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                     {
                         xmlDoc.Load(arquivo);
+                        exception = null;
                         tentativa = 0;
                     }
                 }
