@@ -1,10 +1,15 @@
 using DradaRen.Entidades;
+using DradaRen.Objetos;
 using DradaRen.Persistencia.Servicos;
 using DradaRen.Solucao;
 using MineTra.Objetos;
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Security.Cryptography;
+using System.Text;
+using System.Xml.Linq;
 using Xunit;
 using Xunit.Abstractions;
 
@@ -43,6 +48,30 @@ namespace DradaRen.Tests
             Assert.Equal(3, Directory.GetFiles(pasta, "*" + venda.chaveAutorizacao + "*", SearchOption.AllDirectories).Length);
             // O DANFE e o XML seguem por e-mail para o cliente da venda.
             Assert.Contains(venda.chaveAutorizacao + "-nfe.xml", NfceApoio.AguardarMensagem(mensagens, "joao@localhost"));
+        }
+
+        [Fact]
+        public void HashDoResponsavelTecnicoCalculadoComAChaveDaNota()
+        {
+            var servico = new ConfiguracaoServicoService();
+            ConfiguracaoServico configuracao = servico.Obter();
+            configuracao.codigoSegurancaResponsavelTecnico = new DadosResponsavelTecnico { realizarEnvio = true, codigo = "G8063VRTNDMO886SFNK5LDUDEI24XJ22YIPO", identificador = "01" };
+            servico.Salvar(configuracao);
+            try
+            {
+                Venda venda = NfceApoio.VenderEFechar(NfceApoio.Solucao(), saida);
+                string hash = XElement.Parse(venda.xmlEnvio).Descendants().Single(e => e.Name.LocalName == "hashCSRT").Value;
+                using (SHA1 sha1 = SHA1.Create())
+                {
+                    Assert.Equal(Convert.ToBase64String(sha1.ComputeHash(Encoding.ASCII.GetBytes("G8063VRTNDMO886SFNK5LDUDEI24XJ22YIPO" + venda.chaveAutorizacao))), hash);
+                }
+            }
+            finally
+            {
+                configuracao = servico.Obter();
+                configuracao.codigoSegurancaResponsavelTecnico = new DadosResponsavelTecnico { realizarEnvio = false, codigo = string.Empty, identificador = string.Empty };
+                servico.Salvar(configuracao);
+            }
         }
 
         [Fact]

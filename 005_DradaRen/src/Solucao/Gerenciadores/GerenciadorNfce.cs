@@ -487,9 +487,9 @@ namespace DradaRen.Solucao.Gerenciadores
                 if (confServico.codigoSegurancaResponsavelTecnico.validarDadosInformados())
                 {
                     nfe.NFe.infNFe.infRespTec.idCSRT = confServico.codigoSegurancaResponsavelTecnico.identificador;
-                    // The hash input is the configured code immediately followed by the sale's
-                    // authorization key, with no separator.
-                    nfe.NFe.infNFe.infRespTec.hashCSRT = GerarHashResponsavelTecnico($"{confServico.codigoSegurancaResponsavelTecnico.codigo}{venda.chaveAutorizacao}");
+                    // The hash input is the configured code immediately followed by the access
+                    // key computed above, with no separator.
+                    nfe.NFe.infNFe.infRespTec.hashCSRT = GerarHashResponsavelTecnico($"{confServico.codigoSegurancaResponsavelTecnico.codigo}{chaveNota}");
                 }
                 else
                 {
@@ -557,10 +557,8 @@ namespace DradaRen.Solucao.Gerenciadores
 
         public string FormatarTagPagamentoAutorizado(string xml)
         {
-            // This replaces every occurrence of "pag" in the text, not just the tag. That includes
-            // names that merely contain it, so it is the inverse of FormatarTagPagamento only on
-            // text where "pag" appears solely as the tag.
-            xml = xml.Replace("pag", "pagLayout4");
+            // Renames only the payment element tags, so text that holds "pag" stays as it is.
+            xml = xml.Replace("<pag>", "<pagLayout4>").Replace("</pag>", "</pagLayout4>");
             return xml.Replace("   ", " ");
         }
 
