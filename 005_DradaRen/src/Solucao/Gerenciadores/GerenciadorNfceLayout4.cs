@@ -93,9 +93,8 @@ namespace DradaRen.Solucao.Gerenciadores
 
         public override string GetXmlEnvioFormatado(string xml)
         {
-            // Replaces every "pag" substring in the XML, including inside other element names, not
-            // only the payment element.
-            xml = xml.Replace("pag", "pagLayout4");
+            // Renames only the payment element tags, so text that holds "pag" stays as it is.
+            xml = xml.Replace("<pag>", "<pagLayout4>").Replace("</pag>", "</pagLayout4>");
             return xml;
         }
 
