@@ -375,7 +375,7 @@ namespace DradaRen.Solucao
                         }
                         // When the batch was processed and carries a protocol, the protocol's own
                         // status and reason are reported instead of the batch-level ones.
-                        if (retorno60.ValidarProcessamentoLote() && retorno60.protNFe != null)
+                        if (retorno60.ValidarProcessamentoLote() && retorno60.protNFe?.infProt != null)
                         {
                             retorno.AtualizarRetorno(40, retorno60.protNFe.infProt.cStat, retorno60.protNFe.infProt.xMotivo);
                         }
@@ -524,7 +524,15 @@ namespace DradaRen.Solucao
                     // document with emission form 9, which yields a new access key, and stops
                     // before transmission.
                     EntrarModoContingencia(ref venda, motivoEntrada);
-                    retorno = ConcluirVenda(ref venda, entrandoContingencia: true);
+                    if (GetConfiguracaoServico().ModoEmissaoNormal())
+                    {
+                        log.Info(string.Format("PDV:{0} => Configuração permanece em modo normal.", numeroPdv));
+                        retorno.AtualizarRetornoExcecao("Não foi possível entrar em modo Contingência.");
+                    }
+                    else
+                    {
+                        retorno = ConcluirVenda(ref venda, entrandoContingencia: true);
+                    }
                 }
             }
             catch (Exception ex)
@@ -568,7 +576,7 @@ namespace DradaRen.Solucao
                 Configuracao configuracao = new Configuracao("");
                 log.Info(string.Format("PDV:{0} - Forma emissão atual => {1} - Forma emissão venda => {2}", numeroPdv, configuracaoServico.formaEmissao, venda.formaEmissao));
                 // Contingency is entered only when the configured contingency type is NFC-e.
-                // Otherwise nothing changes and the caller continues with the sale as it was.
+                // Otherwise nothing changes and the caller reports that contingency was not entered.
                 if (!configuracao.tipoContingencia.Equals(TSolucao.NFCE))
                 {
                     log.Info("Tipo Solucao diferente de NFCE...");
