@@ -25,9 +25,10 @@ namespace DradaRen.Utils
         private static readonly ILog log = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
 
         /// <summary>
-        /// Shared by ValidarEstruturaXML and ObterXmlAssinadoA1 and replaced on each call, so
-        /// concurrent signings overwrite each other's document.
+        /// Shared by ValidarEstruturaXML and ObterXmlAssinadoA1 and replaced on each call; kept
+        /// per thread, so concurrent signings each work on their own document.
         /// </summary>
+        [ThreadStatic]
         private static XmlDocument doc;
 
         /// <summary>
