@@ -536,8 +536,8 @@ namespace DradaRen.Utils
                 string nomeArquivo = diretorio;
                 if (!string.IsNullOrWhiteSpace(item.xml))
                 {
-                    item.xml = item.xml.Replace("xmlns=\"http://www.portalfiscal.inf.br/nfe\"", "");
-                    var xmlInfInut = XElement.Load(new StringReader(item.xml)).Element("inutNFe").Element("infInut").Attribute("Id").Value;
+                    var xmlSemNamespace = item.xml.Replace("xmlns=\"http://www.portalfiscal.inf.br/nfe\"", "");
+                    var xmlInfInut = XElement.Load(new StringReader(xmlSemNamespace)).Element("inutNFe").Element("infInut").Attribute("Id").Value;
                     xmlInfInut = xmlInfInut.Replace("ID", "");
                     nomeArquivo += xmlInfInut + "_env-inut.xml";
                     MineTra.Funcoes.SalvarArquivo(nomeArquivo, item.xml);
@@ -583,7 +583,12 @@ namespace DradaRen.Utils
             q.StartInfo.Arguments = parametros;
             q.Start();
             q.WaitForExit();
+            var codigoSaida = q.ExitCode;
             q.Close();
+            if (codigoSaida != 0)
+            {
+                throw new MineTra.Excecoes.ValidacaoException($"Não foi possível realizar o backup do banco do SelneVex, o pg_dump terminou com o código {codigoSaida}!");
+            }
         }
 
         private static string ProtegerArgumento(string valor)
