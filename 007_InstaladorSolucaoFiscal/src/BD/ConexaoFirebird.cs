@@ -69,9 +69,11 @@ namespace InstaladorSolucaoFiscal.BD
             commandStatements.Connection = conexao;
             commandStatements.CommandText = query;
 
-            // Uses ExecuteReader for a statement with no rows expected; the local reader is not
-            // kept in the field, so Fechar does not close it.
+            // Uses ExecuteReader for a statement with no rows expected; the reader is closed here,
+            // as Fechar closes only the one kept by Executar.
             FbDataReader reader = commandStatements.ExecuteReader();
+            reader.Close();
+            commandStatements.Dispose();
         }
     }
 }
