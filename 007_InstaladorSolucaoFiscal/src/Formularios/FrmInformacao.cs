@@ -23,13 +23,13 @@ namespace InstaladorSolucaoFiscal.Formularios
 
             if (!VerificarVersaoWindows())
             {
-                Application.Exit();
+                Environment.Exit(0);
             }
 
             if (!VerificarVersaoDotNet())
             {
                 Mensagens.ExibirMensagem(this, "A versão do Microsoft Dot Net não é compativel com o PDV! A versão minima é a 4.7.2!", MessageBoxIcon.Asterisk, 150);
-                Application.Exit();
+                Environment.Exit(0);
             }
         }
 
