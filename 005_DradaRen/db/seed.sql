@@ -137,7 +137,7 @@ insert into parametro (id, valor) values
 
 commit;
 
--- SAT e MF-e (jobs J4, J5, J15): PDV 2 com SAT (substituto stubs/Sat) e PDV 3 com MF-e (substituto stubs/IntegradorMfe).
+-- SAT e MF-e: PDV 2 com SAT (substituto stubs/Sat) e PDV 3 com MF-e (substituto stubs/IntegradorMfe).
 -- O código de ativação é o que o substituto aceita (SATSTUB_CODIGO_ATIVACAO, padrão 12345678).
 insert into equipamento (id, marca, modelo, codigo_ativacao, versao_layout, cnpj_software_house, assinatura_vinculada) values
   (nextval('seq_equipamento'), 'BEMATECH', 'SAT', '12345678', '0.07', '11111111000191', 'ASSINATURA AC TESTE'),

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Configurador.Tests
 {
-    /// <summary>J31 Configurações: flags, labels, price tables, skin and the licence service address.</summary>
+    /// <summary>Configurações: flags, labels, price tables, skin and the licence service address.</summary>
     [Collection("OPaf")]
     public class ConfiguracaoTests
     {

@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Configurador.Tests
 {
-    /// <summary>J30 Dados da empresa: load, edit, save and city lookup (EN0600 / EN0670).</summary>
+    /// <summary>Dados da empresa: load, edit, save and city lookup (EN0600 / EN0670).</summary>
     [Collection("OPaf")]
     public class EmpresaTests
     {

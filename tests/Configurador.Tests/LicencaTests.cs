@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Configurador.Tests
 {
-    /// <summary>J32 Licença: request file, import of a .RET, online update (the stand-in refuses).</summary>
+    /// <summary>Licença: request file, import of a .RET, online update (the stand-in refuses).</summary>
     [Collection("OPaf")]
     public class LicencaTests
     {

@@ -57,7 +57,7 @@ namespace DrabeTo.Tests
     }
 
     /// <summary>
-    /// J8 → J16: DradaRen's printing client (FuncoesImpressao, what ReimpressaoVenda and
+    /// DradaRen's printing client (FuncoesImpressao, what ReimpressaoVenda and
     /// ObterStatusDrabeTo call) reaching the running DrabeTo service over basicHttp.
     /// </summary>
     [Collection("Impressora")]

@@ -11,7 +11,7 @@ using Xunit;
 namespace DrabeTo.Tests
 {
     /// <summary>
-    /// J16: the printing service's operations, called on its service class with the ImpressaoVO
+    /// The printing service's operations, called on its service class with the ImpressaoVO
     /// JSON DradaRen's FuncoesImpressao sends; prints land as PDFs from the CUPS PDF printer.
     /// </summary>
     [Collection("Impressora")]

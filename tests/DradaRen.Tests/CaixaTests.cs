@@ -10,7 +10,7 @@ using Xunit;
 namespace DradaRen.Tests
 {
     /// <summary>
-    /// J2 Caixa, atrás da validação de licença: as operações de SolucaoFiscal no TipoSolucaoNFCe que o serviço
+    /// Caixa, atrás da validação de licença: as operações de SolucaoFiscal no TipoSolucaoNFCe que o serviço
     /// constrói para solucao=NFCE. Cada teste termina sem movimento aberto no dia.
     /// </summary>
     [Collection("BDEvleVia")]

@@ -14,7 +14,7 @@ using Xunit.Abstractions;
 namespace DradaRen.Tests
 {
     /// <summary>
-    /// J8: as impressões do DradaRen (TipoSolucaoNFCe, atrás da validação de licença) pelo DrabeTo em execução, e as flags
+    /// As impressões do DradaRen (TipoSolucaoNFCe, atrás da validação de licença) pelo DrabeTo em execução, e as flags
     /// de impressão lidas dos parâmetros. As vendas reimpressas: uma NFC-e autorizada pelo substituto da SEFAZ e um CF-e do
     /// substituto do SAT.
     /// </summary>

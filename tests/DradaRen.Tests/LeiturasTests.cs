@@ -5,7 +5,7 @@ using Xunit;
 
 namespace DradaRen.Tests
 {
-    /// <summary>J10 contadores e reduções, J11 leituras da empresa e da configuração, atrás da validação de licença.</summary>
+    /// <summary>Contadores e reduções, leituras da empresa e da configuração, atrás da validação de licença.</summary>
     [Collection("BDEvleVia")]
     public class LeiturasTests
     {

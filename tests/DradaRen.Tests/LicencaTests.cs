@@ -8,7 +8,7 @@ using Xunit;
 namespace DradaRen.Tests
 {
     /// <summary>
-    /// J13 Licença: a renovação automática envia o pedido ao servidor de licenças substituto, que recusa; o PDV
+    /// Licença: a renovação automática envia o pedido ao servidor de licenças substituto, que recusa; o PDV
     /// continua sem licença. Também a validação da versão da aplicação (parâmetro 5) que segue a da licença.
     /// </summary>
     [Collection("BDEvleVia")]

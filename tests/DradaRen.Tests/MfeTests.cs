@@ -16,7 +16,7 @@ using Xunit.Abstractions;
 namespace DradaRen.Tests
 {
     /// <summary>
-    /// MF-e sale (J4), card payments (J5) and MonitorSat (J15) on the TipoSolucaoSat the service builds for the PDV
+    /// MF-e sale, card payments and MonitorSat on the TipoSolucaoSat the service builds for the PDV
     /// whose equipment is the MF-e; GerenciadorMfe's files are answered by stubs/IntegradorMfe watching
     /// ZentaTor.xml's mfe_integracao_diretorio.
     /// </summary>

@@ -10,7 +10,7 @@ using Xunit.Abstractions;
 namespace DradaRen.Tests
 {
     /// <summary>
-    /// J12 (A3) and J36: with the certificate configured as A3, the expiry date and the XML signature come from the token
+    /// With the certificate configured as A3, the expiry date and the XML signature come from the token
     /// program (stubs/TokenA3, holding the test certificate) through the MineTra file commands, and so do the SEFAZ calls.
     /// </summary>
     [Collection("Nfce")]

@@ -13,7 +13,7 @@ using Xunit.Abstractions;
 namespace DradaRen.Tests
 {
     /// <summary>
-    /// SEFAZ down then up: the sale closes offline (formaEmissao 9), ResolverNota finds nothing, and MonitorNfce (J15)
+    /// SEFAZ down then up: the sale closes offline (formaEmissao 9), ResolverNota finds nothing, and MonitorNfce
     /// leaves contingency and re-sends it once the service answers again.
     /// </summary>
     [Collection("Nfce")]

@@ -10,7 +10,7 @@ using Xunit.Abstractions;
 
 namespace DradaRen.Tests
 {
-    /// <summary>J6: ElviLin integration documents (register, cancel, void, print) on the solution the service builds.</summary>
+    /// <summary>ElviLin integration documents (register, cancel, void, print) on the solution the service builds.</summary>
     [Collection("Nfce")]
     public class NfceDocumentoTests
     {

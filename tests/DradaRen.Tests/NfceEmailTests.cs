@@ -6,7 +6,7 @@ using Xunit.Abstractions;
 
 namespace DradaRen.Tests
 {
-    /// <summary>J14: e-mail of a sale and the accountant's package through the SMTP sink of the seed's email row.</summary>
+    /// <summary>E-mail of a sale and the accountant's package through the SMTP sink of the seed's email row.</summary>
     [Collection("Nfce")]
     public class NfceEmailTests : NfceTeste
     {

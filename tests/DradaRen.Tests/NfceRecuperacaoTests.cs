@@ -7,7 +7,7 @@ using Xunit.Abstractions;
 
 namespace DradaRen.Tests
 {
-    /// <summary>J7: recovering a sale whose reply was lost, voiding a number range, and the lists of sales by status.</summary>
+    /// <summary>Recovering a sale whose reply was lost, voiding a number range, and the lists of sales by status.</summary>
     [Collection("Nfce")]
     public class NfceRecuperacaoTests : NfceTeste
     {

@@ -5,7 +5,7 @@ using Xunit.Abstractions;
 
 namespace DradaRen.Tests
 {
-    /// <summary>J12: SEFAZ status through the stand-in and the A1 certificate's expiry.</summary>
+    /// <summary>SEFAZ status through the stand-in and the A1 certificate's expiry.</summary>
     [Collection("Nfce")]
     public class NfceSefazCertificadoTests : NfceTeste
     {

@@ -16,7 +16,7 @@ using Xunit.Abstractions;
 namespace DradaRen.Tests
 {
     /// <summary>
-    /// J3: the NFC-e sale step by step on the TipoSolucaoNFCe the service builds behind its licence gate, with the SEFAZ
+    /// The NFC-e sale step by step on the TipoSolucaoNFCe the service builds behind its licence gate, with the SEFAZ
     /// stand-in answering on 127.0.0.1:8090 and the A1 test certificate selected in configuracao_servico.
     /// </summary>
     [Collection("Nfce")]

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace DradaRen.Tests
 {
-    /// <summary>J9 Programação atrás da validação de licença: repetições dão os códigos 9 a 12.</summary>
+    /// <summary>Programação atrás da validação de licença: repetições dão os códigos 9 a 12.</summary>
     [Collection("BDEvleVia")]
     public class ProgramacaoTests
     {

@@ -14,7 +14,7 @@ using Xunit.Abstractions;
 namespace DradaRen.Tests
 {
     /// <summary>
-    /// CF-e SAT sale (J4) on the TipoSolucaoSat the service builds for solucao=SAT, the device answered by the stubs/Sat
+    /// CF-e SAT sale on the TipoSolucaoSat the service builds for solucao=SAT, the device answered by the stubs/Sat
     /// library that DradaRen.exe.config maps for the vendor DLL names.
     /// </summary>
     [Collection("Sat")]

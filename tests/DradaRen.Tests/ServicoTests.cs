@@ -7,7 +7,7 @@ using Xunit;
 namespace DradaRen.Tests
 {
     /// <summary>
-    /// J1 Início: DradaRen.exe em execução (mono-service) atende por basicHttp em /selnevex; sem licença só
+    /// Início: DradaRen.exe em execução (mono-service) atende por basicHttp em /selnevex; sem licença só
     /// ObterFlagConvenio responde, as demais operações são recusadas pela validação do PDV.
     /// </summary>
     [Collection("BDEvleVia")]

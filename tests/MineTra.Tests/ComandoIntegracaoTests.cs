@@ -7,7 +7,7 @@ using Xunit;
 namespace MineTra.Tests
 {
     /// <summary>
-    /// J36: comandos de arquivo do certificado A3 que o integrador não responde ou não conhece.
+    /// Comandos de arquivo do certificado A3 que o integrador não responde ou não conhece.
     /// </summary>
     public class ComandoIntegracaoTests : IDisposable
     {

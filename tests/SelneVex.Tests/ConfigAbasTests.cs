@@ -15,7 +15,7 @@ using Pdv = DradaRen.Objetos.Pdv;
 namespace SelneVex.Tests
 {
     /// <summary>
-    /// Abas de configuração do SelneVex (J18–J26), uma prova por aba pelos eventos do próprio formulário:
+    /// Abas de configuração do SelneVex, uma prova por aba pelos eventos do próprio formulário:
     /// preenche, clica, lê o banco de volta; e um engano que a aba recusa.
     /// </summary>
     public class ConfigAbasTests : IClassFixture<BancoSelneVex>

@@ -14,7 +14,7 @@ using static SelneVex.Tests.Vendas;
 namespace SelneVex.Tests
 {
     /// <summary>
-    /// J27–J29: as abas de vendas do SelneVex sobre vendas NFC-e feitas pelo DradaRen, contra a SEFAZ e o SMTP substitutos.
+    /// As abas de vendas do SelneVex sobre vendas NFC-e feitas pelo DradaRen, contra a SEFAZ e o SMTP substitutos.
     /// Sem licença os painéis ficam desligados; os eventos são chamados diretamente, como atrás da portaria.
     /// </summary>
     public class VendasTests : IClassFixture<BancoVendas>
