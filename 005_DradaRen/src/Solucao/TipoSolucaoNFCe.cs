@@ -345,17 +345,17 @@ namespace DradaRen.Solucao
             try
             {
                 log.Info(string.Format("PDV:{0} - Venda => {1} => Envio", numeroPdv, venda.numeroDocumento));
-                string foo = ((IDNfe.Servicos.Retorno.RetornoBasico)ObjectFactory.GetSServicosNfe(ObjectFactory.GetConfiguracaoServicoNfe(configuracaoServico)).NFeAutorizacao(IDNfe.Classes.Servicos.Tipos.IndicadorSincronizacao.Sincrono, text)).RetornoCompletoStr;
-                log.Info(string.Format("PDV:{0} - Venda => {1} - Xml retorno envio => {2}", numeroPdv, venda.numeroDocumento, foo));
-                venda.xmlRetorno = foo;
+                string xmlRetorno = ((IDNfe.Servicos.Retorno.RetornoBasico)ObjectFactory.GetSServicosNfe(ObjectFactory.GetConfiguracaoServicoNfe(configuracaoServico)).NFeAutorizacao(IDNfe.Classes.Servicos.Tipos.IndicadorSincronizacao.Sincrono, text)).RetornoCompletoStr;
+                log.Info(string.Format("PDV:{0} - Venda => {1} - Xml retorno envio => {2}", numeroPdv, venda.numeroDocumento, xmlRetorno));
+                venda.xmlRetorno = xmlRetorno;
                 DradaRen.Utils.Funcoes.SalvarXmlRetorno(new DadosDocumentoDTO(venda, cancelamento: false));
                 try
                 {
                     // A reply with the receipt-query root is renamed so that it parses as an
                     // authorization return.
-                    foo = foo.Replace("retConsReciNFe", "retEnviNFe");
-                    venda.xmlRetorno = foo;
-                    RetornoEnvioNfe retorno60 = foo.ConverteXmlStringEmClass<RetornoEnvioNfe>();
+                    xmlRetorno = xmlRetorno.Replace("retConsReciNFe", "retEnviNFe");
+                    venda.xmlRetorno = xmlRetorno;
+                    RetornoEnvioNfe retorno60 = xmlRetorno.ConverteXmlStringEmClass<RetornoEnvioNfe>();
                     if (!retorno60.ValidarAutorizacao())
                     {
                         venda.codigoStatus = retorno60.GetCodigoStatus();
@@ -418,7 +418,7 @@ namespace DradaRen.Solucao
                 {
                     log.Error(string.Format("PDV:{0} - Venda => {1}", numeroPdv, venda.numeroDocumento), ex);
                     // When parsing fails, the raw authority reply is what the caller sees.
-                    retorno.AtualizarRetornoExcecao(foo);
+                    retorno.AtualizarRetornoExcecao(xmlRetorno);
                 }
             }
             catch (IDNfe.Classes.Excecoes.NfeValidacaoException nfeValidacaoException)
