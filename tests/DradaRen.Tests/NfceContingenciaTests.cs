@@ -4,8 +4,6 @@ using DradaRen.Objetos;
 using DradaRen.Persistencia.Servicos;
 using MineTra.Objetos;
 using System;
-using System.IO;
-using System.Text.RegularExpressions;
 using System.Threading;
 using Xunit;
 using Xunit.Abstractions;
@@ -61,24 +59,15 @@ namespace DradaRen.Tests
         public void SemContingenciaNfceNaConfiguracaoAVendaSemSefazTerminaComErro()
         {
             NfceApoio.VenderEFechar(solucao, saida);
-            string arquivo = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ZentaTor.xml");
-            string original = File.ReadAllText(arquivo);
             Retorno fechamento;
-            try
+            using (new ZentaTorAlterado("tipoContingencia", "SAT"))
+            using (NfceApoio.SefazForaDoAr())
             {
-                File.WriteAllText(arquivo, Regex.Replace(original, "<tipoContingencia>.*</tipoContingencia>", "<tipoContingencia>SAT</tipoContingencia>"));
-                using (NfceApoio.SefazForaDoAr())
-                {
-                    NfceApoio.Confirmar(solucao.AbrirVenda(null, 65), saida, "AbrirVenda");
-                    NfceApoio.Confirmar(solucao.VenderItem(NfceApoio.Item("1", 1m, 10.50m)), saida, "VenderItem");
-                    NfceApoio.Confirmar(solucao.Subtotalizar(new Subtotal(0m, 0m, 0m)), saida, "SubtotalizarVenda");
-                    NfceApoio.Confirmar(solucao.EfetuarPagamento(new Pagamento { id = 1, valor = 10.50m }), saida, "EfetuarPagamento");
-                    fechamento = solucao.FecharVenda(new InformacaoComplementar(), true);
-                }
-            }
-            finally
-            {
-                File.WriteAllText(arquivo, original);
+                NfceApoio.Confirmar(solucao.AbrirVenda(null, 65), saida, "AbrirVenda");
+                NfceApoio.Confirmar(solucao.VenderItem(NfceApoio.Item("1", 1m, 10.50m)), saida, "VenderItem");
+                NfceApoio.Confirmar(solucao.Subtotalizar(new Subtotal(0m, 0m, 0m)), saida, "SubtotalizarVenda");
+                NfceApoio.Confirmar(solucao.EfetuarPagamento(new Pagamento { id = 1, valor = 10.50m }), saida, "EfetuarPagamento");
+                fechamento = solucao.FecharVenda(new InformacaoComplementar(), true);
             }
             saida.WriteLine("FecharVenda sem SEFAZ: {0} {1}", fechamento.codigo, fechamento.mensagem);
             Assert.NotEqual(1, fechamento.codigo);

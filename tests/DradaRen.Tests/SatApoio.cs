@@ -79,18 +79,24 @@ namespace DradaRen.Tests
     }
 
     /// <summary>
-    /// A SAT installation: ZentaTor.xml (in the tests' folder) with solucao=SAT while a test runs, as Configuracao
-    /// reads mfe_integracao_diretorio only then; the file is put back afterwards.
+    /// A SAT installation: ZentaTor.xml with solucao=SAT while a test runs, as Configuracao reads
+    /// mfe_integracao_diretorio only then.
     /// </summary>
-    public class InstalacaoSat : IDisposable
+    public class InstalacaoSat : ZentaTorAlterado
+    {
+        public InstalacaoSat() : base("solucao", "SAT") { }
+    }
+
+    /// <summary>ZentaTor.xml (in the tests' folder) with one element's value changed until the Dispose puts the file back.</summary>
+    public class ZentaTorAlterado : IDisposable
     {
         private readonly string arquivo = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ZentaTor.xml");
         private readonly string original;
 
-        public InstalacaoSat()
+        public ZentaTorAlterado(string elemento, string valor)
         {
             original = File.ReadAllText(arquivo);
-            File.WriteAllText(arquivo, Regex.Replace(original, "<solucao>.*</solucao>", "<solucao>SAT</solucao>"));
+            File.WriteAllText(arquivo, Regex.Replace(original, $"<{elemento}>.*</{elemento}>", $"<{elemento}>{valor}</{elemento}>"));
         }
 
         public void Dispose()
