@@ -53,9 +53,10 @@ namespace DradaRen.Tests
         [Fact]
         public void HashDoResponsavelTecnicoCalculadoComAChaveDaNota()
         {
+            const string csrt = "G8063VRTNDMO886SFNK5LDUDEI24XJ22YIPO";
             var servico = new ConfiguracaoServicoService();
             ConfiguracaoServico configuracao = servico.Obter();
-            configuracao.codigoSegurancaResponsavelTecnico = new DadosResponsavelTecnico { realizarEnvio = true, codigo = "G8063VRTNDMO886SFNK5LDUDEI24XJ22YIPO", identificador = "01" };
+            configuracao.codigoSegurancaResponsavelTecnico = new DadosResponsavelTecnico { realizarEnvio = true, codigo = csrt, identificador = "01" };
             servico.Salvar(configuracao);
             try
             {
@@ -63,7 +64,7 @@ namespace DradaRen.Tests
                 string hash = XElement.Parse(venda.xmlEnvio).Descendants().Single(e => e.Name.LocalName == "hashCSRT").Value;
                 using (SHA1 sha1 = SHA1.Create())
                 {
-                    Assert.Equal(Convert.ToBase64String(sha1.ComputeHash(Encoding.ASCII.GetBytes("G8063VRTNDMO886SFNK5LDUDEI24XJ22YIPO" + venda.chaveAutorizacao))), hash);
+                    Assert.Equal(Convert.ToBase64String(sha1.ComputeHash(Encoding.ASCII.GetBytes(csrt + venda.chaveAutorizacao))), hash);
                 }
             }
             finally
