@@ -85,10 +85,11 @@ namespace DradaRen.Tests
             get { return Environment.GetEnvironmentVariable("NFCE_PASTA_EMAIL") ?? "/var/tmp/DradaRen/emails"; }
         }
 
+        /// <summary>As mensagens entregues (new/); em tmp/ o coletor ainda as escreve.</summary>
         public static string[] MensagensRecebidas()
         {
-            Directory.CreateDirectory(PastaEmails);
-            return Directory.GetFiles(PastaEmails, "*", SearchOption.AllDirectories);
+            Directory.CreateDirectory(Path.Combine(PastaEmails, "new"));
+            return Directory.GetFiles(Path.Combine(PastaEmails, "new"));
         }
 
         /// <summary>Texto da mensagem que chegou para o destinatário depois das <paramref name="antes"/>.</summary>
