@@ -1,6 +1,5 @@
 using DradaRen.Objetos;
 using DradaRen.Persistencia.Servicos;
-using DradaRen.Solucao;
 using MineTra.Objetos;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
@@ -12,7 +11,7 @@ namespace DradaRen.Tests
 {
     /// <summary>ElviLin integration documents (register, cancel, void, print) on the solution the service builds.</summary>
     [Collection("Nfce")]
-    public class NfceDocumentoTests
+    public class NfceDocumentoTests : NfceTeste
     {
         private const string Documento = @"{'emitente':{'cnpj':'11222333000181','numeroPdv':1},'documento':{
             'dadosIdentificacao':{'modelo':65,'serie':1,'numero':NUMERO},
@@ -23,12 +22,7 @@ namespace DradaRen.Tests
             'formasPagamento':[{'codigo':'01','valor':14.00}],
             'totais':{'valorItens':15.00,'valorDesconto':1.00,'valorDocumento':14.00}}}";
 
-        private readonly ITestOutputHelper saida;
-
-        public NfceDocumentoTests(ITestOutputHelper saida)
-        {
-            this.saida = saida;
-        }
+        public NfceDocumentoTests(ITestOutputHelper saida) : base(saida) { }
 
         private static ElviLin Ler(string json)
         {
@@ -46,7 +40,6 @@ namespace DradaRen.Tests
         [Fact]
         public void DocumentoRegistradoAutorizadoECancelado()
         {
-            TipoSolucaoNFCe solucao = NfceApoio.Solucao();
             ElviLin registro = Ler("REFRIGERANTE LATA");
             JObject transmissao = JObject.FromObject(Confirmar(solucao.ValidarRegistroDocumento(registro.documento), "RegistrarDocumento"))["transmissao"] as JObject;
             string chave = (string)transmissao["chaveAutorizacao"];
@@ -66,7 +59,7 @@ namespace DradaRen.Tests
         [Fact]
         public void DocumentoComCampoObrigatorioVazioRecusado()
         {
-            Retorno retorno = NfceApoio.Solucao().ValidarRegistroDocumento(Ler("").documento);
+            Retorno retorno = solucao.ValidarRegistroDocumento(Ler("").documento);
             saida.WriteLine(JsonConvert.SerializeObject(retorno));
             Assert.Equal(111, retorno.codigo);
             Assert.Equal(170, retorno.registros.Single().codigo);
@@ -75,7 +68,6 @@ namespace DradaRen.Tests
         [Fact]
         public void DocumentoDeInutilizacaoEImpressaoDeChaveDesconhecida()
         {
-            TipoSolucaoNFCe solucao = NfceApoio.Solucao();
             ElviLin inutilizacao = Ler("X");
             long numero = inutilizacao.documento.dadosIdentificacao.numero + new System.Random().Next(1, 100000);
             inutilizacao.documento.dadosInutilizacao = new MineTra.Objetos.Integracao.DadosInutilizacaoDTO { numeroInicial = numero, numeroFinal = numero, justificativa = "NUMERO PULADO PELO ERP" };

@@ -1,7 +1,6 @@
 using DradaRen.Entidades;
 using DradaRen.Objetos;
 using DradaRen.Persistencia.Servicos;
-using DradaRen.Solucao;
 using MineTra.Objetos;
 using System;
 using System.Collections.Generic;
@@ -20,20 +19,15 @@ namespace DradaRen.Tests
     /// stand-in answering on 127.0.0.1:8090 and the A1 test certificate selected in configuracao_servico.
     /// </summary>
     [Collection("Nfce")]
-    public class NfceVendaTests
+    public class NfceVendaTests : NfceTeste
     {
-        private readonly ITestOutputHelper saida;
-
-        public NfceVendaTests(ITestOutputHelper saida)
-        {
-            this.saida = saida;
-        }
+        public NfceVendaTests(ITestOutputHelper saida) : base(saida) { }
 
         [Fact]
         public void VendaDeDoisItensComDescontoEClienteAutorizadaGravadaEEnviadaAoCliente()
         {
             string[] mensagens = NfceApoio.MensagensRecebidas();
-            Venda venda = NfceApoio.VenderEFechar(NfceApoio.Solucao(), saida, NfceApoio.Cliente(), cancelarTerceiro: true, desconto: 1.00m);
+            Venda venda = NfceApoio.VenderEFechar(solucao, saida, NfceApoio.Cliente(), cancelarTerceiro: true, desconto: 1.00m);
             saida.WriteLine("chave {0} protocolo {1}", venda.chaveAutorizacao, venda.protocoloAutorizacao);
 
             Assert.Equal("100", venda.codigoStatus);
@@ -60,7 +54,7 @@ namespace DradaRen.Tests
             servico.Salvar(configuracao);
             try
             {
-                Venda venda = NfceApoio.VenderEFechar(NfceApoio.Solucao(), saida);
+                Venda venda = NfceApoio.VenderEFechar(solucao, saida);
                 string hash = XElement.Parse(venda.xmlEnvio).Descendants().Single(e => e.Name.LocalName == "hashCSRT").Value;
                 using (SHA1 sha1 = SHA1.Create())
                 {
@@ -78,7 +72,6 @@ namespace DradaRen.Tests
         [Fact]
         public void CancelamentoDaVendaPorEventoEVendaDesconhecidaRecusada()
         {
-            TipoSolucaoNFCe solucao = NfceApoio.Solucao();
             Venda venda = NfceApoio.VenderEFechar(solucao, saida);
 
             NfceApoio.Confirmar(solucao.CancelarVenda(NfceApoio.Pdv, venda.serieDocumento.serie, venda.serieDocumento.numero), saida, "CancelarVenda");
@@ -95,7 +88,6 @@ namespace DradaRen.Tests
         [Fact]
         public void StatusDoCupomENcmDaVendaAbertaEDaVendaConsultada()
         {
-            TipoSolucaoNFCe solucao = NfceApoio.Solucao();
             NfceApoio.Confirmar(solucao.AbrirVenda(null, 65), saida, "AbrirVenda");
             NfceApoio.Confirmar(solucao.VenderItem(NfceApoio.Item("7", 1m, 4.00m)), saida, "VenderItem");
             NfceApoio.Confirmar(solucao.VerificarStatusCupom(), saida, "VerificarStatusCupom");
