@@ -26,6 +26,7 @@ namespace InstaladorSolucaoFiscal.Tests
         private const string DiretorioPostgres = "/usr/lib/postgresql/15";
         private static readonly int Porta = int.Parse(Environment.GetEnvironmentVariable("INSTALADOR_PG_PORTA") ?? "5433");
         private static readonly string Midia = AppDomain.CurrentDomain.BaseDirectory;
+        private const string ChaveSuites = @"SYSTEM\CurrentControlSet\Control\Cryptography\Configuration\Local\SSL\00010002";
 
         static InstalacaoTests()
         {
@@ -77,6 +78,10 @@ namespace InstaladorSolucaoFiscal.Tests
             Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", areaTrabalho);
             ExecutarSql("postgres", "DROP DATABASE IF EXISTS \"BDEvleVia\"");
             bool configurado = false, modulosEscolhidos = false;
+            // The system's own TLS suite list: the installation adds its suites after these and drops none.
+            RegistryKey suites = Registry.LocalMachine.CreateSubKey(ChaveSuites);
+            suites.SetValue("Functions", new[] { "TLS_ECDHE_RSA_WITH_AES_256_GCM_SHA384" }, RegistryValueKind.MultiString);
+            suites.Flush();
 
             var mensagens = Tela.Executar(() => new FrmInformacao(), form =>
             {
@@ -106,6 +111,9 @@ namespace InstaladorSolucaoFiscal.Tests
             });
 
             Assert.Equal(new[] { "Instalação concluída" }, mensagens);
+            string[] lista = (string[])Registry.LocalMachine.OpenSubKey(ChaveSuites).GetValue("Functions");
+            Assert.Equal("TLS_ECDHE_RSA_WITH_AES_256_GCM_SHA384", lista[0]);
+            Assert.Contains("TLS_DHE_RSA_WITH_AES_256_GCM_SHA384", lista);
             Assert.Equal(1L, ExecutarSql("BDEvleVia", "SELECT count(*) FROM tipo_forma_pagamento WHERE id = '00'"));
             Assert.Equal("servico", File.ReadAllText(Path.Combine(destino, "OPaf/SelneVex/DradaRen.exe")));
             Assert.True(File.Exists(Path.Combine(destino, "OPaf/DrabeTo/DrabeTo.exe")));

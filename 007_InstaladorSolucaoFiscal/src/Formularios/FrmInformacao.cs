@@ -2,6 +2,7 @@ using Microsoft.Win32;
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using File = System.IO.File;
 using InstaladorSolucaoFiscal.Utils;
@@ -551,10 +552,11 @@ namespace InstaladorSolucaoFiscal.Formularios
             RegistryKey registroCipher = Registry.LocalMachine.OpenSubKey(@"SYSTEM\CurrentControlSet\Control\Cryptography\Configuration\Local\SSL\00010002", true);
             if (registroCipher != null)
             {
-                // Overwrites the whole multi-string list of cipher suites for this key instead of
-                // appending to it. Nothing is written if the key does not exist or cannot be
-                // opened.
-                registroCipher.SetValue("Functions", new String[]{ "TLS_ECDHE_RSA_WITH_AES_256_CBC_SHA384_P256",
+                // Appends the suites below that the system's multi-string list lacks, after the
+                // system's own, so none of them is dropped. Nothing is written if the key does not
+                // exist or cannot be opened.
+                string[] existentes = registroCipher.GetValue("Functions") as string[] ?? new string[0];
+                registroCipher.SetValue("Functions", existentes.Union(new String[]{ "TLS_ECDHE_RSA_WITH_AES_256_CBC_SHA384_P256",
                     "TLS_ECDHE_RSA_WITH_AES_256_CBC_SHA384_P384",
                     "TLS_ECDHE_RSA_WITH_AES_128_CBC_SHA256_P256",
                     "TLS_ECDHE_RSA_WITH_AES_128_CBC_SHA256_P384",
@@ -585,7 +587,7 @@ namespace InstaladorSolucaoFiscal.Formularios
                     "TLS_DHE_DSS_WITH_AES_256_CBC_SHA256",
                     "TLS_DHE_DSS_WITH_AES_128_CBC_SHA256",
                     "TLS_DHE_DSS_WITH_AES_256_CBC_SHA",
-                    "TLS_DHE_DSS_WITH_AES_128_CBC_SHA" }, RegistryValueKind.MultiString);
+                    "TLS_DHE_DSS_WITH_AES_128_CBC_SHA" }).ToArray(), RegistryValueKind.MultiString);
 
                 registroCipher.Close();
             }
@@ -593,8 +595,9 @@ namespace InstaladorSolucaoFiscal.Formularios
             RegistryKey registroDiffieHellman = Registry.LocalMachine.OpenSubKey(@"SYSTEM\CurrentControlSet\Control\Cryptography\Configuration\Local\SSL\00010003", true);
             if (registroDiffieHellman != null)
             {
-                // Replaces the signature/hash list under the 00010003 key in the same way.
-                registroDiffieHellman.SetValue("Functions", new String[]{ "RSA/SHA512", "ECDSA/SHA512", "RSA/SHA256", "RSA/SHA384", "RSA/SHA1", "ECDSA/SHA256", "ECDSA/SHA384", "ECDSA/SHA1", "DSA/SHA1" }, RegistryValueKind.MultiString);
+                // Adds to the signature/hash list under the 00010003 key in the same way.
+                string[] existentes = registroDiffieHellman.GetValue("Functions") as string[] ?? new string[0];
+                registroDiffieHellman.SetValue("Functions", existentes.Union(new String[]{ "RSA/SHA512", "ECDSA/SHA512", "RSA/SHA256", "RSA/SHA384", "RSA/SHA1", "ECDSA/SHA256", "ECDSA/SHA384", "ECDSA/SHA1", "DSA/SHA1" }).ToArray(), RegistryValueKind.MultiString);
                 registroDiffieHellman.Close();
             }
         }
