@@ -36,8 +36,9 @@ namespace DradaRen.Tests
             NfceApoio.Confirmar(solucao.EnvioEmailContabilista(), saida, "EnvioEmailContabilista");
             mensagem = NfceApoio.AguardarMensagem(antes, contabilista);
             Assert.Contains(copia, mensagem);
-            Assert.Contains(".zip", mensagem);
-            Assert.Contains(".pdf", mensagem);
+            // Os nomes levam o PDV, para que o pacote de outro PDV no mesmo período não os substitua.
+            Assert.Contains("_PDV" + NfceApoio.Pdv + ".zip", mensagem);
+            Assert.Contains("-PDV" + NfceApoio.Pdv + ".pdf", mensagem);
         }
     }
 }

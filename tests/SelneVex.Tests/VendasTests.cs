@@ -190,6 +190,11 @@ namespace SelneVex.Tests
                 string pdf = Path.Combine(pasta, DateTime.Today.ToString("dd.MM.yyyy") + "-" + DateTime.Today.ToString("dd.MM.yyyy") + ".pdf");
                 Assert.True(File.Exists(pdf), pdf);
                 Assert.StartsWith("%PDF", File.ReadAllText(pdf));
+                // O relatório de um PDV tem o seu número no nome e não substitui o de todos.
+                ComboBox pdvContabilista = Campo<ComboBox>(principal, "cbxContabilistaPDV");
+                pdvContabilista.SelectedItem = pdvContabilista.Items.OfType<DradaRen.Objetos.Pdv>().First(p => p.id == Pdv);
+                Acao("Relatório do PDV", principal, "btnGerarRelatorio_Click");
+                Assert.True(File.Exists(pdf.Replace(".pdf", "-PDV" + Pdv + ".pdf")));
 
                 string[] antes = Emails();
                 Acao("Gerar arquivo", principal, "btnContabilistaGerar_Click");

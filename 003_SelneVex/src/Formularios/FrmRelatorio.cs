@@ -56,8 +56,8 @@ namespace SelneVex.Formularios
             // The folder may be stored without its closing separator; the file goes inside it.
             MineTra.Funcoes.ValidarContraBarraDiretorio(ref caminhoRelatorio);
             // Dots, not slashes, since "/" is invalid in Windows file names.
-            string nomeArquivo = caminhoRelatorio + dataInicial.ToString("dd.MM.yyyy") + "-" + dataFinal.ToString("dd.MM.yyyy") + ".pdf";
-            // Overwrites an earlier export for the same date range.
+            string nomeArquivo = caminhoRelatorio + dataInicial.ToString("dd.MM.yyyy") + "-" + dataFinal.ToString("dd.MM.yyyy") + (pdv?.id > 0 ? "-PDV" + pdv.id : "") + ".pdf";
+            // Overwrites an earlier export for the same date range and register.
             FileStream fs = new FileStream(nomeArquivo, FileMode.Create);
             fs.Write(bytes, 0, bytes.Length);
             fs.Close();

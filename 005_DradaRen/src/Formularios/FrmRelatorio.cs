@@ -48,9 +48,9 @@ namespace DradaRen.Formularios
             // FileStream does not create folders, so this CONTABILISTA folder must already exist.
             string endereco = new ParametroService().Obter(2, true).valor + "\\CONTABILISTA\\";
 
-            // The name holds only the two dates, as dd.MM.yyyy-dd.MM.yyyy.pdf. FileMode.Create
-            // replaces an earlier file for the same period, whatever the register.
-            var caminho = string.Format("{0}{1}-{2}.pdf", endereco, dataInicial.ToString("dd.MM.yyyy"), dataFinal.ToString("dd.MM.yyyy"));
+            // The name holds the two dates and, when one register is chosen, its number, as
+            // dd.MM.yyyy-dd.MM.yyyy[-PDVn].pdf. FileMode.Create replaces an earlier file for the same period and register.
+            var caminho = string.Format("{0}{1}-{2}{3}.pdf", endereco, dataInicial.ToString("dd.MM.yyyy"), dataFinal.ToString("dd.MM.yyyy"), pdv?.id > 0 ? "-PDV" + pdv.id : "");
             var stream = new FileStream(caminho, FileMode.Create);
             stream.Write(bytes, 0, bytes.Length);
             stream.Close();
