@@ -337,7 +337,8 @@ namespace DradaRen.Utils
                 }
                 List<Venda> vendas = new VendaService().Listar(dataInicial, dataFinal, vPdv, "", false);
                 List<Inutilizacao> inutilizadas = new InutilizacaoService().Listar(dataInicial, dataFinal);
-                string nomeArquivoZip = diretorioBaseContabilista + "Vendas_" + dataInicial.ToShortDateString().Replace("/", "") + "a" + dataFinal.ToShortDateString().Replace("/", "") + (vPdv.id > 0 ? "_PDV" + vPdv.id : "") + ".zip";
+                string sufixoPdv = vPdv.id > 0 ? "_PDV" + vPdv.id : "";
+                string nomeArquivoZip = diretorioBaseContabilista + "Vendas_" + dataInicial.ToShortDateString().Replace("/", "") + "a" + dataFinal.ToShortDateString().Replace("/", "") + sufixoPdv + ".zip";
                 if (vendas.Count.Equals(0))
                 {
                     if (inutilizadas.Count.Equals(0))
@@ -351,7 +352,7 @@ namespace DradaRen.Utils
                 if (tipoSat)
                 {
                     var diretorioVendaSat = diretorioBaseContabilista + "Vendas_sat" + "\\";
-                    nomeArquivoSatZip = diretorioBaseContabilista + "Vendas_sat_" + dataInicial.ToShortDateString().Replace("/", "") + "a" + dataFinal.ToShortDateString().Replace("/", "") + (vPdv.id > 0 ? "_PDV" + vPdv.id : "") + ".zip";
+                    nomeArquivoSatZip = diretorioBaseContabilista + "Vendas_sat_" + dataInicial.ToShortDateString().Replace("/", "") + "a" + dataFinal.ToShortDateString().Replace("/", "") + sufixoPdv + ".zip";
                     GeraArquivoZipContabilista(vendas, inutilizadas, diretorioVendaSat, nomeArquivoSatZip, true, true);
                     ExcluirDiretorioVendaSat(diretorioVendaSat);
                 }
